@@ -13,7 +13,7 @@ namespace GarvaRo.Forms
     /// <summary>
     /// 静脈認証 照合
     /// </summary>
-    public partial class fm_静脈認証_照合 : Classes.fm_ベース用フォーム
+    public partial class fm_静脈認証_照合 : fm_ベース用フォーム
     {
         #region コンストラクタ
         public fm_静脈認証_照合()

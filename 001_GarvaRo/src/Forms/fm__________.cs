@@ -13,7 +13,7 @@ namespace GarvaRo.Forms
     /// <summary>
     /// 静脈認証 読み取り
     /// </summary>
-    public partial class fm_静脈認証_読み取り : Classes.fm_ベース用フォーム
+    public partial class fm_静脈認証_読み取り : fm_ベース用フォーム
     {
         #region コンストラクタ
         public fm_静脈認証_読み取り()

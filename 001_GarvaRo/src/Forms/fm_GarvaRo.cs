@@ -1,0 +1,46 @@
+using System.Windows.Forms;
+using GarvaRo.Classes;
+
+namespace GarvaRo.Forms
+{
+    /// <summary>
+    /// メイン画面（Global.enumUcの画面を載せる）
+    /// </summary>
+    public class fm_GarvaRo : fm_ベース用フォーム
+    {
+        /// <summary>他のプログラムに切り替える前の画面（戻ったら再表示する）</summary>
+        public static fm_GarvaRo pre_form;
+
+        /// <summary>画面を載せる入れ物（画面の Parent.Parent がこのフォーム）</summary>
+        private readonly Panel pnlMain = new Panel();
+
+        #region コンストラクタ
+        public fm_GarvaRo(Global.enumUc uc)
+        {
+            StartPosition = FormStartPosition.CenterScreen;
+            pnlMain.Dock = DockStyle.Fill;
+            Controls.Add(pnlMain);
+
+            UserControl control = CreateUc(uc);
+            if (control != null)
+            {
+                ClientSize = control.Size;
+                control.Dock = DockStyle.Fill;
+                pnlMain.Controls.Add(control);
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// 表示する画面を作る
+        /// </summary>
+        private static UserControl CreateUc(Global.enumUc uc)
+        {
+            switch (uc)
+            {
+                default:
+                    return null;
+            }
+        }
+    }
+}

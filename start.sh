@@ -1,0 +1,17 @@
+#!/bin/bash
+# Starts GarvaRo on this machine: bash start.sh [KindNet]
+# Builds, copies the sample settings to run/C (the program's C:\) once, sets [INIT] KindNet,
+# starts the SQL Server stand-in, then runs GarvaRo.exe with Mono (under xvfb-run without a display).
+set -e
+cd "$(dirname "$0")"
+dotnet build GarvaRo.sln -nologo -v q
+export GARVARO_DRIVE_C="${GARVARO_DRIVE_C:-$PWD/run/C}"
+[ -d "$GARVARO_DRIVE_C" ] || { mkdir -p "$(dirname "$GARVARO_DRIVE_C")"; cp -r 001_GarvaRo/Settings "$GARVARO_DRIVE_C"; }
+python3 - "$GARVARO_DRIVE_C/front/astaff2/Astaff2.ini" "${1-}" <<'PY'
+import re, sys
+path, kind = sys.argv[1], sys.argv[2]
+text = open(path, encoding='cp932').read()
+open(path, 'w', encoding='cp932', newline='').write(re.sub(r'(?m)^KindNet=.*$', lambda m: 'KindNet=' + kind, text))
+PY
+exe=001_GarvaRo/bin/Debug/net48/GarvaRo.exe
+if [ -n "$DISPLAY" ]; then mono "$exe"; else xvfb-run -a -s "-screen 0 1366x768x24" mono "$exe"; fi

@@ -1,7 +1,7 @@
 #!/bin/bash
 # Starts GarvaRo on this machine: bash start.sh [KindNet]
 # Builds, copies the sample settings to run/C (the program's C:\) once, sets [INIT] KindNet,
-# starts the SQL Server stand-in, then runs GarvaRo.exe with Mono (under xvfb-run without a display).
+# starts the SQL Server stand-in (log: run/sqlserver.log), then runs GarvaRo.exe with Mono (under xvfb-run without a display).
 set -e
 cd "$(dirname "$0")"
 dotnet build GarvaRo.sln -nologo -v q
@@ -13,5 +13,12 @@ path, kind = sys.argv[1], sys.argv[2]
 text = open(path, encoding='cp932').read()
 open(path, 'w', encoding='cp932', newline='').write(re.sub(r'(?m)^KindNet=.*$', lambda m: 'KindNet=' + kind, text))
 PY
+# The SQL Server stand-in on the port of [DB] Server (both databases), unless one is listening there.
+port=$(grep -a '^Server=' "$GARVARO_DRIVE_C/front/astaff2/Astaff2.ini" | sed 's/.*,//; s/\r//')
+if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
+  mkdir -p run/data
+  dotnet stubs/sqlserver/bin/Debug/net10.0/sqlserver.dll "$port" run/data 001_GarvaRo/Database > run/sqlserver.log 2>&1 &
+  until grep -q listening run/sqlserver.log 2>/dev/null; do sleep 0.2; done
+fi
 exe=001_GarvaRo/bin/Debug/net48/GarvaRo.exe
 if [ -n "$DISPLAY" ]; then mono "$exe"; else xvfb-run -a -s "-screen 0 1366x768x24" mono "$exe"; fi

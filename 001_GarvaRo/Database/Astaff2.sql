@@ -6,7 +6,9 @@ CREATE TABLE ID項目名権限名称テーブル (
 );
 
 CREATE TABLE かんざしマスタ (
-    経路コード varchar(20)
+    経路コード varchar(20),
+    経路名 varchar(50),
+    経路名略称 varchar(20)
 );
 
 CREATE TABLE チケットパターンマスタ (
@@ -682,7 +684,8 @@ CREATE TABLE 売上テーブル (
     支払区分 varchar(10),
     新規区分 varchar(10),
     現金 money,
-    開始時間 datetime
+    開始時間 datetime,
+    メモ varchar(max)
 );
 
 CREATE TABLE 売上テーブル_仮 (
@@ -691,7 +694,8 @@ CREATE TABLE 売上テーブル_仮 (
     主担当者コード varchar(18),
     売上日 datetime,
     売上曜日 varchar(10),
-    更新日時 datetime
+    更新日時 datetime,
+    メモ varchar(max)
 );
 
 CREATE TABLE 売上削除テーブル (
@@ -971,6 +975,29 @@ CREATE TABLE 顧客マスタ_反響_temp (
     電話番号 varchar(320),
     顧客名 varchar(32)
 );
+
+-- 区分 1 伝票, 2 予約, 3 画面: which PC holds a slip, a reservation or a screen (Global.MultiSelect, HaitaSet)
+CREATE TABLE 排他テーブル (
+    区分 varchar(1),
+    コード varchar(20),
+    コンピュータ名 varchar(30),
+    状態 varchar(1),
+    登録日時 datetime
+);
+
+CREATE TABLE 画面ログテーブル (
+    日時 datetime,
+    コンピュータ名 varchar(30),
+    業務名 varchar(50),
+    画面名 varchar(50),
+    操作 varchar(100)
+);
+
+CREATE TABLE 趣味嗜好マスタ (
+    趣味嗜好コード varchar(10),
+    趣味嗜好名 varchar(50)
+);
+
 
 -- Rows the program needs to start: the shop, its settings, one staff member and one chair.
 -- 会員番号 is the shop code (g_ShopCode): a 7-digit group code and a 3-digit shop number (the code reads its first 7 characters).

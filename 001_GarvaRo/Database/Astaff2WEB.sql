@@ -203,7 +203,9 @@ CREATE TABLE チケット回収履歴テーブル (
     店舗コード varchar(10),
     伝票コード varchar(12),
     チケット発行No int,
-    チケットパターンコード varchar(5)
+    チケットパターンコード varchar(5),
+    顧客コード varchar(10),
+    使用日 datetime
 );
 
 CREATE TABLE チケット売上テーブル (
@@ -953,7 +955,8 @@ CREATE TABLE 顧客マスタ (
     郵便番号 varchar(320),
     電話番号 varchar(320),
     顧客区分 varchar(2),
-    顧客名 varchar(32)
+    顧客名 varchar(32),
+    APPCODE varchar(20)
 );
 
 CREATE TABLE 顧客マスタ_反響 (

@@ -1,7 +1,7 @@
 #!/bin/bash
 # Starts GarvaRo on this machine: bash start.sh [KindNet]
 # Builds, copies the sample settings to run/C (the program's C:\) once, sets [INIT] KindNet,
-# starts the SQL Server stand-in (log: run/sqlserver.log), then runs GarvaRo.exe with Mono (under xvfb-run without a display).
+# starts the SQL Server stand-in (log: run/sqlserver.log) and the suite stand-in, then runs GarvaRo.exe with Mono (under xvfb-run without a display).
 set -e
 cd "$(dirname "$0")"
 dotnet build GarvaRo.sln -nologo -v q
@@ -20,5 +20,9 @@ if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
   dotnet stubs/sqlserver/bin/Debug/net10.0/sqlserver.dll "$port" run/data 001_GarvaRo/Database > run/sqlserver.log 2>&1 &
   until grep -q listening run/sqlserver.log 2>/dev/null; do sleep 0.2; done
 fi
+# The suite's other programs that the screens hand the user to (stubs/suite), while the program runs.
+python3 stubs/suite/suite.py "$GARVARO_DRIVE_C/front/astaff2" > run/suite.out 2>&1 &
+trap "kill $! 2>/dev/null" EXIT
 exe=001_GarvaRo/bin/Debug/net48/GarvaRo.exe
+export LANG=ja_JP.UTF-8   # the program expects a Japanese system (dates, weekday names)
 if [ -n "$DISPLAY" ]; then mono "$exe"; else xvfb-run -a -s "-screen 0 1366x768x24" mono "$exe"; fi

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using GarvaRo.Classes;
 using Xunit;
 
@@ -14,6 +17,12 @@ namespace GarvaRo.Tests
     public abstract class TestEnvironment : IDisposable
     {
         protected readonly string Root = Path.Combine(Path.GetTempPath(), "garvaro-test-" + Guid.NewGuid().ToString("N"));
+
+        static TestEnvironment()
+        {
+            // The program runs on Japanese Windows (dates, weekday names).
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("ja-JP");
+        }
 
         protected TestEnvironment()
         {
@@ -38,6 +47,21 @@ namespace GarvaRo.Tests
             thread.Start();
             Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "Program.Main did not end");
             if (error != null) throw error;
+        }
+
+        /// <summary>Captions of the message boxes that CloseMessageBoxes closed.</summary>
+        protected readonly List<string> MessageBoxes = new List<string>();
+
+        /// <summary>Answers every message box that opens (OK), as a user would, until disposed.</summary>
+        protected IDisposable CloseMessageBoxes()
+        {
+            return new System.Threading.Timer(_ =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    form.BeginInvoke(new Action(() => { lock (MessageBoxes) MessageBoxes.Add(form.Text); form.Close(); }));
+                }
+            }, null, 200, 200);
         }
 
         public void Dispose()

@@ -7,18 +7,15 @@ namespace GarvaRo.Classes
 {
     public static partial class Global
     {
-        /// <summary>店舗コード（管理テーブルの会員番号）</summary>
-        public static string g_ShopCode = "";
-
         /// <summary>変数テーブルの値（コード → 変数）</summary>
         private static readonly Dictionary<string, string> HensuList = new Dictionary<string, string>();
 
         /// <summary>
-        /// 店舗コードと変数テーブルを読み込む
+        /// 店舗情報と変数テーブルを読み込む
         /// </summary>
         public static void GetHensuList()
         {
-            g_ShopCode = getdata_managementTable("会員番号");
+            LoadShopInfo(true);
 
             DataTable dt = new DataTable();
             List<SqlParameter> paramList = new List<SqlParameter>();
@@ -30,6 +27,7 @@ namespace GarvaRo.Classes
             {
                 HensuList[dr["コード"].ToString().Trim()] = dr["変数"].ToString();
             }
+            p_Disp_name = HensuList.TryGetValue("70003", out p_Disp_name) ? p_Disp_name : "";
         }
 
         /// <summary>
@@ -40,6 +38,15 @@ namespace GarvaRo.Classes
             if (HensuList.Count == 0) GetHensuList();
             string value;
             return HensuList.TryGetValue(code, out value) ? value : "";
+        }
+
+        /// <summary>
+        /// 変数の値を書き換える（この起動の間だけ。変数テーブルは呼び出し側が更新する）
+        /// </summary>
+        public static void SetHensuData(string code, string value)
+        {
+            if (HensuList.Count == 0) GetHensuList();
+            HensuList[code] = value;
         }
 
         /// <summary>

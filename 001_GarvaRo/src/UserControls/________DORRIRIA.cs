@@ -27,7 +27,7 @@ namespace GarvaRo.UserControls
     /// <summary>
     /// 勤怠シフト登録コントロールクラス
     /// </summary>
-    public partial class uc_勤怠シフト登録_DORRIRIA : GarvaRo.uc_ベース用
+    public partial class uc_勤怠シフト登録_DORRIRIA : GarvaRo.UserControls.uc_ベース用
     {
         private void ApptEdit(int clm, int row)
         {

@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 
 namespace GarvaRo.UserControls
 {
-    public partial class uc_予約表 : GarvaRo.Forms.uc_ベース用
+    public partial class uc_予約表 : GarvaRo.UserControls.uc_ベース用
     {
         /// <summary>
         /// 引数で指定された条件を基に予約テーブルを更新

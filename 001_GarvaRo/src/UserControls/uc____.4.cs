@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace GarvaRo.UserControls
 {
-    public partial class uc_予約表 : Classes.uc_ベース用
+    public partial class uc_予約表 : UserControls.uc_ベース用
     {
         private void tmCTI_Tick(object sender, EventArgs e)
         {

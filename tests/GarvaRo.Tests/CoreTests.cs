@@ -8,7 +8,7 @@ using Xunit;
 namespace GarvaRo.Tests
 {
     [Collection("Database")]
-    public class CoreTests : TestEnvironment
+    public class CoreTests : TestEnvironment, IClassFixture<SqlServerFixture>
     {
         public CoreTests(SqlServerFixture server) { server.Connect(); }
 

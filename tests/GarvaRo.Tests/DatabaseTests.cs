@@ -9,7 +9,7 @@ using Xunit;
 namespace GarvaRo.Tests
 {
     [Collection("Database")]
-    public class DatabaseTests : TestEnvironment
+    public class DatabaseTests : TestEnvironment, IClassFixture<SqlServerFixture>
     {
         public DatabaseTests(SqlServerFixture server) { server.Connect(); }
 

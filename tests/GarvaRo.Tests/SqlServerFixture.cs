@@ -10,7 +10,7 @@ namespace GarvaRo.Tests
 {
     /// <summary>
     /// Starts the SQL Server stand-in (stubs/sqlserver) on a free port with fresh databases made from the
-    /// program's schema scripts, for the tests of the "Database" collection.
+    /// program's schema scripts, once for each test class of the "Database" collection.
     /// </summary>
     public sealed class SqlServerFixture : IDisposable
     {
@@ -54,5 +54,5 @@ namespace GarvaRo.Tests
     }
 
     [CollectionDefinition("Database")]
-    public class DatabaseCollection : ICollectionFixture<SqlServerFixture> { }
+    public class DatabaseCollection { }
 }

@@ -22,7 +22,18 @@ namespace GarvaRo.Tests
         {
             // The program runs on Japanese Windows (dates, weekday names).
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("ja-JP");
+
+            // No test may hang on a message box that it did not expect: one left open for two rounds is closed.
+            Form[] seen = new Form[0];
+            watchdog = new System.Threading.Timer(_ =>
+            {
+                Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray();
+                foreach (Form form in open.Intersect(seen)) form.BeginInvoke(new Action(form.Close));
+                seen = open;
+            }, null, 15000, 15000);
         }
+
+        private static readonly System.Threading.Timer watchdog;
 
         protected TestEnvironment()
         {
@@ -66,6 +77,11 @@ namespace GarvaRo.Tests
 
         public void Dispose()
         {
+            // Forms a test left open (its screen, a print preview) go with it.
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                if (!form.InvokeRequired) form.Dispose();
+            }
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
     }

@@ -9,7 +9,7 @@ using Xunit;
 namespace GarvaRo.Tests
 {
     [Collection("Database")]
-    public class VeinTests : TestEnvironment
+    public class VeinTests : TestEnvironment, IClassFixture<SqlServerFixture>
     {
         private static readonly string PcTable = "[静脈認証マスタ_" + Environment.MachineName + "]";
 

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using GarvaRo.Classes;
+using GarvaRo.UserControls;
 
 namespace GarvaRo.Forms
 {
@@ -38,6 +39,12 @@ namespace GarvaRo.Forms
         {
             switch (uc)
             {
+                case Global.enumUc.RaitenCycleGraph:
+                    return new uc_来店サイクルグラフ();
+                case Global.enumUc.WeekTimeGraph:
+                    return new uc_曜日別時間帯別();
+                case Global.enumUc.ABCKANALYSIS:
+                    return new uc_売上ABC分析();
                 default:
                     return null;
             }

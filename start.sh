@@ -24,5 +24,15 @@ fi
 python3 stubs/suite/suite.py "$GARVARO_DRIVE_C/front/astaff2" > run/suite.out 2>&1 &
 trap "kill $! 2>/dev/null" EXIT
 exe=001_GarvaRo/bin/Debug/net48/GarvaRo.exe
+# The screens are laid out for Meiryo UI and MS UI Gothic: a compact Japanese font stands in (fonts-droid-fallback).
+cat > run/fonts.conf <<'XML'
+<?xml version="1.0"?>
+<fontconfig>
+  <include ignore_missing="yes">/etc/fonts/fonts.conf</include>
+  <alias binding="same"><family>Meiryo UI</family><prefer><family>Droid Sans Fallback</family></prefer></alias>
+  <alias binding="same"><family>MS UI Gothic</family><prefer><family>Droid Sans Fallback</family></prefer></alias>
+</fontconfig>
+XML
+export FONTCONFIG_FILE=$PWD/run/fonts.conf
 export LANG=ja_JP.UTF-8   # the program expects a Japanese system (dates, weekday names)
 if [ -n "$DISPLAY" ]; then mono "$exe"; else xvfb-run -a -s "-screen 0 1366x768x24" mono "$exe"; fi

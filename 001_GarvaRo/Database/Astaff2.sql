@@ -657,7 +657,7 @@ CREATE TABLE 勤怠テーブル_本社 (
 CREATE TABLE 勤怠基準時間マスタ (
     基準時間コード varchar(10),
     休憩時間 varchar(10),
-    使用_flg int,
+    使用_flg bit,
     公休日数 decimal(3,1),
     基準時間_終了 datetime,
     基準時間_開始 datetime,

@@ -55,8 +55,9 @@ namespace GarvaRo.Tests
         public void UncommittedRowIsReadBackThroughAnotherConnection()
         {
             using (SqlConnection con = Utility.SqlOpen())
-            using (SqlTransaction tran = con.BeginTransaction())
             {
+                con.Open();
+                SqlTransaction tran = con.BeginTransaction();
                 SqlCommand cmd = new SqlCommand("INSERT INTO 売上テーブル (伝票コード, 顧客コード) VALUES (@伝票コード, '00000001')", con, tran);
                 cmd.Parameters.Add(Param("伝票コード", SqlDbType.Char, "T20240106001"));
                 cmd.ExecuteNonQuery();

@@ -44,24 +44,20 @@ namespace GarvaRo.Classes
         }
 
         /// <summary>
-        /// 店舗データベースに接続する（開いた接続を返す）
+        /// 店舗データベースの接続（呼び出し元が開く）
         /// </summary>
         public static SqlConnection SqlOpen()
         {
-            SqlConnection con = new SqlConnection(ConnectionString(""));
-            con.Open();
-            return con;
+            return new SqlConnection(ConnectionString(""));
         }
 
         /// <summary>
-        /// WEBデータベースに接続する（開いた接続を返す）
+        /// WEBデータベースの接続（呼び出し元が開く）
         /// </summary>
         public static SqlConnection SqlOpenWeb()
         {
             if (connStringWeb == null) SetCSWeb();
-            SqlConnection con = new SqlConnection(connStringWeb);
-            con.Open();
-            return con;
+            return new SqlConnection(connStringWeb);
         }
 
         /// <summary>
@@ -73,6 +69,7 @@ namespace GarvaRo.Classes
             {
                 using (SqlConnection con = SqlOpenWeb())
                 {
+                    con.Open();
                     return true;
                 }
             }
@@ -124,6 +121,7 @@ namespace GarvaRo.Classes
         #region 実行
         private static void Execute(SqlConnection con, StringBuilder sql, DataTable result, List<SqlParameter> parameters)
         {
+            if (con.State != ConnectionState.Open) con.Open();
             Log(sql.ToString(), "SQL", parameters);
             using (SqlCommand cmd = new SqlCommand(sql.ToString(), con))
             {
@@ -203,11 +201,7 @@ namespace GarvaRo.Classes
             DataTable result = new DataTable();
             try
             {
-                using (SqlConnection con = new SqlConnection(connectionString ?? ConnectionString("Web")))
-                {
-                    con.Open();
-                    Execute(con, sql, result, parameters);
-                }
+                using (SqlConnection con = new SqlConnection(connectionString ?? ConnectionString("Web"))) Execute(con, sql, result, parameters);
             }
             catch (Exception ex)
             {

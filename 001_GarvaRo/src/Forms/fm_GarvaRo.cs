@@ -45,6 +45,8 @@ namespace GarvaRo.Forms
                     return new uc_曜日別時間帯別();
                 case Global.enumUc.ABCKANALYSIS:
                     return new uc_売上ABC分析();
+                case Global.enumUc.staff:
+                    return new uc_勤怠シフト登録();
                 default:
                     return null;
             }

@@ -637,13 +637,13 @@ WHERE
         private void SetDgvCopy()
         {
             // A detached grid used only to hold the cell values at load time. It is never shown.
-            dgvCopy = new DataGridView();
+            dgvCopy = new DataGridView { AllowUserToAddRows = false };
             dgvCopy.Rows.Clear();
             dgvCopy.Columns.Clear();
 
             for (int i = 0; i < dgv.Columns.Count; i++)
                 dgvCopy.Columns.Add("clm" + i.ToString(), "");
-            for (int i = 0; i < dgv.Rows.Count - 1; i++)
+            for (int i = 0; i < dgv.Rows.Count; i++)
                 dgvCopy.Rows.Add();
 
             for (int i = 0; i < dgv.Rows.Count; i++)

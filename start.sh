@@ -24,13 +24,16 @@ fi
 python3 stubs/suite/suite.py "$GARVARO_DRIVE_C/front/astaff2" > run/suite.out 2>&1 &
 trap "kill $! 2>/dev/null" EXIT
 exe=001_GarvaRo/bin/Debug/net48/GarvaRo.exe
-# The screens are laid out for Meiryo UI and MS UI Gothic: a compact Japanese font stands in (fonts-droid-fallback).
+# The screens are laid out for Meiryo UI and MS UI Gothic: a compact Japanese font stands in (fonts-droid-fallback),
+# drawn a little smaller so that captions fit their buttons.
 cat > run/fonts.conf <<'XML'
 <?xml version="1.0"?>
 <fontconfig>
   <include ignore_missing="yes">/etc/fonts/fonts.conf</include>
   <alias binding="same"><family>Meiryo UI</family><prefer><family>Droid Sans Fallback</family></prefer></alias>
   <alias binding="same"><family>MS UI Gothic</family><prefer><family>Droid Sans Fallback</family></prefer></alias>
+  <match target="font"><test name="family"><string>Droid Sans Fallback</string></test>
+    <edit name="matrix" mode="assign"><times><name>matrix</name><matrix><double>0.85</double><double>0</double><double>0</double><double>0.85</double></matrix></times></edit></match>
 </fontconfig>
 XML
 export FONTCONFIG_FILE=$PWD/run/fonts.conf

@@ -23,6 +23,10 @@ namespace GarvaRo.Tests
             // The program runs on Japanese Windows (dates, weekday names).
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("ja-JP");
 
+            // Mono posts to every WindowsFormsSynchronizationContext through one control made on the thread that
+            // first touches the class: make that the test thread, not a program thread that ends with RunProgram.
+            Assert.True(WindowsFormsSynchronizationContext.AutoInstall);
+
             // No test may hang on a message box that it did not expect: one left open for two rounds is closed.
             Form[] seen = new Form[0];
             watchdog = new System.Threading.Timer(_ =>
@@ -41,6 +45,8 @@ namespace GarvaRo.Tests
             Utility.DriveRoot = Root;
             Global.g_IniFilePath = "C:\\front\\astaff2\\";
             Global.StartFLG = false;
+            // GarvaRo.exe.config is shared by the tests: no Return left by an earlier test.
+            Global.ConfigReset();
         }
 
         protected string IniFile => Global.g_IniFilePath + "Astaff2.ini";

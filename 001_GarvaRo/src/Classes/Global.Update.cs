@@ -302,13 +302,13 @@ namespace GarvaRo.Classes
         {
             try
             {
-                Process.Start(url);
+                Utility.ShellOpen(url);
             }
             catch (Exception)
             {
                 try
                 {
-                    Process.Start(Utility.MapPath(localFile));
+                    Utility.ShellOpen(Utility.MapPath(localFile));
                 }
                 catch (Exception ex)
                 {

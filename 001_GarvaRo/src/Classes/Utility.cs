@@ -26,6 +26,15 @@ namespace GarvaRo.Classes
             if (path.Length >= 2 && path[1] == ':') path = DriveRoot + path.Substring(2);
             return path.Replace('\\', '/');
         }
+
+        /// <summary>
+        /// アドレス・ファイルを既定のプログラムで開く（Windows以外は xdg-open に渡す。Monoのシェル実行は渡さない）
+        /// </summary>
+        public static void ShellOpen(string target)
+        {
+            if (Path.DirectorySeparatorChar == '\\') System.Diagnostics.Process.Start(target);
+            else System.Diagnostics.Process.Start("xdg-open", "\"" + target + "\"");
+        }
         #endregion
 
         #region iniファイル

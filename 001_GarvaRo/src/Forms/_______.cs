@@ -12,7 +12,7 @@ namespace GarvaRo.Forms
     /// <summary>
     /// CAT端末処理
     /// </summary>
-    public partial class fm_CAT処理 : Classes.fm_ベース用フォーム
+    public partial class fm_CAT処理 : fm_ベース用フォーム
     {
         #region Private変数
         //取引区分

@@ -1,3 +1,4 @@
+using System.Text;
 using System.Windows.Forms;
 using GarvaRo.Classes;
 using GarvaRo.UserControls;
@@ -47,6 +48,18 @@ namespace GarvaRo.Forms
                     return new uc_売上ABC分析();
                 case Global.enumUc.staff:
                     return new uc_勤怠シフト登録();
+                case Global.enumUc.Spons:
+                    return new uc_インクリーズカルテ();
+                case Global.enumUc.History:
+                    return new uc_検索履歴一覧();
+                case Global.enumUc.KinTai:
+                    return new uc_勤怠シフト登録_DORRIRIA();
+                case Global.enumUc.Init:
+                    // KindNet が 初回起動 なら、予約表を一度読み込んで終わる
+                    StringBuilder kindNet = new StringBuilder(256);
+                    Utility.GetPrivateProfileString("INIT", "KindNet", "", kindNet, kindNet.Capacity, Global.g_IniFilePath + "Astaff2.ini");
+                    Global.StartFLG = kindNet.ToString() == "初回起動";
+                    return new uc_予約表();
                 default:
                     return null;
             }

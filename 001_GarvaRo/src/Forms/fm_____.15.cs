@@ -14,15 +14,12 @@ using Classes;
 
 namespace GarvaRo.Forms
 {
-    public class fm_予約登録 : fm_ベース用フォーム
+    public partial class fm_予約登録 : fm_ベース用フォーム
     {
         #region 予約禁止処理
 
         private C1.Win.C1Input.C1TextBox txtMemo;
         private C1.Win.C1Input.C1TextBox txtComment;
-        public string p_RsvDate;
-        public string p_RsvCode;
-        private List<StaffData> p_StaffList;
         /// <summary>
         /// Builds a parameterised INSERT for a blocked-out slot into the web 予約テーブル; returns true
         /// with both outputs emptied when nothing should be sent, false when the network is down or

@@ -18,12 +18,10 @@ namespace GarvaRo.Forms
         /// The booking date as a string. Its first eight characters, once slashes are removed, are
         /// used as the day prefix for booking codes.
         /// </summary>
-        public string p_RsvDate = "";
         /// <summary>
         /// The booking code to cancel. It is used to find the booking row and is checked at index 8
         /// for its number band, so it must be at least nine characters long.
         /// </summary>
-        public string p_RsvCode = "";
         #endregion
 
         #region - Methods -

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.PointOfService;
 
-using MonthCalendarM;
 
 using C1.Win.C1Input;
 

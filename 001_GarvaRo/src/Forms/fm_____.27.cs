@@ -309,7 +309,7 @@ namespace GarvaRo.Forms
 
         private void btnPrepaidZan_Click(object sender, EventArgs e)
         {
-            fm_マスタ選択 frm = new fm_マスタ選択(GarvaRo.Classes.enumMasterSelect.プリペイド残,"");
+            fm_マスタ選択 frm = new fm_マスタ選択(enumMasterSelect.プリペイド残,"");
             DialogResult dr = frm.ShowDialog();
         }
 

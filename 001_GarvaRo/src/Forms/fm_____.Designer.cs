@@ -21,17 +21,6 @@ namespace GarvaRo.Forms
 		private System.Windows.Forms.ComboBox cmbBirthDay;
 		private System.Windows.Forms.ComboBox cmbBirthMonth;
 		private System.Windows.Forms.ComboBox cmbBirthYear;
-		private bool p_AutoDiscountMsgFlg = false;
-		private string p_DoubleDiscountFlg;
-		private long p_DiscountValue;
-		private long p_DiscountInput;
-		private string p_DiscountKbn;
-		private string p_DiscountCode;
-		private long p_DiscountValue2;
-		private long p_DiscountInput2;
-		private string p_DiscountKbn2;
-		private string p_DiscountCode2;
-		private long p_DiscountedValue;
 		private void NebikiJidoSet(string sCd, double lTanka, double lSuryo, string sYoCd)
 		{
 			DataTable dt = new DataTable();

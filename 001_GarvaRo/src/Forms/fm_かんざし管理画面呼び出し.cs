@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
 using GarvaRo.Classes;
@@ -24,7 +23,7 @@ namespace GarvaRo.Forms
             Utility.GetPrivateProfileString("INIT", "KanzashiURL", "", url, url.Capacity, Global.g_IniFilePath + "Astaff2.ini");
             try
             {
-                if (url.Length > 0) Process.Start(url.ToString());
+                if (url.Length > 0) Utility.ShellOpen(url.ToString());
             }
             catch (Exception ex)
             {

@@ -1021,7 +1021,7 @@ namespace GarvaRo.UserControls
         /// <param name="strSQL">戻りのＳＱＬ文</param>
         /// <param name="spc">発行するＳＱＬのパラメータコレクション</param>
         /// <returns>Function成否(True/False)</returns>
-        bool Insert更新テーブル_SQL(ref StringBuilder strSQL , ref List<SqlParameter> spc)
+        internal static bool Insert更新テーブル_SQL(ref StringBuilder strSQL , ref List<SqlParameter> spc)
         {
             try
             {

@@ -23,11 +23,6 @@ namespace GarvaRo.UserControls
 {
     public partial class uc_予約表 : uc_ベース用
     {
-        List<RsvInfo> RsvInfoList = null;
-        private DataGridViewTextBoxColumn 予約コード;
-        System.DateTime dtRefreshMultiCtl = System.DateTime.Now;
-        bool p_ClmChk_予約テーブル_かんざしログID = Classes.Utility.CheckClm(DataSchema_Astaff2.TableName.予約テーブル, DataSchema_Astaff2.ClmName.かんざしログID);
-        bool p_ClmChk_予約テーブル_家族情報 = Classes.Utility.CheckClm(DataSchema_Astaff2.TableName.予約テーブル, DataSchema_Astaff2.ClmName.家族情報);
         private bool UpdateRsv_Dog(
             string strRsvCode,
             string strStaffCode,

@@ -197,7 +197,7 @@ namespace GarvaRo.UserControls
 
 
                                 // ▼通常予約は予約登録起動
-                                if (rYKCheck.RsvKind == Classes.RsvKind.未来店)
+                                if (rYKCheck.RsvKind == RsvKind.未来店)
                                 {
                                     CTICusCode = "";
                                     CTITel = "";
@@ -237,7 +237,7 @@ namespace GarvaRo.UserControls
                                 }
 
                                 // ▼来店中の場合はキャッシャー画面起動
-                                if (rYKCheck.RsvKind == Classes.RsvKind.来店中)
+                                if (rYKCheck.RsvKind == RsvKind.来店中)
                                 {
 
                                     //予約ナビの前にこっちチェックしとく2014.5.14
@@ -273,7 +273,7 @@ namespace GarvaRo.UserControls
                                     Utility.WritePrivateProfileString("INIT", "WakeKind", "0", Global.g_IniFilePath + "フロント会計.ini");
                                 }
                                 // ▼仮登録は押せないように（予約登録を開いていることにしておく）
-                                else if (rYKCheck.RsvKind == Classes.RsvKind.仮登録)
+                                else if (rYKCheck.RsvKind == RsvKind.仮登録)
                                 {
                                     //予約ナビの前にこっちチェックしとく2014.5.14
                                     //移動フラグ経由で縦横一致最終チェック付
@@ -300,7 +300,7 @@ namespace GarvaRo.UserControls
                                     Utility.WritePrivateProfileString("INIT", "WakeKind", "0", Global.g_IniFilePath + "フロント会計.ini");
                                 }
                                 // ▼予約禁止は予約登録を開く
-                                else if (rYKCheck.RsvKind == Classes.RsvKind.予約禁止)
+                                else if (rYKCheck.RsvKind == RsvKind.予約禁止)
                                 {
                                     // 予約登録を開いていないかチェック
                                     if (rYKCheck.SlipCode != "")
@@ -584,7 +584,7 @@ namespace GarvaRo.UserControls
                                         string strRsvKind = "";
                                         // Blocked slots have no guest, so no name line is shown
                                         // and the prompt calls them 禁止 instead.
-                                        if (rv.RsvKind != Classes.RsvKind.予約禁止)
+                                        if (rv.RsvKind != RsvKind.予約禁止)
                                         {
                                             strMessage = strMessage + rv.GuestName + " 様" + "\r\n";
                                         }

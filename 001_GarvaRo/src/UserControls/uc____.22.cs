@@ -15,86 +15,6 @@ namespace GarvaRo.UserControls {
         #region SQL処理
 
         /// <summary>
-        /// [かんざし/カットくんが取得した予約情報 更新]
-        /// かんざし予約ID / かんざしログID
-        /// </summary>
-        /// <param name="dr">DataRow</param>
-        /// <param name="strSQL">SQL</param>
-        /// <param name="spc">SqlParameterCollection</param>
-        private void Update予約テーブル_かんざし_SQL(DataRow dr, ref StringBuilder strSQL, ref List<SqlParameter> spc)
-        {
-            //---------------------------------------------
-            // DB存在チェック
-            //---------------------------------------------
-            if ((!this.p_ClmChk_予約テーブル_かんざし予約ID)
-                || (!this.p_ClmChk_Web_予約テーブル_かんざし予約ID)
-                || (!this.p_ClmChk_予約テーブル_かんざしログID)
-                || (!this.p_ClmChk_Web_予約テーブル_かんざしログID))
-            { }
-            else
-            {
-                //---------------------------------------------
-                // WEB:予約コード
-                //---------------------------------------------
-                string strRsvCode = dr["予約コード"].ToString();
-
-                // パラメータ名用（英数字のみ）
-                string strParamKey = new string(strRsvCode.Where(char.IsLetterOrDigit).ToArray());
-
-                //---------------------------------------------
-                // bind
-                //---------------------------------------------
-                spc.Add(
-                    Utility.SqlParameterCreate(
-                        new SqlParameter("かんざし予約ID_" + strParamKey, SqlDbType.VarChar)
-                        , Utility.DbNullChk(dr["かんざし予約ID"].ToString())
-                    )
-                );
-                spc.Add(
-                    Utility.SqlParameterCreate(
-                        new SqlParameter("かんざしログID_" + strParamKey, SqlDbType.VarChar)
-                        , Utility.DbNullChk(dr["かんざしログID"].ToString())
-                    )
-                );
-                spc.Add(
-                    Utility.SqlParameterCreate(
-                        new SqlParameter("予約コード_" + strParamKey, SqlDbType.VarChar)
-                        , Utility.DbNullChk(dr["予約コード"].ToString())
-                    )
-                );
-                // The update applies only while the local web-send date is earlier than the web
-                // row's update date, so a booking edited and sent locally after the web change
-                // keeps its values.
-                spc.Add(
-                    Utility.SqlParameterCreate(
-                        new SqlParameter("更新日_" + strParamKey, SqlDbType.VarChar)
-                        , Utility.DbNullChk(dr["更新日"].ToString())
-                    )
-                );
-
-                //---------------------------------------------
-                // UPDATE
-                //---------------------------------------------
-                strSQL.AppendFormat(@"
-UPDATE
-    予約テーブル
-SET
-    かんざし予約ID = @かんざし予約ID_{0},
-    かんざしログID = @かんざしログID_{1}
-WHERE
-    予約コード = @予約コード_{2} AND
-    WEB送信日 < @更新日_{3}
-;
-"
-                    , strParamKey // かんざし予約ID_{0}
-                    , strParamKey // かんざしログID_{1}
-                    , strParamKey // 予約コード_{2}
-                    , strParamKey // 更新日_{3}
-                );
-            }
-        }
-
-        /// <summary>
         /// Cloud予約更新確認テーブル総 更新処理 （Web）
         /// </summary>
         private void Update_WEB予約更新確認テーブル_Web()
@@ -389,38 +309,6 @@ WHERE
                 //---------------------------------------------
                 Utility.UpdateSQL_WEB(strSQL, spc);
             }
-        }
-
-        /// <summary>
-        /// 予約テーブル 削除処理
-        /// </summary>
-        /// <param name="strRsvCode">予約コード</param>
-        private void Delete予約テーブル(string strRsvCode)
-        {
-            //---------------------------------------------
-            // bind
-            //---------------------------------------------
-            List<SqlParameter> spc = new List<SqlParameter>();
-            DataTable dt = new DataTable();
-            spc.Add(
-                Utility.SqlParameterCreate(
-                    new SqlParameter("予約コード", SqlDbType.Char)
-                    , strRsvCode
-                )
-            );
-
-            //---------------------------------------------
-            // SQL
-            //---------------------------------------------
-            StringBuilder strSQL = new StringBuilder();
-            // The local table is deleted by booking code alone, with no shop filter, and it goes
-            // through the local connection.
-            strSQL.Append(" DELETE FROM 予約テーブル WHERE 予約コード = @予約コード ");
-
-            //---------------------------------------------
-            // UPDATE
-            //---------------------------------------------
-            Utility.UpdateSQL(strSQL, spc);
         }
 
         /// <summary>

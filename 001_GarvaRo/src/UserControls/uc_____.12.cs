@@ -14,6 +14,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
+using Label = System.Windows.Forms.Label;
 
 ///<summary>
 /// サロン予約表 
@@ -65,7 +66,6 @@ namespace GarvaRo.UserControls
         Task t = null;
 
         //カスタムコントロール
-        GarvaRo.Forms.fm_予約登録 fm予約登録 = null;
         /// <summary>
         /// Both forms start null and are created only when needed. Check for null before using
         /// either one.
@@ -97,50 +97,12 @@ namespace GarvaRo.UserControls
         /// </summary>
         NoreadNotice nn = new NoreadNotice();
 
-        #region StaffDataクラス
-        
-        /// <summary>
-        /// サロンボードのスタッフ情報
-        /// </summary>
-        List<StaffData> p_StaffList = new List<StaffData>();
-
-        /// <summary>
-        /// スタッフ情報
-        /// </summary>
-        public class StaffData
-        {
-            /// <summary>
-            /// スタッフID
-            /// </summary>
-            public string StaffId { get; set; }
-
-            /// <summary>
-            /// スタッフ名
-            /// </summary>
-            public string StaffName { get; set; }
-
-            /// <summary>
-            /// スタッフ名(漢字)
-            /// </summary>
-            public string StaffName_k { get; set; }
-
-            /// <summary>
-            /// スタッフ名(カナ)
-            /// </summary>
-            public string StaffName_f { get; set; }
-        }
-        #endregion
-
         /// <summary>
         /// This field is static, so every instance of the control shares one value. A result
         /// written by one board can be read by another.
         /// </summary>
         public static string YoyakuTourokuReturn;
 
-        /// <summary>
-        /// ドラッグによる終了時間の手設定フラグ
-        /// </summary>
-        bool ManualFLG;
 
         //各フォームのロード後にミスアライメントでスクロールバーが適切でない位置に
         //初期化されることを防ぐために、フォームのパーツを見えなくするためのメッセージ
@@ -431,11 +393,6 @@ namespace GarvaRo.UserControls
         private System.Windows.Forms.DataGridViewTextBoxColumn コメント;
         #endregion
 
-        /// <summary>
-        /// Starts null, so no sound object exists until one is created.
-        /// </summary>
-        System.Media.SoundPlayer player = null;
-        bool connected = false;
         bool gotoKaikei = true;
         string CTICusCode = "";
         string CTITel = "";
@@ -500,9 +457,7 @@ namespace GarvaRo.UserControls
 
         private bool bScrollPoint = false;
 
-        private string strPCKind = "P";
 
-        public bool bManualUpdateFlg = false;
 
         bool bDragDropUpdateCheck = false;
 
@@ -536,10 +491,6 @@ namespace GarvaRo.UserControls
         /// </summary>
         int iMessageDisp = 1;
 
-        ///<summary>
-        /// 更新日時保存
-        /// </summary>
-        DateTime dtRefreshTime = DateTime.Now;
 
 
         ///<summary>
@@ -576,7 +527,6 @@ namespace GarvaRo.UserControls
         /// This starts true, and the refresh counter starts at 0.
         /// </summary>
         public bool bRefreshFlg = true;
-        public int iRefreshCnt = 0;
 
         private float GUEST_NAME_FONT_SIZE = 8;
         #region 表示色
@@ -782,67 +732,12 @@ namespace GarvaRo.UserControls
         /// </summary>
         string RsvRegCheckTimeMain = "";
 
-        /// <summary>
-        /// All of these flags start false. Code that depends on them sees false until they are set.
-        /// </summary>
-        bool p_ClmChk_予約テーブル_かんざし予約ID = false;
-        bool p_ClmChk_Web_予約テーブル_かんざし予約ID = false;
-        bool p_ClmChk_予約テーブル_かんざしログID = false;
-        bool p_ClmChk_Web_予約テーブル_かんざしログID = false;
-        bool p_ClmChk_予約テーブル_性別 = false;
-        bool p_ClmChk_予約テーブル_Web_性別 = false;
-        bool p_ClmChk_予約テーブル_男女指名 = false;
-        bool p_ClmChk_予約テーブル_Web_男女指名 = false;
-        bool p_ClmChk_予約テーブル_予約施術 = false;
-        bool p_ClmChk_予約テーブル_Web_予約施術 = false;
-        bool p_ClmChk_予約テーブル_クーポン情報 = false;
-        bool p_ClmChk_予約テーブル_Web_クーポン情報 = false;
-        bool p_ClmChk_予約テーブル_asmobi会員登録FLG = false;
-        bool p_ClmChk_予約テーブル_Web_asmobi会員登録FLG = false;
-        bool p_ClmChk_予約テーブル_WEB予約表示日時 = false;
-        bool p_ClmChk_予約テーブル_Web_WEB予約表示日時 = false;
-        bool p_ClmChk_予約テーブル_予約ID = false;
-        bool p_ClmChk_予約テーブル_Web_予約ID = false;
-        bool p_ClmChk_予約テーブル_予約者ID = false;
-        bool p_ClmChk_予約テーブル_Web_予約者ID = false;
-        bool p_ClmChk_予約テーブル_レッスンコード = false;
-        bool p_ClmChk_予約テーブル_Web_レッスンコード = false;
-        bool p_ClmChk_予約テーブル_元予約コード = false;
-        bool p_ClmChk_予約テーブル_Web_元予約コード = false;
-        bool p_ClmChk_予約テーブル_予約施術1 = false;
-        bool p_ClmChk_予約テーブル_Web_予約施術1 = false;
-        bool p_ClmChk_予約テーブル_予約施術2 = false;
-        bool p_ClmChk_予約テーブル_Web_予約施術2 = false;
-        bool p_ClmChk_予約テーブル_予約施術3 = false;
-        bool p_ClmChk_予約テーブル_Web_予約施術3 = false;
-        bool p_ClmChk_予約テーブル_予約施術4 = false;
-        bool p_ClmChk_予約テーブル_Web_予約施術4 = false;
-        bool p_ClmChk_予約テーブル_予約施術5 = false;
-        bool p_ClmChk_予約テーブル_Web_予約施術5 = false;
-        bool p_ClmChk_予約テーブル_Cloud区分 = false;
-        bool p_ClmChk_予約テーブル_Web_Cloud区分 = false;
-        bool p_ClmChk_Cloud予約削除テーブル_Web_Cloud予約区分 = false;
-        bool p_ClmChk_予約更新履歴テーブル_Web_新予約コード = false;
-        bool p_ClmChk_予約更新履歴テーブル_Web_Cloud予約表示日時 = false;
-        bool p_ClmChk_予約テーブル_家族情報 = false;
-        bool p_ClmChk_予約更新履歴テーブル_家族情報 = false;
-        bool p_ClmChk_予約キャンセルテーブル_家族情報 = false;
-        bool p_ClmChk_予約登録_画面情報_家族情報 = false;
-        bool p_ClmChk_予約テーブル_Web_家族情報 = false;
-        bool p_ClmChk_売上テーブル_仮_更新日時 = false;
-        bool p_ClmChk_Web_売上テーブル_仮 = false;
-        bool p_ClmChk_Web_売上明細テーブル_仮 = false;
-        bool p_ClmChk_予約テーブル_早予約FLG = false;
-        bool p_ClmChk_Web_予約テーブル_早予約FLG = false;
-        bool p_ClmChk_予約キャンセルテーブル_キャンセルコメント = false;
-        bool p_ClmChk_Web_WEB予約削除テーブル_キャンセルコメント = false;
 
         #region DGV自動更新用
         /// <summary>
         /// This starts true, and isWebRsvDLComplete starts false until a download finishes.
         /// </summary>
         private bool isRaiten = true;
-        private bool isWebRsvDLComplete = false;
 
         #endregion
 

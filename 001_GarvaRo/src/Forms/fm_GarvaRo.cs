@@ -40,6 +40,11 @@ namespace GarvaRo.Forms
         {
             switch (uc)
             {
+                case Global.enumUc.Conchar:
+                case Global.enumUc.予約一覧:
+                case Global.enumUc.予約一覧_サロン別:
+                case Global.enumUc.uc_予約一覧:
+                    return new uc_予約一覧();
                 case Global.enumUc.RaitenCycleGraph:
                     return new uc_来店サイクルグラフ();
                 case Global.enumUc.WeekTimeGraph:

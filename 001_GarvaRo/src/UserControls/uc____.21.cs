@@ -11,10 +11,10 @@ using System.Text;
 
 namespace GarvaRo.UserControls
 {
-    public partial class uc_予約表 : uc_ベース用
+    public partial class uc_ベース用
     {
         // 予約キャンセルテーブルに登録
-        private void Insert予約キャンセルテーブル(DataRow dt, string strRsvCodeNew, string strCancelDate, string strCancelTime, string strCancelComment)
+        protected void Insert予約キャンセルテーブル(DataRow dt, string strRsvCodeNew, string strCancelDate, string strCancelTime, string strCancelComment)
         {
             bool p_ClmChk_予約キャンセルテーブル_性別 = Global.ColumnChk("予約キャンセルテーブル", "性別");
             bool p_ClmChk_予約キャンセルテーブル_asmobi会員登録FLG = Global.ColumnChk("予約キャンセルテーブル", "asmobi会員登録FLG");
@@ -347,7 +347,7 @@ VALUES
         }
 
         // 予約テーブルに更新
-        private void Update予約テーブル_Web(string strWhere)
+        protected void Update予約テーブル_Web(string strWhere)
         {
             List<SqlParameter> selectParameterList = new List<SqlParameter>();
             DataTable dt = new DataTable();

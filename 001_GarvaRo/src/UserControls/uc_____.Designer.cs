@@ -1216,7 +1216,7 @@ namespace GarvaRo.UserControls {
             // pic_help
             // 
             this.pic_help.BackColor = System.Drawing.Color.Transparent;
-            this.pic_help.Image = ((System.Drawing.Image)(resources.GetObject("pic_help.Image")));
+            this.pic_help.Image = ((System.Drawing.Image)(global::GarvaRo.Properties.Resources.拡大));
             this.pic_help.Location = new System.Drawing.Point(899, 18);
             this.pic_help.Name = "pic_help";
             this.pic_help.Size = new System.Drawing.Size(25, 22);
@@ -1426,7 +1426,7 @@ namespace GarvaRo.UserControls {
             // 
             this.btnDateEnd.BackColor = System.Drawing.SystemColors.Control;
             this.btnDateEnd.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnDateEnd.Image = ((System.Drawing.Image)(resources.GetObject("btnDateEnd.Image")));
+            this.btnDateEnd.Image = ((System.Drawing.Image)(global::GarvaRo.Properties.Resources.矢印_右));
             this.btnDateEnd.Location = new System.Drawing.Point(160, 3);
             this.btnDateEnd.Margin = new System.Windows.Forms.Padding(0);
             this.btnDateEnd.Name = "btnDateEnd";
@@ -1519,7 +1519,7 @@ namespace GarvaRo.UserControls {
             // 
             this.btnDate.BackColor = System.Drawing.SystemColors.Control;
             this.btnDate.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnDate.Image = ((System.Drawing.Image)(resources.GetObject("btnDate.Image")));
+            this.btnDate.Image = ((System.Drawing.Image)(global::GarvaRo.Properties.Resources.矢印_右));
             this.btnDate.Location = new System.Drawing.Point(160, 3);
             this.btnDate.Margin = new System.Windows.Forms.Padding(0);
             this.btnDate.Name = "btnDate";

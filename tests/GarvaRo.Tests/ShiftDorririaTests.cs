@@ -134,6 +134,25 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
+        public void ThisScreensKindsAndPatternsPaintASingleCell()
+        {
+            Assert.Empty(Open());
+            Get<Button>("btnSpecialHoliday").PerformClick();
+            Call("dgv_CellMouseDown", Grid, Mouse(Col(A), 2));
+            Assert.Equal("特別休", Grid[Col(A), 2].Value);
+
+            DataGridView list = Get<DataGridView>("dgvShiftPattern");
+            list.CurrentCell = list[0, 0];
+            Call("dgvShiftPattern_CellContentClick", list, new DataGridViewCellEventArgs(0, 0));
+            Call("dgv_CellMouseDown", Grid, Mouse(Col(A), 3));
+            Assert.StartsWith("早番" + Environment.NewLine, Grid[Col(A), 3].Value.ToString());
+
+            Get<Button>("btnCancel").PerformClick();
+            Call("dgv_CellMouseDown", Grid, Mouse(Col(A), 2));
+            Assert.Equal("", Grid[Col(A), 2].Value);
+        }
+
+        [Fact]
         public void MoreThanSixWorkDaysInARowAreReported()
         {
             StringBuilder sql = new StringBuilder();

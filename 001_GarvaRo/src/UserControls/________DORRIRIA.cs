@@ -95,7 +95,7 @@ namespace GarvaRo.UserControls
             //--------------------------------------------
             // 選択セルの現在の状態に、ボタンアイテムの値をセット
             //--------------------------------------------
-            if (KintaKbn.ToString().Contains("シフト"))
+            if (KintaKbn.ToString().Contains("シフト") || KintaKbn >= Global.enumKintaKbn.AM09_00_03_00_00_30)
             {
                 // A pattern is only applied when the cell holds a different code. Clicking again
                 // with the same pattern keeps the times already adjusted for that cell.
@@ -113,9 +113,9 @@ namespace GarvaRo.UserControls
                     AddKin_RestTime[p_Clm, p_Row] = ShiftRest[ShiftSelect];
                 }
             }
-            else if (KintaKbn == Global.enumKintaKbn.公休 || KintaKbn == Global.enumKintaKbn.有休 || KintaKbn == Global.enumKintaKbn.出張ヘルプ || KintaKbn == Global.enumKintaKbn.有休特別 || KintaKbn == Global.enumKintaKbn.有休季節 || KintaKbn == Global.enumKintaKbn.有休休職 || KintaKbn == Global.enumKintaKbn.有休退職 || KintaKbn == Global.enumKintaKbn.欠勤 || KintaKbn == Global.enumKintaKbn.クリア)
+            else if (KintaKbn == Global.enumKintaKbn.公休 || KintaKbn == Global.enumKintaKbn.有休 || KintaKbn == Global.enumKintaKbn.出張ヘルプ || KintaKbn == Global.enumKintaKbn.有休特別 || KintaKbn == Global.enumKintaKbn.有休季節 || KintaKbn == Global.enumKintaKbn.有休休職 || KintaKbn == Global.enumKintaKbn.有休退職 || KintaKbn == Global.enumKintaKbn.欠勤 || KintaKbn == Global.enumKintaKbn.クリア || KintaKbn == Global.enumKintaKbn.時間クリア || KintaKbn == Global.enumKintaKbn.特別休 || KintaKbn == Global.enumKintaKbn.季節休 || KintaKbn == Global.enumKintaKbn.休職 || KintaKbn == Global.enumKintaKbn.退職)
             {
-                if (KintaKbn == Global.enumKintaKbn.クリア)
+                if (KintaKbn == Global.enumKintaKbn.クリア || KintaKbn == Global.enumKintaKbn.時間クリア)
                 {
                     dgv[p_Clm, p_Row].Value = "";
                     AddKin_Kbn[p_Clm, p_Row] = "";
@@ -163,7 +163,7 @@ namespace GarvaRo.UserControls
                     AddKin_RestTime[p_Clm, p_Row] = "";
                     dgv[p_Clm, p_Row].Style.BackColor = COLOR_TRIP;
                 }
-                else if (KintaKbn == Global.enumKintaKbn.有休特別 && !dgv[p_Clm, p_Row].Value.ToString().Contains("特別休"))
+                else if ((KintaKbn == Global.enumKintaKbn.有休特別 || KintaKbn == Global.enumKintaKbn.特別休) && !dgv[p_Clm, p_Row].Value.ToString().Contains("特別休"))
                 {
                     dgv[p_Clm, p_Row].Value = "特別休";
                     AddKin_Kbn[p_Clm, p_Row] = "";
@@ -174,7 +174,7 @@ namespace GarvaRo.UserControls
                     AddKin_RestTime[p_Clm, p_Row] = "";
                     dgv[p_Clm, p_Row].Style.BackColor = COLOR_SPECIAL_HOLIDAY;
                 }
-                else if (KintaKbn == Global.enumKintaKbn.有休季節 && !dgv[p_Clm, p_Row].Value.ToString().Contains("季節休"))
+                else if ((KintaKbn == Global.enumKintaKbn.有休季節 || KintaKbn == Global.enumKintaKbn.季節休) && !dgv[p_Clm, p_Row].Value.ToString().Contains("季節休"))
                 {
                     dgv[p_Clm, p_Row].Value = "季節休";
                     AddKin_Kbn[p_Clm, p_Row] = "";
@@ -185,7 +185,7 @@ namespace GarvaRo.UserControls
                     AddKin_RestTime[p_Clm, p_Row] = "";
                     dgv[p_Clm, p_Row].Style.BackColor = COLOR_SPECIAL_HOLIDAY;
                 }
-                else if (KintaKbn == Global.enumKintaKbn.有休休職 && !dgv[p_Clm, p_Row].Value.ToString().Contains("休職"))
+                else if ((KintaKbn == Global.enumKintaKbn.有休休職 || KintaKbn == Global.enumKintaKbn.休職) && !dgv[p_Clm, p_Row].Value.ToString().Contains("休職"))
                 {
                     dgv[p_Clm, p_Row].Value = "休職";
                     AddKin_Kbn[p_Clm, p_Row] = "";
@@ -196,7 +196,7 @@ namespace GarvaRo.UserControls
                     AddKin_RestTime[p_Clm, p_Row] = "";
                     dgv[p_Clm, p_Row].Style.BackColor = COLOR_SPECIAL_HOLIDAY;
                 }
-                else if (KintaKbn == Global.enumKintaKbn.有休退職 && !dgv[p_Clm, p_Row].Value.ToString().Contains("退職"))
+                else if ((KintaKbn == Global.enumKintaKbn.有休退職 || KintaKbn == Global.enumKintaKbn.退職) && !dgv[p_Clm, p_Row].Value.ToString().Contains("退職"))
                 {
                     dgv[p_Clm, p_Row].Value = "退職";
                     AddKin_Kbn[p_Clm, p_Row] = "";

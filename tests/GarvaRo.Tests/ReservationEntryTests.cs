@@ -41,6 +41,8 @@ namespace GarvaRo.Tests
             Utility.UpdateSQL(new StringBuilder("DELETE FROM 予約テーブル; DELETE FROM 予約技術商品マスタ; DELETE FROM 顧客マスタ; DELETE FROM [予約登録_画面情報];" +
                 "DELETE FROM 従業者マスタ WHERE 従業者コード = '0000001001002'; UPDATE 管理テーブル SET 処理日 = NULL;"));
             Utility.UpdateSQL_WEB(new StringBuilder("DELETE FROM 顧客マスタ"), null);
+            Utility.UpdateSQL(new StringBuilder("DELETE FROM プリペイド履歴テーブル; DELETE FROM プリペイドマスタ;"));
+            Global.SetHensuData("90050", "0");
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             base.Dispose();
         }
@@ -235,6 +237,28 @@ namespace GarvaRo.Tests
                 typeof(fm_予約登録).GetMethod("txtCusName_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
 
             Assert.Equal(new[] { "予約登録" }, MessageBoxes);
+        }
+
+        [Fact]
+        public void ThePrepaidBalanceOfTheCustomerIsListed()
+        {
+            Global.SetHensuData("90050", "1");
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO プリペイドマスタ (プリペイドコード, プリペイド名) VALUES ('0001', '回数券');" +
+                "INSERT INTO プリペイド履歴テーブル (顧客コード, プリペイド発行コード, プリペイド履歴コード, プリペイドコード, プリペイド入出金区分, プリペイド金額, 実行日, 購入日, 有効期限) " +
+                "VALUES ('00000101', 'P0001', 'H0001', '0001', '2', 10000, '2025/05/01', '2025/05/01', '2026/04/30');" +
+                "INSERT INTO プリペイド履歴テーブル (顧客コード, プリペイド発行コード, プリペイド履歴コード, プリペイドコード, プリペイド入出金区分, 金額, 実行日) VALUES ('00000101', 'P0001', 'H0002', '0001', '1', -3000, '2025/05/20');"));
+            Open("2025/06/10", "10:00", "202506100001", "00000101", "0000001001002", "01");
+            Assert.True(Get<Button>("btnPrepaidZan").Visible);
+
+            string[] listed = null;
+            Answer<fm_マスタ選択>(() => Get<Button>("btnPrepaidZan").PerformClick(), f =>
+            {
+                DataGridView dgv = f.Controls.Find("dgv", true).OfType<DataGridView>().Single();
+                listed = dgv.Rows.Cast<DataGridViewRow>().Select(r => string.Join("/", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue))).ToArray();
+                f.Close();
+            });
+            Assert.Single(listed);
+            Assert.Contains("7,000", listed[0]);
         }
     }
 }

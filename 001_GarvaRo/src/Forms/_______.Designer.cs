@@ -40,6 +40,7 @@ namespace GarvaRo.Forms
             // 
             // btnCancel
             // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Enabled = false;
             this.btnCancel.Location = new System.Drawing.Point(224, 148);
             this.btnCancel.Name = "btnCancel";

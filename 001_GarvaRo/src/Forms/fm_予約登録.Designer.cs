@@ -446,7 +446,7 @@ namespace GarvaRo.Forms
             this.btn_F10 = Add(this.pnlFunction, new Button());
             this.btn_F11 = Add(this.pnlFunction, new Button());
             this.btn_F12 = Add(this.pnlFunction, new Button());
-            this.picKupon = Add(this, new PictureBox()); this.picKupon.Size = new Size(40, 20); this.picKupon.Visible = false;
+            this.picKupon = Add(this, new PictureBox()); this.picKupon.Size = new Size(40, 20); this.picKupon.Visible = false; this.picKupon.BackColor = Color.Orange;
             this.pnlKupon = Add(this, new Panel()); this.pnlKupon.Visible = false;
             this.txtKupon = Memo(this.pnlKupon, new TextBox()); this.txtKupon.Location = new Point(8, 8);
             this.btnWebYInfo = Add(this, new Button(), "WEB情報");
@@ -458,6 +458,7 @@ namespace GarvaRo.Forms
             this.btnAppCode = Add(this, new Button(), "APP");
             this.button4 = Add(this, new Button(), "カード"); this.button4.Location = new Point(374, 561); this.button4.Size = new Size(58, 40);
             this.btnComingHistoryPrint = Add(this, new Button(), "履歴印刷");
+            this.pnlKupon.BringToFront(); // クーポンの表示は他の項目の上に
             // 一覧の列（並びは表示する問合せの列の順）
             this.dgvLastMenu.Columns.AddRange(this.dataGridViewTextBoxColumn4 = Col("メニュー"), Col("金額"), Col("値引"), Col("値引理由"),
                 Col("値引2"), Col("値引理由2"), Col("担当"), Col("指名"));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Text;
 using System.Windows.Forms;
 using GarvaRo.Classes;
 using GarvaRo.UserControls;
@@ -42,6 +43,10 @@ namespace GarvaRo.Forms
                 cmbFirstComingDay.Items.Add(i.ToString());
             }
 
+            // 前払残の作業表（このPC用）は顧客を読むたびに消してから作るので、無ければ先に作っておく
+            string preTable = "プリ残_" + Environment.MachineName;
+            if (Global.GetHensuData("90050") == "1" && !Global.ColumnChk(preTable, "プリペイドコード"))
+                Utility.UpdateSQL(new StringBuilder("CREATE TABLE [" + preTable + "] (プリペイドコード varchar(4))"));
             RsvRegClear(enumClear.全て);
             // 登録済みの予約は、先にそのお客様を顧客コードから読む（予約の内容は SetRsvData が重ねる）
             if (p_RsvCode != "" && p_CusCode != "" && p_CusCode != "新規")
@@ -50,6 +55,8 @@ namespace GarvaRo.Forms
                 txtCusCode_KeyUp(null, null);
             }
             SetRsvData();
+            // 顧客未登録（新規）の予約は、コード欄を離れても新規のまま（登録時のコード不要の判定に使う）
+            p_NewVisible = p_CusCode == "新規";
             ReservationSet();
             ActiveControl = p_CusCode == "新規" ? (Control)txtCusName : txtCusCode;
             // 読み込みが済んでから、入力された顧客の重複チェック（CustomerMatching）を始める

@@ -37,8 +37,8 @@ namespace GarvaRo.UserControls
         /// "Program Files (x86)" and other programs under "Program Files". Both paths must stay in
         /// step if the folder name ever changes.
         /// </summary>
-        const string p_FileName1 = "C:\\Program Files\\Microsoft Point Of Service";
-        const string p_FileName2 = "C:\\Program Files (x86)\\Microsoft Point Of Service";
+        static string p_FileName1 => GarvaRo.Classes.Utility.MapPath("C:\\Program Files\\Microsoft Point Of Service");
+        static string p_FileName2 => GarvaRo.Classes.Utility.MapPath("C:\\Program Files (x86)\\Microsoft Point Of Service");
 
         /// <summary>
         /// Each list starts empty rather than null, so it can be enumerated or cleared before the

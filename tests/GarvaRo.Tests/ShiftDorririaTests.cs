@@ -78,28 +78,6 @@ namespace GarvaRo.Tests
 
         private static void Web(string sql) => Assert.True(Utility.UpdateSQL_WEB(new StringBuilder(sql), null));
 
-        /// <summary>Runs the action and answers the message boxes and dialogs it opens, in turn (then OK); gives their texts.</summary>
-        private static List<string> Answer(Action action, params DialogResult[] answers)
-        {
-            List<string> texts = new List<string>();
-            HashSet<Form> done = new HashSet<Form>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => !(f is fm_GarvaRo) && f.Visible && !done.Contains(f));
-                if (box == null) return;
-                done.Add(box);
-                DialogResult answer = texts.Count < answers.Length ? answers[texts.Count] : DialogResult.OK;
-                FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                texts.Add(text != null ? (string)text.GetValue(box) : string.Join("", box.Controls.OfType<Label>().Select(l => l.Text)));
-                Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer.ToString() || text == null && b.DialogResult == answer);
-                if (button != null) button.PerformClick(); else box.Close();
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
-            return texts;
-        }
-
         [Fact]
         public void SaveWritesShiftsAttendanceAndHistory()
         {

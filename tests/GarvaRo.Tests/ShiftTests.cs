@@ -93,28 +93,6 @@ namespace GarvaRo.Tests
         private static DataTable Shifts(string staff, DateTime from, DateTime to) =>
             Select($"SELECT * FROM 勤怠テーブル_シフト WHERE スタッフコード = '{staff}' AND 年月日 >= '{from:yyyy/MM/dd}' AND 年月日 <= '{to:yyyy/MM/dd}' ORDER BY 年月日");
 
-        /// <summary>Runs the action and answers the message boxes and dialogs it opens, in turn (then OK); gives their texts.</summary>
-        private static List<string> Answer(Action action, params DialogResult[] answers)
-        {
-            List<string> texts = new List<string>();
-            HashSet<Form> done = new HashSet<Form>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => !(f is fm_GarvaRo) && f.Visible && !done.Contains(f));
-                if (box == null) return;
-                done.Add(box);
-                DialogResult answer = texts.Count < answers.Length ? answers[texts.Count] : DialogResult.OK;
-                FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                texts.Add(text != null ? (string)text.GetValue(box) : string.Join("", box.Controls.OfType<Label>().Select(l => l.Text)));
-                Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer.ToString() || text == null && b.DialogResult == answer);
-                if (button != null) button.PerformClick(); else box.Close();
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
-            return texts;
-        }
-
         [Fact]
         public void PaintedShiftsAreSavedAndReadBack()
         {

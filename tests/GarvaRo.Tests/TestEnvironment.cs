@@ -81,6 +81,28 @@ namespace GarvaRo.Tests
             }, null, 200, 200);
         }
 
+        /// <summary>Runs the action and answers the message boxes and dialogs it opens, in turn (then OK); gives their texts.</summary>
+        protected static List<string> Answer(Action action, params DialogResult[] answers)
+        {
+            List<string> texts = new List<string>();
+            HashSet<Form> done = new HashSet<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => !(f is GarvaRo.Forms.fm_GarvaRo) && f.Visible && !done.Contains(f));
+                if (box == null) return;
+                done.Add(box);
+                DialogResult answer = texts.Count < answers.Length ? answers[texts.Count] : DialogResult.OK;
+                System.Reflection.FieldInfo text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                texts.Add(text != null ? (string)text.GetValue(box) : string.Join("", box.Controls.OfType<Label>().Select(l => l.Text)));
+                Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer.ToString() || text == null && b.DialogResult == answer);
+                if (button != null) button.PerformClick(); else box.Close();
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+            return texts;
+        }
+
         public void Dispose()
         {
             // Forms a test left open (its screen, a print preview) go with it.

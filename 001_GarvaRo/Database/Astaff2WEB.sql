@@ -1016,7 +1016,10 @@ CREATE TABLE 顧客マスタ_反響 (
     家族8_生年月日_月 varchar(320),
     家族8_趣味嗜好コード varchar(20),
     暗号コード varchar(20),
-    郵便番号 varchar(320)
+    郵便番号 varchar(320),
+    顧客名 varchar(32),
+    カナ名 varchar(20),
+    電話番号 varchar(320)
 );
 
 -- Rows the program reads at the start: the shop (開店時間/閉店時間 are hours) and the system row (暗号FLG 0: data kept plain).

@@ -111,10 +111,10 @@ WHERE
                     // sharing one database each fill and read their own copy.
                     sb = new StringBuilder();
                     // This drop runs before the create so the table starts empty on every search;
-                    // if the table does not yet exist, what happens depends on how
-                    // Utility.UpdateSQL handles the failed statement.
+                    // on the first search of this PC the table does not exist yet and the refused
+                    // drop is passed over.
                     sb.Append(@" DROP TABLE [顧客マスタ_" + SystemInformation.ComputerName + "] ");
-                    Utility.UpdateSQL(sb);
+                    try { Utility.UpdateSQL(sb); } catch (SqlException) { }
 
                     sb = new StringBuilder();
                     // The layout has to match what the selection dialog reads for the phone-number

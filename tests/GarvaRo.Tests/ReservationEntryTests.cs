@@ -150,7 +150,7 @@ namespace GarvaRo.Tests
         }
 
         /// <summary>Answers the first visible dialog of type T with answer (then waits for the next one), while action runs.</summary>
-        private static void Answer<T>(Action action, Action<T> answer) where T : Form
+        internal static void Answer<T>(Action action, Action<T> answer) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -166,7 +166,7 @@ namespace GarvaRo.Tests
         }
 
         /// <summary>Picks the row whose first column is code in a list dialog and presses 選択.</summary>
-        private static void PickRow(Form dialog, string column, string value)
+        internal static void PickRow(Form dialog, string column, string value)
         {
             DataGridView dgv = dialog.Controls.OfType<DataGridView>().Single();
             dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[column].Value.ToString() == value).Cells[column];

@@ -79,11 +79,11 @@ namespace GarvaRo.Tests
 
         private T Get<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
-        private static void Click(Form f, string button) => ((Button)f.Controls.Find(button, true).Single()).PerformClick();
+        internal static void Click(Form f, string button) => ((Button)f.Controls.Find(button, true).Single()).PerformClick();
 
         /// <summary>Runs the action and hands the dialogs it opens (forms other than the host) in turn to answers; message boxes are
         /// answered Yes or OK. Gives the dialogs' names and the message boxes' texts.</summary>
-        private static List<string> Dialogs(Action action, params Action<Form>[] answers)
+        internal static List<string> Dialogs(Action action, params Action<Form>[] answers)
         {
             List<string> shown = new List<string>();
             HashSet<Form> done = new HashSet<Form>();
@@ -113,7 +113,7 @@ namespace GarvaRo.Tests
         }
 
         /// <summary>Chooses the staff member in fm_マスタ選択 and presses 決定.</summary>
-        private static Action<Form> Choose(string code) => f =>
+        internal static Action<Form> Choose(string code) => f =>
         {
             DataGridView grid = (DataGridView)f.Controls.Find("dgv", true).Single();
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => code.Equals(r.Cells[0].Value)).Cells[1];

@@ -1290,9 +1290,9 @@ ORDER BY
             }
             else
             {
-                if (rdoWebdlSound1.Checked) { player = new System.Media.SoundPlayer("C:\\Front\\astaff2\\GarvaRo\\rdoWebdlSound1.wav"); }
-                if (rdoWebdlSound2.Checked) { player = new System.Media.SoundPlayer("C:\\Front\\astaff2\\GarvaRo\\rdoWebdlSound2.wav"); }
-                if (rdoWebdlSound3.Checked) { player = new System.Media.SoundPlayer("C:\\Front\\astaff2\\GarvaRo\\rdoWebdlSound3.wav"); }
+                if (rdoWebdlSound1.Checked) { player = new System.Media.SoundPlayer(Classes.Utility.MapPath("C:\\Front\\astaff2\\GarvaRo\\rdoWebdlSound1.wav")); }
+                if (rdoWebdlSound2.Checked) { player = new System.Media.SoundPlayer(Classes.Utility.MapPath("C:\\Front\\astaff2\\GarvaRo\\rdoWebdlSound2.wav")); }
+                if (rdoWebdlSound3.Checked) { player = new System.Media.SoundPlayer(Classes.Utility.MapPath("C:\\Front\\astaff2\\GarvaRo\\rdoWebdlSound3.wav")); }
                 // PlaySync blocks the UI thread until the sound ends. A new player is created on
                 // every press.
                 player.PlaySync();

@@ -24,7 +24,17 @@ namespace GarvaRo.Classes
         {
             if (Path.DirectorySeparatorChar == '\\') return path;
             if (path.Length >= 2 && path[1] == ':') path = DriveRoot + path.Substring(2);
-            return path.Replace('\\', '/');
+            path = path.Replace('\\', '/');
+            // Windowsの名前は大文字小文字を区別しない：大文字小文字だけ違う既存のフォルダ・ファイルを使う（C:\Front と C:\front）
+            string dir = path.StartsWith("/") ? "/" : "";
+            foreach (string name in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string next = Path.Combine(dir, name);
+                if (!File.Exists(next) && !Directory.Exists(next) && Directory.Exists(dir == "" ? "." : dir))
+                    next = System.Linq.Enumerable.FirstOrDefault(Directory.EnumerateFileSystemEntries(dir == "" ? "." : dir), e => string.Equals(Path.GetFileName(e), name, StringComparison.OrdinalIgnoreCase)) ?? next;
+                dir = next;
+            }
+            return path.EndsWith("/") ? dir + "/" : dir;
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ namespace GarvaRo.UserControls
         /// <summary>
         /// サロンボードのスタッフ情報
         /// </summary>
-        protected List<StaffData> p_StaffList = new List<StaffData>();
+        protected List<StaffData> p_StaffList;
 
         /// <summary>
         /// スタッフ情報

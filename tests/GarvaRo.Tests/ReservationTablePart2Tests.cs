@@ -327,7 +327,7 @@ namespace GarvaRo.Tests
 
             Assert.Equal(new[] { "カルテ登録", "1", "1" }, new[] { Ini("Astaff2.ini", "YoyakuNet"), Ini("Astaff2.ini", "NetScreen"), Ini("Astaff2.ini", "YoyakuNetEnd") });
             Form first = Entry;
-            Assert.Empty(Run(HandBack));
+            Assert.Contains("fm_予約登録", Run(HandBack));
             for (int i = 0; i < 20 && (Entry == first || Entry.IsDisposed); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             Assert.Equal("長さは肩まで", ((TextBox)Entry.Controls.Find("txtMemo", true).Single()).Text);
             Entry.Dispose();

@@ -343,8 +343,6 @@ namespace GarvaRo.Tests
             Func<string[]> names = () => list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToArray();
             Assert.Equal(4, list.Rows.Count);
 
-            Rectangle header = list.GetCellDisplayRectangle(2, -1, false);
-            Cursor.Position = list.PointToScreen(new Point(header.X + 5, header.Y + 5));
             typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(list, new object[] { new DataGridViewCellMouseEventArgs(2, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
             Assert.Equal("　 ▲顧客名　　", list.Columns[2].HeaderText);

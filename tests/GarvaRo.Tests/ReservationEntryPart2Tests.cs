@@ -130,28 +130,24 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
-        public void F1F6AndF7HandTheCustomerOverAndTheEntryComesBackAfterTheChartAndTheHistory()
+        public void F1F6AndF7HandTheCustomerOverAndTheEntryComesBackAsItWasLeft()
         {
             OpenFromTable("202506100001");
-            Boxes(() => Get<Button>("btnCustomerInfo").PerformClick());
-            Assert.Equal(new[] { "顧客管理", "00000101" }, new[] { Ini("Astaff2.ini", "YoyakuNet"), Ini("顧客管理.ini", "KokyakuCode") });
-            ComeBack();
-
-            foreach (string button in new[] { "btnKarte", "btnComingHistory" })
+            var handOffs = new[]
             {
-                form = Application.OpenForms.OfType<fm_予約登録>().SingleOrDefault(f => f.Visible) ?? form;
-                if (!form.Visible) OpenFromTable("202506100001");
-                Get<TextBox>("txtMemo").Text = "長さは肩まで";
+                ("btnCustomerInfo", new[] { "顧客管理", "00000101" }, new[] { "顧客管理.ini", "KokyakuCode" }),
+                ("btnKarte", new[] { "カルテ登録", "00000101", "青木 花子" }, new[] { "カルテ登録.ini", "KOKYAKUCD", "KOKYAKUNAME" }),
+                ("btnComingHistory", new[] { "来店履歴", "00000101" }, new[] { "来店履歴.ini", "KokyakuCode" }),
+            };
+            foreach (var (button, keys, file) in handOffs)
+            {
+                Get<TextBox>("txtMemo").Text = "長さは" + button;
                 Boxes(() => Get<Button>(button).PerformClick());
-                if (button == "btnKarte")
-                    Assert.Equal(new[] { "カルテ登録", "00000101", "青木 花子" }, new[] { Ini("Astaff2.ini", "YoyakuNet"), Ini("カルテ登録.ini", "KOKYAKUCD"), Ini("カルテ登録.ini", "KOKYAKUNAME") });
-                else
-                    Assert.Equal(new[] { "来店履歴", "00000101" }, new[] { Ini("Astaff2.ini", "YoyakuNet"), Ini("来店履歴.ini", "KokyakuCode") });
+                Assert.Equal(keys, new[] { Ini("Astaff2.ini", "YoyakuNet") }.Concat(file.Skip(1).Select(k => Ini(file[0], k))));
                 ComeBack();
                 // The parked entry opens again over the table, as it was left.
-                fm_予約登録 again = Application.OpenForms.OfType<fm_予約登録>().Single(f => f.Visible);
-                Assert.Equal("長さは肩まで", ((TextBox)again.Controls.Find("txtMemo", true).Single()).Text);
-                Boxes(() => ((Button)again.Controls.Find("btnClose", true).Single()).PerformClick(), DialogResult.No);
+                form = Application.OpenForms.OfType<fm_予約登録>().Single(f => f.Visible);
+                Assert.Equal("長さは" + button, Get<TextBox>("txtMemo").Text);
             }
         }
 

@@ -306,6 +306,23 @@ namespace GarvaRo.Tests
             Assert.Equal(3, Select("SELECT * FROM 予約テーブル").Rows.Count);
         }
 
+        [Fact]
+        public void ACardPaymentWithoutATerminalIsRefused()
+        {
+            // No terminal on COM1 (of the test's folder).
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Root);
+            try
+            {
+                Open("10:00", "202506100001", "00000101");
+                bool shown = false;
+                List<string> texts = Boxes(() => Answer<fm_CAT処理>(() => Get<Button>("button4").PerformClick(), f => { shown = true; f.Close(); }));
+                Assert.Equal(new[] { "クレジット端末へ接続ができませんでした。\r\nケーブルを確認し、抜き差しを行って再度お試しください。" }, texts);
+                Assert.True(shown);
+            }
+            finally { Directory.SetCurrentDirectory(cwd); }
+        }
+
         private static DataGridView Grid(Form f) => f.Controls.OfType<DataGridView>().Single();
 
         /// <summary>Answers the message boxes that action opens, in turn (then OK); gives their texts.</summary>

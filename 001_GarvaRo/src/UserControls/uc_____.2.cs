@@ -2532,16 +2532,16 @@ SELECT
                         dgv_ReservationList.Rows[j].Cells["予約"].Value = "";
                         dgv_ReservationList.Rows[j].Cells["来店状況"].Value = "";
                         dgv_ReservationList.Rows[j].Cells["受付日"].Value = "";
-                        dgv_ReservationList.Rows[j].Cells["詳細"] = new DataGridViewTextBoxCell();
-                        dgv_ReservationList.Rows[j].Cells["登録"] = new DataGridViewTextBoxCell();
-                        dgv_ReservationList.Rows[j].Cells["顧客"] = new DataGridViewTextBoxCell();
-                        dgv_ReservationList.Rows[j].Cells["当日メモ表示"] = new DataGridViewTextBoxCell();
+                        SetTextCell(dgv_ReservationList.Rows[j], "詳細");
+                        SetTextCell(dgv_ReservationList.Rows[j], "登録");
+                        SetTextCell(dgv_ReservationList.Rows[j], "顧客");
+                        SetTextCell(dgv_ReservationList.Rows[j], "当日メモ表示");
                     }
                     else
                     //'顧客コードが"新規"のとき
                     if (dt.Rows[j]["顧客コード"].ToString() == "新規")
                     {
-                        dgv_ReservationList.Rows[j].Cells["顧客"] = new DataGridViewTextBoxCell();
+                        SetTextCell(dgv_ReservationList.Rows[j], "顧客");
                     }
 
                     strYoyakuCd_buf = dt.Rows[j]["予約コード"].ToString();
@@ -2592,19 +2592,19 @@ SELECT
                     {
                         if (rbtnCancel.Checked == true)
                         {
-                            dgv_ReservationList.Rows[j].Cells["登録"] = new DataGridViewTextBoxCell();
+                            SetTextCell(dgv_ReservationList.Rows[j], "登録");
 
                         }
                     }
                     else
                     {
-                        dgv_ReservationList.Rows[j].Cells["登録"] = new DataGridViewTextBoxCell();
+                        SetTextCell(dgv_ReservationList.Rows[j], "登録");
                     }
 
                     // When setting 90506 is "1", 未来店 rows also lose the 登録 button.
                     if (Global.GetHensuData("90506") == "1" && dt.Rows[j]["状況"].ToString() == "未来店")
                     {
-                        dgv_ReservationList.Rows[j].Cells["登録"] = new DataGridViewTextBoxCell();
+                        SetTextCell(dgv_ReservationList.Rows[j], "登録");
                     }
                 }
 

@@ -224,6 +224,14 @@ namespace GarvaRo.UserControls
             }
         }
 
+        /// <summary>行のボタンを文字のセルにする（Mono はセルの代入を差し込みにするので、押し出された元のセルを除く）</summary>
+        private static void SetTextCell(DataGridViewRow row, string column)
+        {
+            int i = row.DataGridView.Columns[column].Index;
+            row.Cells[i] = new DataGridViewTextBoxCell();
+            if (row.Cells.Count > row.DataGridView.Columns.Count) row.Cells.RemoveAt(i + 1);
+        }
+
         /// <summary>
         /// WEB予約の顧客が店舗の顧客マスタに無ければWEBの顧客マスタから追加する
         /// </summary>

@@ -52,6 +52,7 @@ namespace GarvaRo.UserControls
         private void uc_予約一覧_Load(object sender, EventArgs e)
         {
             ClmChk_All();
+            connected = NetworkConnectCheck();
             // 従業者は社員番号の照合のたびに読む
             p_StaffList = null;
             i_width = dgv_ReservationList.Width;

@@ -32,7 +32,7 @@ namespace GarvaRo.Tests
             Global.ReservationDate = "";
             Global.TableKind = Global.TableKindSwitch = Global.TableKindStaffCode = "";
             Utility.UpdateSQL(new StringBuilder(@"UPDATE 管理テーブル SET 処理日 = '2025-06-20'; UPDATE 変数テーブル SET 変数 = '1' WHERE コード = '90015';
-INSERT INTO 従業者マスタ (従業者コード, 呼名, 出力順, 退店日) VALUES ('L01', '山田', 1, NULL), ('L02', '佐藤', 2, NULL);
+INSERT INTO 従業者マスタ (従業者コード, 社員番号, 呼名, 出力順, 退店日) VALUES ('L01', 'L01', '山田', 1, NULL), ('L02', 'L02', '佐藤', 2, NULL);
 INSERT INTO 予約テーブル (予約コード, 予約日, 予約時間, 受付日, 顧客コード, 顧客名, 電話番号, 技術者コード, 来店時間, 開始時間, 終了時間, WEB予約区分, WEB予約表示日時, 予約分数) VALUES
  ('202506200001', '2025-06-20', '2025-06-20 10:00', '2025-06-10', '00000101', '田中 一郎', '03-1111-2222', 'L01', NULL, NULL, NULL, NULL, NULL, 60),
  ('202506209001', '2025-06-20', '2025-06-20 11:30', '2025-06-12', '00000102', '鈴木 次郎', NULL, 'L02', '2025-06-20 11:25', '1900-01-01 11:25', NULL, 'PC', NULL, 60),
@@ -46,6 +46,7 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
 
         public new void Dispose()
         {
+            Utility.UpdateSQL_WEB(new StringBuilder("DELETE FROM 予約テーブル"), null);
             Utility.UpdateSQL(new StringBuilder("DELETE FROM 予約テーブル WHERE 予約コード LIKE '2025062%'; DELETE FROM 予約キャンセルテーブル WHERE 予約コード LIKE '2025062%';" +
                 "DELETE FROM 従業者マスタ WHERE 従業者コード IN ('L01', 'L02'); UPDATE 管理テーブル SET 処理日 = NULL; UPDATE 変数テーブル SET 変数 = '0' WHERE コード = '90015';"));
             Global.ConfigReset();
@@ -187,7 +188,7 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
         }
 
         [Fact]
-        public void CheckInByCustomerCodeOrPhoneMarksTheArrivalAndHandsOffToCheckout()
+        public void CheckInByPhoneOrCustomerCodeMarksTheArrivalAndHandsOffToCheckout()
         {
             Open();
             TextBox number = Get<TextBox>("textMemberNo");
@@ -203,6 +204,75 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
             Utility.WritePrivateProfileString("INIT", "NetScreen", "", IniFile);
             WaitFor(() => form.Visible);
             Assert.Contains("2025/06/20 10:00 田中 一郎 様", Rows(form));
+
+            // two bookings today: the second is picked in fm_予約選択
+            number.Text = "00000103";
+            using (new System.Threading.Timer(_ =>
+            {
+                Form dialog = Application.OpenForms.OfType<fm_予約選択>().FirstOrDefault();
+                dialog?.BeginInvoke(new Action(() =>
+                {
+                    DataGridView dgv = dialog.Controls.OfType<DataGridView>().Single();
+                    dgv.CurrentCell = dgv.Rows[1].Cells[0];
+                    dialog.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>()).First(b => b.Text == "選択").PerformClick();
+                }));
+            }, null, 300, 300))
+            {
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(number, new object[] { new KeyPressEventArgs((char)Keys.Enter) });
+            }
+            Assert.Equal("202506200003", Ini("フロント会計.ini", "YoyakuCode"));
+            Assert.Equal(DBNull.Value, Value("SELECT 来店時間 FROM 予約テーブル WHERE 予約コード = '202506200002'"));
+            Assert.NotEqual(DBNull.Value, Value("SELECT 来店時間 FROM 予約テーブル WHERE 予約コード = '202506200003'"));
+        }
+        [Fact]
+        public void TheWebFiltersListWebBookingsByBookingOrReceptionDate()
+        {
+            Open();
+            Get<Label>("lblReservationDateEnd").Text = "2025年06月24日(火)";
+            Get<RadioButton>("rbtnOnlyWEB").Checked = true;
+            Get<Button>("btnSearch").PerformClick();
+            Assert.Equal(new[] { "2025/06/20 11:30 鈴木 次郎 様", "2025/06/23 17:00 山本 五郎 様", "2025/06/24 17:00 木村 六郎 様" }, Rows(form));
+            // received on 06/19
+            Get<Label>("lblReservationDate").Text = Get<Label>("lblReservationDateEnd").Text = "2025年06月19日(木)";
+            Get<RadioButton>("rbtnReceptionDay").Checked = true;
+            Get<Button>("btnSearch").PerformClick();
+            Assert.Equal(new[] { "2025/06/23 17:00 山本 五郎 様", "2025/06/24 17:00 木村 六郎 様" }, Rows(form));
+            Get<RadioButton>("rbtnAllReservation").Checked = true;
+            Assert.True(Get<Button>("btnDate").Enabled);
+        }
+
+        [Fact]
+        public void RefreshBringsInANewWebBooking()
+        {
+            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 予約日, 予約時間, 受付日, 顧客コード, 顧客名, 技術者コード, WEB予約区分, 予約分数) VALUES " +
+                "('" + Global.g_ShopCode + "', '202506209003', '2025-06-20', '2025-06-20 17:00', '2025-06-20', '00000109', '小林 八郎', 'L01', 'PC', 60)"), null);
+            Open();
+            Assert.Equal(4, Rows(form).Length);
+            Get<Button>("btnRefresh").PerformClick();
+            Assert.Contains("2025/06/20 17:00 小林 八郎 様", Rows(form));
+            Assert.Equal("L01", Value("SELECT 技術者コード FROM 予約テーブル WHERE 予約コード = '202506209003'"));
+            // reported back to the web
+            DataTable web = Utility.SelectSQL_WEB(Utility.connStringWeb, new StringBuilder("SELECT 予約取得日時 FROM 予約テーブル"), null);
+            Assert.IsType<DateTime>(web.Rows[0][0]);
+        }
+
+        [Fact]
+        public void HelpExplainsTheIcons()
+        {
+            Open();
+            string text = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                fm_ヘルプ help = Application.OpenForms.OfType<fm_ヘルプ>().FirstOrDefault();
+                if (help == null) return;
+                text = Find<TextBox>(help, "txtHelp").Text;
+                help.Close();
+            };
+            timer.Start();
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<PictureBox>("pic_help"), new object[] { EventArgs.Empty });
+            timer.Dispose();
+            Assert.Contains("未・既：WEB予約の未読・既読", text);
         }
     }
 }

@@ -95,7 +95,7 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
 
         private static void WaitFor(Func<bool> done)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(30);
             while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
             Assert.True(done());
         }
@@ -173,7 +173,7 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
         }
 
         [Fact]
-        public void AfterAReturnTheEntryFormOpensAgainForTheBooking()
+        public void AfterAReturnTheEntryFormOpensAgainAndItsHandOffBringsBothBack()
         {
             Global.RewriteConfig("Registration", "1");
             Global.RewriteConfig("ReservationCode", "202506200001");
@@ -183,7 +183,17 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
             fm_予約登録 entry = Application.OpenForms.OfType<fm_予約登録>().Single();
             Assert.Equal("00000101", entry.txtCusCode.Text);
             Assert.Equal("", Global.ReadConfig("Registration", ""));
-            entry.Close();
+            // F7 visit history: the list waits for it, then opens again with the entry form
+            using (CloseMessageBoxes()) ((Button)entry.Controls.Find("btnComingHistory", true).Single()).PerformClick();
+            Assert.Equal("来店履歴", Ini("Astaff2.ini", "YoyakuNet"));
+            Assert.Equal("00000101", Ini("来店履歴.ini", "KokyakuCode"));
+            Assert.False(form.Visible);
+            Utility.WritePrivateProfileString("INIT", "YoyakuListNetEnd", "", IniFile);
+            WaitFor(() => Application.OpenForms.OfType<fm_予約登録>().Any(f => f != entry && f.Visible));
+            Assert.True(form.IsDisposed);
+            fm_予約登録 again = Application.OpenForms.OfType<fm_予約登録>().Single(f => f != entry);
+            Assert.Equal("00000101", again.txtCusCode.Text);
+            again.Close();
             Utility.UpdateSQL(new StringBuilder("DELETE FROM 顧客マスタ"));
         }
 

@@ -42,13 +42,15 @@ INSERT INTO 予約テーブル (予約コード, 予約日, 予約時間, 受付
  ('202506249001', '2025-06-24', '2025-06-24 17:00', '2025-06-19', '00000107', '木村 六郎', NULL, 'L01', NULL, NULL, NULL, 'PC', '2025-06-19 10:00', 60);
 INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予約時間, 受付日, 顧客コード, 顧客名, 技術者コード, WEB予約区分, WEB予約表示日時, WEB削除FLG, 予約分数) VALUES
  ('202506209002', '2025-06-20', '2025-06-20 16:00', '2025-06-18', '00000108', '中村 七子', 'L02', 'PC', NULL, '1', 60);"));
+            Global.GetHensuList();
         }
 
         public new void Dispose()
         {
             Utility.UpdateSQL_WEB(new StringBuilder("DELETE FROM 予約テーブル"), null);
             Utility.UpdateSQL(new StringBuilder("DELETE FROM 予約テーブル WHERE 予約コード LIKE '2025062%'; DELETE FROM 予約キャンセルテーブル WHERE 予約コード LIKE '2025062%';" +
-                "DELETE FROM 従業者マスタ WHERE 従業者コード IN ('L01', 'L02'); UPDATE 管理テーブル SET 処理日 = NULL; UPDATE 変数テーブル SET 変数 = '0' WHERE コード = '90015';"));
+                "DELETE FROM 従業者マスタ WHERE 従業者コード IN ('L01', 'L02'); UPDATE 管理テーブル SET 処理日 = NULL; UPDATE 変数テーブル SET 変数 = '0' WHERE コード IN ('90015', '90276');"));
+            Global.GetHensuList();
             Global.ConfigReset();
             Global.ReservationDate = "";
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
@@ -106,9 +108,10 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
             Open(Global.enumUc.Init);
             Label counter = Get<Label>("lblTotalUnreadCount");
             Assert.Equal("2", counter.Text);
+            fm_GarvaRo[] before = Application.OpenForms.OfType<fm_GarvaRo>().ToArray();
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(counter, new object[] { EventArgs.Empty });
             Application.DoEvents();
-            fm_GarvaRo list = Application.OpenForms.OfType<fm_GarvaRo>().Single(f => f != form);
+            fm_GarvaRo list = Application.OpenForms.OfType<fm_GarvaRo>().Except(before).Single();
             Assert.False(form.Visible);
             Assert.True(Find<RadioButton>(list, "rbtnUnreadWEB").Checked);
             // unread web bookings of every day; the read one and the shop's own are left out
@@ -140,6 +143,7 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
             Get<Button>("btnPrevDate").PerformClick();
             Get<Button>("btnNotCom").PerformClick();
             Get<Button>("btnSearch").PerformClick();
+            fm_GarvaRo[] before = Application.OpenForms.OfType<fm_GarvaRo>().ToArray();
             ClickCell("顧客", 0);
             Assert.Equal("00000101", Ini("顧客管理.ini", "KokyakuCode"));
             Assert.Equal("顧客管理", Ini("Astaff2.ini", "YoyakuNet"));
@@ -148,7 +152,7 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
             // the other program ends
             Utility.WritePrivateProfileString("INIT", "YoyakuListNetEnd", "", IniFile);
             fm_GarvaRo back = null;
-            WaitFor(() => (back = Application.OpenForms.OfType<fm_GarvaRo>().FirstOrDefault(f => f != form && f.Visible)) != null);
+            WaitFor(() => (back = Application.OpenForms.OfType<fm_GarvaRo>().Except(before).FirstOrDefault(f => f.Visible)) != null);
             Assert.Equal("2025年06月20日(金)", Find<Label>(back, "lblReservationDate").Text);
             Assert.Equal(new[] { "2025/06/20 10:00 田中 一郎 様", "2025/06/20 13:00 高橋 三郎 様", "2025/06/20 15:00 高橋 三郎 様" }, Rows(back));
         }
@@ -178,9 +182,10 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
             Global.RewriteConfig("Registration", "1");
             Global.RewriteConfig("ReservationCode", "202506200001");
             Utility.UpdateSQL(new StringBuilder("INSERT INTO 顧客マスタ (顧客コード, 顧客名, 電話番号) VALUES ('00000101', '田中 一郎', '03-1111-2222')"));
+            fm_予約登録[] before = Application.OpenForms.OfType<fm_予約登録>().ToArray();
             using (CloseMessageBoxes()) Open(Global.enumUc.予約一覧);
             Assert.Empty(MessageBoxes);
-            fm_予約登録 entry = Application.OpenForms.OfType<fm_予約登録>().Single();
+            fm_予約登録 entry = Application.OpenForms.OfType<fm_予約登録>().Except(before).Single();
             Assert.Equal("00000101", entry.txtCusCode.Text);
             Assert.Equal("", Global.ReadConfig("Registration", ""));
             // F7 visit history: the list waits for it, then opens again with the entry form
@@ -189,9 +194,9 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
             Assert.Equal("00000101", Ini("来店履歴.ini", "KokyakuCode"));
             Assert.False(form.Visible);
             Utility.WritePrivateProfileString("INIT", "YoyakuListNetEnd", "", IniFile);
-            WaitFor(() => Application.OpenForms.OfType<fm_予約登録>().Any(f => f != entry && f.Visible));
+            WaitFor(() => Application.OpenForms.OfType<fm_予約登録>().Except(before).Any(f => f != entry && f.Visible));
             Assert.True(form.IsDisposed);
-            fm_予約登録 again = Application.OpenForms.OfType<fm_予約登録>().Single(f => f != entry);
+            fm_予約登録 again = Application.OpenForms.OfType<fm_予約登録>().Except(before).Single(f => f != entry);
             Assert.Equal("00000101", again.txtCusCode.Text);
             again.Close();
             Utility.UpdateSQL(new StringBuilder("DELETE FROM 顧客マスタ"));
@@ -200,8 +205,12 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
         [Fact]
         public void CheckInByPhoneOrCustomerCodeMarksTheArrivalAndHandsOffToCheckout()
         {
+            // the arrival check mode shows the number box
+            Utility.UpdateSQL(new StringBuilder("UPDATE 変数テーブル SET 変数 = '1' WHERE コード = '90276'"));
+            Global.GetHensuList();
             Open();
             TextBox number = Get<TextBox>("textMemberNo");
+            Assert.True(number.Visible);
             // a wrong length is refused
             number.Text = "123";
             Assert.Equal(new[] { "顧客コードの誤りです。" }, Answer(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(number, new object[] { new KeyPressEventArgs((char)Keys.Enter) })));

@@ -56,6 +56,8 @@ namespace GarvaRo.UserControls
             // 従業者は社員番号の照合のたびに読む
             p_StaffList = null;
             i_width = dgv_ReservationList.Width;
+            // 来店確認（90276）では会員番号・電話番号の入力欄を出す
+            textMemberNo.Visible = Global.GetHensuData("90276") == "1";
             string front = DateTime.Parse(Global.GetFrontDate()).ToString("yyyy年MM月dd日(ddd)");
             lblFrontDate.Text = front;
             if (Global.ReadConfig("FrontReservationDate", "") != "") Global.ReservationDate = Global.ReadConfig("FrontReservationDate", "");

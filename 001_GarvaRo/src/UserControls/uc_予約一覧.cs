@@ -52,9 +52,12 @@ namespace GarvaRo.UserControls
         private void uc_予約一覧_Load(object sender, EventArgs e)
         {
             ClmChk_All();
+            connected = NetworkConnectCheck();
             // 従業者は社員番号の照合のたびに読む
             p_StaffList = null;
             i_width = dgv_ReservationList.Width;
+            // 来店確認（90276）では会員番号・電話番号の入力欄を出す
+            textMemberNo.Visible = Global.GetHensuData("90276") == "1";
             string front = DateTime.Parse(Global.GetFrontDate()).ToString("yyyy年MM月dd日(ddd)");
             lblFrontDate.Text = front;
             if (Global.ReadConfig("FrontReservationDate", "") != "") Global.ReservationDate = Global.ReadConfig("FrontReservationDate", "");
@@ -222,6 +225,14 @@ namespace GarvaRo.UserControls
                     if (cell is DataGridViewButtonCell) MessageBox.Show(Convert.ToString(dgv_ReservationList.Rows[e.RowIndex].Cells["当日メモ"].Value), "当日メモ", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
             }
+        }
+
+        /// <summary>行のボタンを文字のセルにする（Mono はセルの代入を差し込みにするので、押し出された元のセルを除く）</summary>
+        private static void SetTextCell(DataGridViewRow row, string column)
+        {
+            int i = row.DataGridView.Columns[column].Index;
+            row.Cells[i] = new DataGridViewTextBoxCell();
+            if (row.Cells.Count > row.DataGridView.Columns.Count) row.Cells.RemoveAt(i + 1);
         }
 
         /// <summary>

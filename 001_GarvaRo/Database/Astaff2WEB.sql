@@ -368,8 +368,6 @@ CREATE TABLE 予約テーブル (
     反響顧客コード varchar(10),
     Cloud予約区分 varchar(50),
     PCe_mailアドレス varchar(255),
-    携帯e_mailアドレス varchar(320),
-    暗号コード varchar(20),
     WEB予約区分 varchar(50),
     WEB予約表示日時 datetime,
     WEB削除FLG varchar(10),

@@ -684,13 +684,13 @@ WHERE
                             switch (objPath.ToString())
                             {
                                 case "1":
-                                    player = new System.Media.SoundPlayer(@"C:\Front\astaff2\GarvaRo\rdoWebdlSound1.wav");
+                                    player = new System.Media.SoundPlayer(Utility.MapPath(@"C:\Front\astaff2\GarvaRo\rdoWebdlSound1.wav"));
                                     break;
                                 case "2":
-                                    player = new System.Media.SoundPlayer(@"C:\Front\astaff2\GarvaRo\rdoWebdlSound2.wav");
+                                    player = new System.Media.SoundPlayer(Utility.MapPath(@"C:\Front\astaff2\GarvaRo\rdoWebdlSound2.wav"));
                                     break;
                                 case "3":
-                                    player = new System.Media.SoundPlayer(@"C:\Front\astaff2\GarvaRo\rdoWebdlSound3.wav");
+                                    player = new System.Media.SoundPlayer(Utility.MapPath(@"C:\Front\astaff2\GarvaRo\rdoWebdlSound3.wav"));
                                     break;
                             }
                             // PlaySync blocks the UI thread until the sound ends.

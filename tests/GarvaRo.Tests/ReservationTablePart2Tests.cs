@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -54,9 +55,10 @@ namespace GarvaRo.Tests
             if (form != null && !form.IsDisposed) form.Dispose();
             Utility.UpdateSQL(new StringBuilder("DELETE FROM 予約テーブル; DELETE FROM 予約キャンセルテーブル; DELETE FROM 顧客マスタ; DELETE FROM 技術商品マスタ; DELETE FROM 予約施術;" +
                 "DELETE FROM 売上テーブル; DELETE FROM 排他テーブル; DELETE FROM 更新テーブル; DELETE FROM [予約登録_画面情報]; DELETE FROM 予約更新履歴テーブル;" +
-                "DELETE FROM 従業者マスタ WHERE 従業者コード = 'R02'; DELETE FROM 勤怠テーブル_シフト WHERE スタッフコード = 'R02';" +
-                "UPDATE 管理テーブル SET 処理日 = NULL; UPDATE 変数テーブル SET 変数 = '0' WHERE コード IN ('90015', '00001');"));
-            Utility.UpdateSQL_WEB(new StringBuilder("DELETE FROM 予約テーブル; DELETE FROM WEB予約削除テーブル; DELETE FROM WEB予約更新確認テーブル; DELETE FROM 予約更新履歴テーブル;"), null);
+                "DELETE FROM 従業者マスタ WHERE 従業者コード = 'R02'; DELETE FROM 勤怠テーブル_シフト WHERE スタッフコード = 'R02'; DELETE FROM 売上テーブル_仮; DELETE FROM 売上明細テーブル_仮; DELETE FROM かんざしマスタ;" +
+                "UPDATE 管理テーブル SET 処理日 = NULL; UPDATE 変数テーブル SET 変数 = '0' WHERE コード IN ('90015', '00001', '90105', '90110', '00004');"));
+            Utility.UpdateSQL_WEB(new StringBuilder("DELETE FROM 予約テーブル; DELETE FROM WEB予約削除テーブル; DELETE FROM WEB予約更新確認テーブル; DELETE FROM 予約更新履歴テーブル;" +
+                "DELETE FROM Cloud予約削除テーブル; DELETE FROM 売上テーブル_仮; DELETE FROM 売上明細テーブル_仮; DELETE FROM 処理中テーブル;"), null);
             Global.GetHensuList();
             Global.TableKind = Global.TableKindSwitch = Global.TableKindStaffCode = "";
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
@@ -375,6 +377,101 @@ namespace GarvaRo.Tests
 
             Assert.Equal("R02 17:00 60", Value(false, "SELECT 技術者コード, 予約時間, 予約分数 FROM 予約テーブル WHERE 予約コード = '202506100001'"));
             Assert.Equal("R02 17:00 60", Value(true, "SELECT 技術者コード, 予約時間, 予約分数 FROM 予約テーブル WHERE 予約コード = '202506100001'"));
+        }
+
+        [Fact]
+        public void RefreshImportsAKanzashiBookingForItsRoutesGuestTakesNewKanzashiIdsAndSendsTheCancellationHistory()
+        {
+            Hensu("90015", "1");
+            Hensu("90105", "4");
+            // The shop's customers carry one 予約者ID column per かんざし route (予約者ID_経路名).
+            Utility.UpdateSQL(new StringBuilder("ALTER TABLE 顧客マスタ ADD 予約者ID_HPB varchar(50);" +
+                "INSERT INTO かんざしマスタ (経路コード, 経路名, 経路名略称) VALUES ('1', 'HPB', 'HPB'); UPDATE 顧客マスタ SET 予約者ID_HPB = 'K-777';" +
+                "UPDATE 予約テーブル SET かんざし予約ID = 'KY-1', かんざしログID = 'KL-1', WEB送信日 = '2025-06-09' WHERE 予約コード = '202506100001'"));
+            List<SqlParameter> now = new List<SqlParameter> { Utility.SqlParameterCreate(new SqlParameter("更新日", SqlDbType.DateTime), DateTime.Now) };
+            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 予約日, 予約時間, 予約分数, 技術者コード, 顧客コード, 顧客名, WEB予約区分, 予約者ID) " +
+                "VALUES ('0000001001', '202506109007', '2025-06-10', '2025-06-10 17:00', 60, 'R02', '新規', 'カンザシ 予約', 'kanzashi(HPB)', 'K-777');" +
+                "INSERT INTO 予約テーブル (店舗コード, 予約コード, 予約日, 予約時間, 予約分数, 技術者コード, 顧客コード, かんざし予約ID, かんざしログID, 更新日, 予約取得日時) " +
+                "VALUES ('0000001001', '202506100001', '2025-06-10', '2025-06-10 10:00', 60, 'R02', '90000001', 'KY-1', 'KL-2', @更新日, '2025-06-09');" +
+                "INSERT INTO WEB予約削除テーブル (店舗コード, 予約コード) VALUES ('0000001001', '202506100002');"), now);
+            Open();
+
+            Get<Button>("btnRefresh").PerformClick();
+
+            Assert.Equal("90000001 青木 花子", Value(false, "SELECT 顧客コード, 顧客名 FROM 予約テーブル WHERE 予約コード = '202506109007'"));
+            Assert.Equal("KL-2", Value(false, "SELECT かんざしログID FROM 予約テーブル WHERE 予約コード = '202506100001'"));
+            Assert.Equal("202506100002 2", Value(true, "SELECT 予約コード, 更新区分 FROM 予約更新履歴テーブル"));
+        }
+
+        [Fact]
+        public void RefreshAppliesSmartphoneCorrectionsAndCancellationsAndCloudDeletions()
+        {
+            Hensu("90015", "1");
+            Hensu("90110", "1");
+            Utility.UpdateSQL(new StringBuilder("UPDATE 予約テーブル SET 元予約コード = 予約コード;" +
+                "INSERT INTO 売上テーブル_仮 (予約コード, 伝票コード) VALUES ('202506100001', 'K00000000001'), ('202506100002', 'K00000000002');"));
+            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 元予約コード, 予約日, 予約時間, 予約分数, 技術者コード, 顧客コード, 顧客名, Cloud予約区分) VALUES " +
+                "('0000001001', '202506100011', '202506100001', '2025-06-10', '2025-06-10 12:30', 45, 'R02', '90000001', 'スマホ 訂正', 'SmartPhone')," +
+                "('0000001001', '202506100012', NULL, '2025-06-10', '2025-06-10 14:00', 30, 'R02', '90000001', 'スマホ 新規', 'SmartPhone');" +
+                "INSERT INTO 予約更新履歴テーブル (店舗コード, 更新予約コード, 予約コード, 新予約コード, 更新区分, Cloud予約区分, 予約日) VALUES " +
+                "('0000001001', '202506090001', '202506100001', '202506100011', '1', 'SmartPhone', '2025-06-10'), ('0000001001', '202506090002', '202506100002', '202506100002', '2', 'SmartPhone', '2025-06-10');" +
+                "INSERT INTO 売上テーブル_仮 (店舗コード, 予約コード, 伝票コード) VALUES ('0000001001', '202506100002', 'K00000000002');" +
+                "INSERT INTO Cloud予約削除テーブル (店舗コード, 予約コード, 更新日時) VALUES ('0000001001', '202506109006', '2025-06-10 08:00');"), null);
+            Open();
+
+            Get<Button>("btnRefresh").PerformClick();
+
+            Assert.Equal("12:30 45 スマホ 訂正", Value(false, "SELECT 予約時間, 予約分数, 顧客名 FROM 予約テーブル WHERE 予約コード = '202506100011'"));
+            Assert.Equal("202506100011", Value(false, "SELECT 予約コード FROM 売上テーブル_仮 WHERE 伝票コード = 'K00000000001'"));
+            Assert.Null(Value(false, "SELECT 予約コード FROM 予約テーブル WHERE 予約コード IN ('202506100001', '202506100002', '202506109006')"));
+            Assert.Null(Value(true, "SELECT 予約コード FROM 売上テーブル_仮 WHERE 予約コード = '202506100002'"));
+            Assert.Equal("ウェブ 太郎", Value(false, "SELECT 顧客名 FROM 予約キャンセルテーブル WHERE 予約コード = '202506109006'"));
+            Assert.Equal("SmartPhone", Value(false, "SELECT Cloud予約区分 FROM 予約テーブル WHERE 予約コード = '202506100012'"));
+            Assert.Null(Value(true, "SELECT 予約コード FROM 予約更新履歴テーブル WHERE Cloud予約表示日時 IS NULL"));
+            Assert.Null(Value(true, "SELECT 予約コード FROM Cloud予約削除テーブル WHERE 予約取得日時 IS NULL"));
+        }
+
+        [Fact]
+        public void RefreshSyncsProvisionalSalesBothWays()
+        {
+            Hensu("90015", "1");
+            Hensu("90110", "1");
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 売上テーブル_仮 (予約コード, 伝票コード, 更新日時) VALUES ('202506100001', 'K00000000001', '2025-06-10 09:00');" +
+                "INSERT INTO 売上明細テーブル_仮 (伝票コード, 技術商品コード, 行No, 金額) VALUES ('K00000000001', '1001', 1, 5000);"));
+            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 売上テーブル_仮 (店舗コード, 予約コード, 伝票コード, 更新日時) VALUES ('0000001001', '202506100002', 'K00000000002', '2025-06-10 09:30');" +
+                "INSERT INTO 売上明細テーブル_仮 (店舗コード, 伝票コード, 技術商品コード, 行No, 金額) VALUES ('0000001001', 'K00000000002', '1001', 1, 7000);"), null);
+            Open();
+
+            Get<Button>("btnRefresh").PerformClick();
+
+            Assert.Equal("5000", Value(true, "SELECT 金額 FROM 売上明細テーブル_仮 WHERE 伝票コード = 'K00000000001'").Split('.')[0]);
+            Assert.Equal("7000", Value(false, "SELECT 金額 FROM 売上明細テーブル_仮 WHERE 伝票コード = 'K00000000002'").Split('.')[0]);
+            // Each side's provisional sale is done once copied.
+            Assert.Null(Value(false, "SELECT 予約コード FROM 売上テーブル_仮 WHERE 更新日時 IS NOT NULL"));
+            Assert.Null(Value(true, "SELECT 予約コード FROM 売上テーブル_仮 WHERE 更新日時 IS NOT NULL"));
+        }
+
+        [Fact]
+        public void TheTimerOfTheMainPcImportsAWebChangeOnlyWhenTheUpdateCheckTableFlagsIt()
+        {
+            Hensu("90015", "1");
+            Hensu("00004", Environment.MachineName);
+            // The web moved booking 9006 to 18:00: a new code in its place, the old one deleted.
+            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 元予約コード, 予約日, 予約時間, 予約分数, 技術者コード, 顧客コード, 顧客名) " +
+                "VALUES ('0000001001', '202506109007', '202506109006', '2025-06-10', '2025-06-10 18:00', 60, 'R02', '新規', 'ウェブ 太郎');" +
+                "INSERT INTO WEB予約削除テーブル (店舗コード, 予約コード) VALUES ('0000001001', '202506109006'); INSERT INTO 処理中テーブル (ID) VALUES ('0000001001');"), null);
+            Open();
+            Action tick = () => { Set("iRefreshCnt", 179); Call("tmRefresh_Tick", uc, EventArgs.Empty); };
+
+            tick();
+            Assert.Null(Value(false, "SELECT 予約コード FROM 予約テーブル WHERE 予約コード = '202506109007'"));
+
+            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO WEB予約更新確認テーブル (店舗コード, 更新FLG) VALUES ('0000001001', '1')"), null);
+            tick();
+            Assert.Equal("18:00", Value(false, "SELECT 予約時間 FROM 予約テーブル WHERE 予約コード = '202506109007'"));
+            Assert.Equal("ウェブ 太郎", Value(false, "SELECT 顧客名 FROM 予約キャンセルテーブル WHERE 予約コード = '202506109006'"));
+            Assert.Equal("0", Value(true, "SELECT 更新FLG FROM WEB予約更新確認テーブル"));
+            Assert.NotEqual("", Value(true, "SELECT 開始日時 FROM 処理中テーブル"));
         }
     }
 }

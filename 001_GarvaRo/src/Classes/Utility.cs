@@ -25,13 +25,14 @@ namespace GarvaRo.Classes
             if (Path.DirectorySeparatorChar == '\\') return path;
             if (path.Length >= 2 && path[1] == ':') path = DriveRoot + path.Substring(2);
             path = path.Replace('\\', '/');
+            if (File.Exists(path) || Directory.Exists(path)) return path;
             // Windowsの名前は大文字小文字を区別しない：大文字小文字だけ違う既存のフォルダ・ファイルを使う（C:\Front と C:\front）
             string dir = path.StartsWith("/") ? "/" : "";
             foreach (string name in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string next = Path.Combine(dir, name);
-                if (!File.Exists(next) && !Directory.Exists(next) && Directory.Exists(dir == "" ? "." : dir))
-                    next = System.Linq.Enumerable.FirstOrDefault(Directory.EnumerateFileSystemEntries(dir == "" ? "." : dir), e => string.Equals(Path.GetFileName(e), name, StringComparison.OrdinalIgnoreCase)) ?? next;
+                string next = Path.Combine(dir, name), parent = dir == "" ? "." : dir;
+                if (!File.Exists(next) && !Directory.Exists(next) && Directory.Exists(parent))
+                    next = System.Linq.Enumerable.FirstOrDefault(Directory.EnumerateFileSystemEntries(parent), e => string.Equals(Path.GetFileName(e), name, StringComparison.OrdinalIgnoreCase)) ?? next;
                 dir = next;
             }
             return path.EndsWith("/") ? dir + "/" : dir;

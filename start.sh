@@ -1,9 +1,21 @@
 #!/bin/bash
 # Starts GarvaRo on this machine: bash start.sh [KindNet]
-# Builds, copies the sample settings to run/C (the program's C:\) once, sets [INIT] KindNet,
+# Installs what is missing, builds, copies the sample settings to run/C (the program's C:\) once, sets [INIT] KindNet,
 # starts the SQL Server stand-in (log: run/sqlserver.log) and the suite stand-in, then runs GarvaRo.exe with Mono (under xvfb-run without a display).
 set -e
 cd "$(dirname "$0")"
+# What a new machine lacks is installed as .ci/run does: Mono and a display, the Japanese font and locale,
+# python3 (this script, stubs/suite) and xdg-open (Utility.ShellOpen).
+missing=""
+for p in mono-complete xvfb libgdiplus xauth fonts-droid-fallback xdg-utils locales; do
+  dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
+done
+command -v python3 >/dev/null || missing="$missing python3"
+if [ -n "$missing" ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null
+fi
+locale -a | grep -qx 'ja_JP.utf8' || localedef -i ja_JP -c -f UTF-8 ja_JP.UTF-8
 dotnet build GarvaRo.sln -nologo -v q
 export GARVARO_DRIVE_C="${GARVARO_DRIVE_C:-$PWD/run/C}"
 [ -d "$GARVARO_DRIVE_C" ] || { mkdir -p "$(dirname "$GARVARO_DRIVE_C")"; cp -r 001_GarvaRo/Settings "$GARVARO_DRIVE_C"; }

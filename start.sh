@@ -8,7 +8,7 @@ cd "$(dirname "$0")"
 # python3 (this script, stubs/suite) and xdg-open (Utility.ShellOpen).
 missing=""
 for p in mono-complete xvfb libgdiplus xauth fonts-droid-fallback xdg-utils locales; do
-  dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
+  dpkg-query -W -f '${Status}' "$p" 2>/dev/null | grep -q "ok installed" || missing="$missing $p"
 done
 command -v python3 >/dev/null || missing="$missing python3"
 if [ -n "$missing" ]; then

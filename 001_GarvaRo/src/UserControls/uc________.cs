@@ -224,38 +224,13 @@ ORDER BY
                         // 日付判断
                         DateTime wDate2 = DateTime.Parse(sDate_Start).AddDays((double)c);
 
-                        // Reset for every row. If the code is neither numeric nor A to J, it stays
-                        // 0 and "0" is stored as the day's code.
-                        int iStaffShiftNo = 0;
-
                         if (wDate2 == wDate1)
                         {
                             if (dt.Rows[k]["基準時間コード"].ToString() != "")
                             {
 
-                                // Numeric codes are kept as they are. Letters A to J are stored as
-                                // 10 to 19, so "C" is saved in AddKin_Kbn as "12". The displayed
-                                // name is still looked up by the raw code.
-                                bool bResult = Int32.TryParse(dt.Rows[k]["基準時間コード"].ToString(), out iStaffShiftNo);
-                                if (!bResult)
-                                {
-                                    switch (dt.Rows[k]["基準時間コード"].ToString())
-                                    {
-                                        case "A": iStaffShiftNo = 10; break;
-                                        case "B": iStaffShiftNo = 11; break;
-                                        case "C": iStaffShiftNo = 12; break;
-                                        case "D": iStaffShiftNo = 13; break;
-                                        case "E": iStaffShiftNo = 14; break;
-                                        case "F": iStaffShiftNo = 15; break;
-                                        case "G": iStaffShiftNo = 16; break;
-                                        case "H": iStaffShiftNo = 17; break;
-                                        case "I": iStaffShiftNo = 18; break;
-                                        case "J": iStaffShiftNo = 19; break;
-                                    }
-                                }
-
                                 // コード
-                                AddKin_Kbn[j, c] = iStaffShiftNo.ToString();
+                                AddKin_Kbn[j, c] = dt.Rows[k]["基準時間コード"].ToString();
 
                                 // 文字
                                 dgv[j, c].Value = GetShiftPatternName(dt.Rows[k]["基準時間コード"].ToString());
@@ -904,8 +879,7 @@ WHERE
                         // ShiftSelect indexes the same 20-entry pattern tables. The cell text uses
                         // the same "name + newline + start～end" layout as the load.
                         dgv[i, j].Value = ShiftName[ShiftSelect] + Environment.NewLine + ShiftStart[ShiftSelect] + "～" + ShiftEnd[ShiftSelect];
-                        // The stored code is the raw pattern code, not the number the load pass
-                        // derives from letters.
+                        // The stored code is the raw pattern code, as the load pass keeps it.
                         AddKin_Kbn[i, j] = ShiftCode[ShiftSelect];               // 勤怠診断区分
                         AddKin_StartTime[i, j] = ShiftStart[ShiftSelect]; // 出社時間
                         AddKin_EndTime[i, j] = ShiftEnd[ShiftSelect]; // 退社時間

@@ -108,46 +108,14 @@ ORDER BY
                     for (int l = 0; l < iDate_Cnt; l++)
                     {
                         DateTime ShiftDt = DateTime.Parse(sDate_Start).AddDays(l);
-                        Int32 tryShiftKbn = 0;
                         if (ShiftDt == DetDt)
                         {
                             // 通常、出張・ヘルプ、公休
                             if (dt.Rows[k]["基準時間コード"].ToString() != "")
                             {
-                                Boolean bTryShiftKbn = Int32.TryParse(dt.Rows[k]["基準時間コード"].ToString(), out tryShiftKbn);
-                                // Codes that are not numeric continue the numbering after 0–9. For
-                                // example, A→10, C→12 and T→29, giving 30 values that match the 30
-                                // picker slots. Any other letter stays 0.
-                                if (!bTryShiftKbn)
-                                {
-                                    switch (dt.Rows[k]["基準時間コード"].ToString())
-                                    {
-                                        case "A": tryShiftKbn = 10; break;
-                                        case "B": tryShiftKbn = 11; break;
-                                        case "C": tryShiftKbn = 12; break;
-                                        case "D": tryShiftKbn = 13; break;
-                                        case "E": tryShiftKbn = 14; break;
-                                        case "F": tryShiftKbn = 15; break;
-                                        case "G": tryShiftKbn = 16; break;
-                                        case "H": tryShiftKbn = 17; break;
-                                        case "I": tryShiftKbn = 18; break;
-                                        case "J": tryShiftKbn = 19; break;
-                                        case "K": tryShiftKbn = 20; break;
-                                        case "L": tryShiftKbn = 21; break;
-                                        case "M": tryShiftKbn = 22; break;
-                                        case "N": tryShiftKbn = 23; break;
-                                        case "O": tryShiftKbn = 24; break;
-                                        case "P": tryShiftKbn = 25; break;
-                                        case "Q": tryShiftKbn = 26; break;
-                                        case "R": tryShiftKbn = 27; break;
-                                        case "S": tryShiftKbn = 28; break;
-                                        case "T": tryShiftKbn = 29; break;
-                                    }
-                                }
-                                // The numeric class is kept for later use. The cell shows the
-                                // pattern name looked up by code, which is "" if that code is not
-                                // in the current picker.
-                                AddKin_Kbn[j, l] = tryShiftKbn.ToString();
+                                // The cell keeps the pattern's own code and shows its name, which is "" if
+                                // that code is not in the current picker.
+                                AddKin_Kbn[j, l] = dt.Rows[k]["基準時間コード"].ToString();
                                 dgv[j, l].Value = GetShiftPatternName(dt.Rows[k]["基準時間コード"].ToString());
                             }
                             // 出張

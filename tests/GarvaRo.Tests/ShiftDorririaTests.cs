@@ -14,7 +14,7 @@ namespace GarvaRo.Tests
 {
     /// <summary>
     /// 勤怠シフト登録_DORRIRIA (KindNet 勤怠シフト_DORRIRIA) as fm_GarvaRo hosts it. Staff A 田中 and B 鈴木 of the shop;
-    /// patterns 1 早番 09:00～18:00 (break 01:00) and 2 遅番; the 12th of next month is a closed day. The screen opens on
+    /// patterns 1 早番 09:00～18:00 (break 60 minutes) and 2 遅番; the 12th of next month is a closed day. The screen opens on
     /// next month (勤怠締日 empty: month end); head office's approvals and locks are in the web database.
     /// </summary>
     [Collection("Database")]
@@ -32,7 +32,7 @@ namespace GarvaRo.Tests
             Utility.UpdateSQL(new StringBuilder(
                 $"INSERT INTO 従業者マスタ (従業者コード, 呼名, 入店日, 出力順) VALUES ('{A}', '田中', '2020-04-01', 2), ('{B}', '鈴木', '2020-04-01', 3);" +
                 "INSERT INTO 勤怠基準時間マスタ (基準時間コード, 略称, 基準時間_開始, 基準時間_終了, 休憩時間, 使用_flg, 公休日数, 有休日数) VALUES " +
-                "('1', '早番', '1900-01-01 09:00', '1900-01-01 18:00', '01:00', 1, 0, 0), ('2', '遅番', '1900-01-01 12:00', '1900-01-01 21:00', '01:00', 1, 0, 0);" +
+                "('1', '早番', '1900-01-01 09:00', '1900-01-01 18:00', 60, 1, 0, 0), ('2', '遅番', '1900-01-01 12:00', '1900-01-01 21:00', 60, 1, 0, 0);" +
                 $"INSERT INTO 定休日登録テーブル (定休日) VALUES ('{Next.AddDays(11):yyyy-MM-dd}');"));
         }
 
@@ -103,7 +103,7 @@ namespace GarvaRo.Tests
             Assert.Equal(days, a.Rows.Count);
             Assert.Equal(1, a.Rows[0]["公休"]);
             Assert.All(a.Rows.Cast<DataRow>().Skip(1), r => Assert.Equal("1", r["基準時間コード"]));
-            Assert.Equal("01:00", a.Rows[1]["休憩時間"]);
+            Assert.Equal(60, a.Rows[1]["休憩時間"]);
             Assert.Equal(1, Select($"SELECT 公休 FROM 勤怠テーブル_シフト WHERE スタッフコード = '{B}' AND 年月日 = '{Next.AddDays(1):yyyy/MM/dd}'").Rows[0][0]);
             Assert.Equal(1, Select($"SELECT 公休 FROM 勤怠テーブル WHERE スタッフコード = '{B}' AND 年月日 = '{Next.AddDays(1):yyyy/MM/dd}'").Rows[0][0]);
             Assert.Equal("2", Select($"SELECT 基準時間コード FROM 勤怠テーブル_シフト WHERE スタッフコード = '{B}' AND 年月日 = '{Next.AddDays(4):yyyy/MM/dd}'").Rows[0][0]);

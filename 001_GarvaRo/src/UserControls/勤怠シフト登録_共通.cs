@@ -53,7 +53,7 @@ namespace GarvaRo.UserControls
         protected ComboBox cmbYear, cmbMonth, cmbSelectedHourS, cmbSelectedMinuteS, cmbSelectedHourE, cmbSelectedMinuteE, cmbSelectedRestTime;
 
         /// <summary>
-        /// 勤怠の表の値と共通部品を作る（年は今年の前後1年、時は00～23、分は5分ごと、休憩は15分ごと。どれも先頭は空欄）
+        /// 勤怠の表の値と共通部品を作る（年は今年の前後1年、時は00～23、分は5分ごと、休憩は15分ごとの分数。どれも先頭は空欄）
         /// </summary>
         protected void CreateShiftControls()
         {
@@ -100,7 +100,7 @@ namespace GarvaRo.UserControls
             cmbSelectedHourE = ShiftCombo("cmbSelectedHourE", Enumerable.Range(0, 24).Select(h => h.ToString("00")), true);
             cmbSelectedMinuteS = ShiftCombo("cmbSelectedMinuteS", Enumerable.Range(0, 12).Select(m => (m * 5).ToString("00")), true);
             cmbSelectedMinuteE = ShiftCombo("cmbSelectedMinuteE", Enumerable.Range(0, 12).Select(m => (m * 5).ToString("00")), true);
-            cmbSelectedRestTime = ShiftCombo("cmbSelectedRestTime", Enumerable.Range(0, 13).Select(m => new DateTime(2000, 1, 1).AddMinutes(m * 15).ToString("HH:mm")), true);
+            cmbSelectedRestTime = ShiftCombo("cmbSelectedRestTime", Enumerable.Range(0, 13).Select(m => (m * 15).ToString()), true);
         }
 
         /// <summary>

@@ -356,6 +356,7 @@ WHERE
                                     // 応援店舗分
                                     if (Classes.Global.g_ShopCode != dgv.Columns[j].Tag.ToString().Substring(0, 10))
                                     {
+                                        sb = new StringBuilder();
                                         sb.Append(@"
 INSERT INTO
     勤怠テーブル_シフト
@@ -366,10 +367,7 @@ VALUES
 (
 ");
                                         sb.Append(" @年月日" + i_Cnt + ", ");
-                                        // Dates in this branch count from strNow, not from
-                                        // sDate_Start. strNow moves to today when today falls
-                                        // inside the period.
-                                        cm.Parameters.AddWithValue("@年月日" + i_Cnt, DateTime.Parse(strNow).AddDays(i_Cnt));
+                                        cm.Parameters.AddWithValue("@年月日" + i_Cnt, DateTime.Parse(sDate_Start).AddDays(i_Cnt));
 
                                         if (!string.IsNullOrEmpty(AddKin_Kbn[j, i_Cnt]))
                                         {

@@ -745,10 +745,10 @@ WHERE
             if (i < 0) return;
             if (dgv.Columns[i].HeaderText == "") return;
 
-            // 未選択・定休日・選択解除は一括登録しない
+            // 未選択・定休日・時間変更は一括登録しない
             if (KintaKbn == Global.enumKintaKbn.なし
                 || KintaKbn == Global.enumKintaKbn.定休日
-                || KintaKbn == Global.enumKintaKbn.選択解除) return;
+                || KintaKbn == Global.enumKintaKbn.時間変更) return;
 
             // 他店舗従業者かどうかチェック
             // 自店従業者のみ有休・公休の登録ができる
@@ -761,12 +761,12 @@ WHERE
                         wMsg = "他店舗従業者の公休登録はできません。"; break;
                     case Global.enumKintaKbn.有休:
                         wMsg = "他店舗従業者の有休登録はできません。"; break;
-                    case Global.enumKintaKbn.出張_ヘルプ:
+                    case Global.enumKintaKbn.出張:
                         wMsg = "他店舗従業者の出張/ヘルプ登録はできません。"; break;
-                    case Global.enumKintaKbn.特休:
+                    case Global.enumKintaKbn.TIPTOP有休:
                         wMsg = "他店舗従業者の有休登録はできません。"; break;
                 }
-                // 削除 and plain shift patterns produce no message and go on for other-shop staff.
+                // 取消 and plain shift patterns produce no message and go on for other-shop staff.
                 if (wMsg != "")
                 {
                     MessageBox.Show(wMsg, "シフト登録", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -797,8 +797,8 @@ WHERE
                 dgv[i, j].Style.ForeColor = Color.Black;
 
 
-                // 削除は一括で
-                if (KintaKbn == Global.enumKintaKbn.削除)
+                // 取消は一括で
+                if (KintaKbn == Global.enumKintaKbn.取消)
                 {
                     dgv[i, j].Value = "";
                     dgv[i, j].Style.BackColor = COLOR_NORMAL;
@@ -811,7 +811,7 @@ WHERE
                 else
                 {
                     // 出張/ヘルプは無条件に解除する。
-                    if (KintaKbn != Global.enumKintaKbn.出張_ヘルプ)
+                    if (KintaKbn != Global.enumKintaKbn.出張)
                     {
                         lblSelectedTrip.Text = "";
                         AddKin_HelpCd[i, j] = "";
@@ -822,9 +822,9 @@ WHERE
                     // 公休･有休は現在の表示に関係なく登録する
                     if (KintaKbn == Global.enumKintaKbn.公休
                         || KintaKbn == Global.enumKintaKbn.有休
-                        || KintaKbn == Global.enumKintaKbn.出張_ヘルプ
+                        || KintaKbn == Global.enumKintaKbn.出張
                         || KintaKbn == Global.enumKintaKbn.定休日
-                        || KintaKbn == Global.enumKintaKbn.特休)
+                        || KintaKbn == Global.enumKintaKbn.TIPTOP有休)
                     {
                         // The cell and its code and times are cleared first, so a holiday never
                         // keeps a shift code and drops out of the column 1 count.
@@ -855,7 +855,7 @@ WHERE
                                 }
                                 break;
 
-                            case Global.enumKintaKbn.出張_ヘルプ:
+                            case Global.enumKintaKbn.出張:
                                 dgv[i, j].Value = "出張/ヘルプ";
                                 dgv[i, j].Style.BackColor = COLOR_TRIP;
                                 break;
@@ -864,8 +864,8 @@ WHERE
                                 dgv[i, j].Value = "定休日";
                                 dgv[i, j].Style.BackColor = COLOR_REGULAR_HOLIDAY;
                                 break;
-                            // 特休 is displayed as 有休.
-                            case Global.enumKintaKbn.特休:
+                            // TIPTOP有休 is displayed as 有休.
+                            case Global.enumKintaKbn.TIPTOP有休:
                                 dgv[i, j].Value = "有休";
                                 dgv[i, j].Style.BackColor = COLOR_PAID_HOLIDAY;
                                 break;
@@ -901,10 +901,10 @@ WHERE
             // Rows without a date in their header are ignored.
             if (dgv.Rows[i].HeaderCell.Value.ToString() == "") return;
 
-            // 未選択・定休日・選択解除は一括登録しない
+            // 未選択・定休日・時間変更は一括登録しない
             if (KintaKbn == Global.enumKintaKbn.なし
                 || KintaKbn == Global.enumKintaKbn.定休日
-                || KintaKbn == Global.enumKintaKbn.選択解除) return;
+                || KintaKbn == Global.enumKintaKbn.時間変更) return;
 
             // 当日以前は、削除のみ可能
             if (Global.g_TreatKind == "DORRIRIA" || p_KintaiShifuto_Today)
@@ -923,8 +923,8 @@ WHERE
             {
                 dgv[k, i].Style.ForeColor = Color.Black;
 
-                // 削除は一括で
-                if (KintaKbn == Global.enumKintaKbn.削除)
+                // 取消は一括で
+                if (KintaKbn == Global.enumKintaKbn.取消)
                 {
                     dgv[k, i].Value = "";
                     dgv[k, i].Style.BackColor = COLOR_NORMAL;
@@ -940,12 +940,12 @@ WHERE
                     // 自店従業者のみ有休・公休の登録ができる
                     if ((KintaKbn == Global.enumKintaKbn.公休
                         || KintaKbn == Global.enumKintaKbn.有休
-                        || KintaKbn == Global.enumKintaKbn.特休
-                        || KintaKbn == Global.enumKintaKbn.出張_ヘルプ)
+                        || KintaKbn == Global.enumKintaKbn.TIPTOP有休
+                        || KintaKbn == Global.enumKintaKbn.出張)
                         && dgv.Columns[k].Tag.ToString().Substring(0, 10) != Global.g_ShopCode) continue;
 
                     // 出張/ヘルプは無条件に解除する。
-                    if (KintaKbn != Global.enumKintaKbn.出張_ヘルプ)
+                    if (KintaKbn != Global.enumKintaKbn.出張)
                     {
                         // Clears the help shop for every non-trip kind, the same as the column
                         // click.
@@ -958,8 +958,8 @@ WHERE
                     // 公休･有休は現在の表示に関係なく登録する
                     if (KintaKbn == Global.enumKintaKbn.公休
                         || KintaKbn == Global.enumKintaKbn.有休
-                        || KintaKbn == Global.enumKintaKbn.特休
-                        || KintaKbn == Global.enumKintaKbn.出張_ヘルプ
+                        || KintaKbn == Global.enumKintaKbn.TIPTOP有休
+                        || KintaKbn == Global.enumKintaKbn.出張
                         || KintaKbn == Global.enumKintaKbn.定休日)
                     {
                         dgv[k, i].Value = "";
@@ -988,7 +988,7 @@ WHERE
                                 }
                                 break;
 
-                            case Global.enumKintaKbn.出張_ヘルプ:
+                            case Global.enumKintaKbn.出張:
                                 dgv[k, i].Value = "出張/ヘルプ";
 
                                 dgv[k, i].Style.BackColor = COLOR_TRIP;
@@ -999,7 +999,7 @@ WHERE
                                 dgv[k, i].Style.BackColor = COLOR_REGULAR_HOLIDAY;
                                 break;
 
-                            case Global.enumKintaKbn.特休:
+                            case Global.enumKintaKbn.TIPTOP有休:
                                 dgv[k, i].Value = "有休";
                                 dgv[k, i].Style.BackColor = COLOR_PAID_HOLIDAY;
                                 break;

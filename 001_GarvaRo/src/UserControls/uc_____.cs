@@ -90,6 +90,20 @@ WHERE
             return;
         }
 
+        // F1:修正（確定済の月を ID・パスワードで編集できるようにする）
+        private void btnF1_Click(object sender, EventArgs e)
+        {
+            using (fm_ID_PSW f = new fm_ID_PSW("シフト登録"))
+            {
+                if (f.ShowDialog() != DialogResult.OK) return;
+            }
+            dgv.ReadOnly = false;
+            pnlContent.Enabled = true;
+            pnlSelected.Enabled = true;
+            btnF3.Enabled = true;
+            btnF5.Enabled = true;
+        }
+
         // シフトパターンの上へボタンクリック
         private void btnShiftPatternUp_Click(object sender, EventArgs e)
         {

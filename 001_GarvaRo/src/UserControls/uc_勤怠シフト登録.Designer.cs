@@ -72,8 +72,8 @@ namespace GarvaRo.UserControls
             (btnTripSelect = Put(new Button(), pnlSelected, "btnTripSelect", "ヘルプ先", 240, 100, 70, 30)).Click += btnTripSelect_Click;
             (btnTripCancel = Put(new Button(), pnlSelected, "btnTripCancel", "取消", 313, 100, 65, 30)).Click += btnTripCancel_Click;
 
-            // ファンクションキー（F1・F5 はこのクラスに処理が無い）
-            btnF1 = Put(new Button { Enabled = false }, this, "btnF1", "", 5, 672, 130, 42);
+            // ファンクションキー（F5 はこのクラスに処理が無い）
+            (btnF1 = Put(new Button { Enabled = false }, this, "btnF1", "", 5, 672, 130, 42)).Click += btnF1_Click;
             (btnF3 = Put(new Button(), this, "btnF3", "F3 登録", 140, 672, 130, 42)).Click += btnF3_Click;
             btnF5 = Put(new Button(), this, "btnF5", "F5", 275, 672, 130, 42);
             (btnF6 = Put(new Button(), this, "btnF6", "F6 パターン登録", 410, 672, 130, 42)).Click += btnF6_Click;

@@ -20,7 +20,7 @@ namespace GarvaRo.Tests
     [Collection("Database")]
     public class ShiftDorririaTests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
     {
-        private const string A = "0000001001031", B = "0000001001032";
+        private const string A = "0000001001031", B = "0000001001032", C = "0000002001033";
         private static readonly DateTime Next = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1);
         private fm_GarvaRo form;
         private UserControl uc;
@@ -39,8 +39,8 @@ namespace GarvaRo.Tests
         public new void Dispose()
         {
             if (form != null && !form.IsDisposed) form.Dispose();
-            string staff = $"スタッフコード IN ('{A}', '{B}')";
-            Utility.UpdateSQL(new StringBuilder($"DELETE FROM 従業者マスタ WHERE 従業者コード IN ('{A}', '{B}'); DELETE FROM 勤怠基準時間マスタ; DELETE FROM 定休日登録テーブル;" +
+            string staff = $"スタッフコード IN ('{A}', '{B}', '{C}')";
+            Utility.UpdateSQL(new StringBuilder($"DELETE FROM 従業者マスタ WHERE 従業者コード IN ('{A}', '{B}', '{C}'); DELETE FROM 勤怠基準時間マスタ; DELETE FROM 定休日登録テーブル;" +
                 $"DELETE FROM 勤怠テーブル_シフト WHERE {staff}; DELETE FROM 勤怠テーブル WHERE {staff}; DELETE FROM 勤怠テーブル_シフト更新履歴テーブル WHERE {staff};" +
                 "DELETE FROM 排他テーブル WHERE コード = 'シフト登録';"));
             Utility.UpdateSQL_WEB(new StringBuilder("DELETE FROM 勤怠承認テーブル; DELETE FROM 勤怠ロックテーブル; DELETE FROM 勤怠テーブル_修正;"), null);
@@ -176,6 +176,44 @@ namespace GarvaRo.Tests
             List<string> texts = Answer(() => Get<Button>("btnF3").PerformClick(), DialogResult.No);
             Assert.StartsWith($"{DateTime.Today:yyyy年MM月}01日 からのシフトを登録します。", Assert.Single(texts));
             Assert.Empty(Select($"SELECT * FROM 勤怠テーブル_シフト WHERE スタッフコード IN ('{A}', '{B}')").Rows);
+        }
+
+        [Fact]
+        public void ALetterCodeAndItsBreakSurviveASecondSave()
+        {
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 勤怠基準時間マスタ (基準時間コード, 略称, 基準時間_開始, 基準時間_終了, 休憩時間, 使用_flg, 公休日数, 有休日数) " +
+                "VALUES ('A', '中番', '1900-01-01 10:00', '1900-01-01 19:00', 45, 1, 0, 0)"));
+            Assert.Empty(Open());
+            DataGridView list = Get<DataGridView>("dgvShiftPattern");
+            list.CurrentCell = list[2, 0];
+            Call("dgvShiftPattern_CellContentClick", list, new DataGridViewCellEventArgs(2, 0));
+            Call("dgv_CellMouseDown", Grid, Mouse(Col(A), 3));
+            Get<ComboBox>("cmbSelectedRestTime").SelectedItem = "30";
+            Answer(() => Get<Button>("btnF3").PerformClick(), DialogResult.Yes);
+
+            // Saved again as read back: the code and the break stay, and the first save's row goes to the history.
+            Assert.Empty(Open());
+            Assert.Equal("登録しました。", Answer(() => Get<Button>("btnF3").PerformClick(), DialogResult.Yes).Last());
+            DataRow row = Assert.Single(Select($"SELECT * FROM 勤怠テーブル_シフト WHERE スタッフコード = '{A}'").Rows.Cast<DataRow>());
+            Assert.Equal(new object[] { "A", 30 }, new[] { row["基準時間コード"], row["休憩時間"] });
+            row = Assert.Single(Select($"SELECT * FROM 勤怠テーブル_シフト更新履歴テーブル WHERE スタッフコード = '{A}'").Rows.Cast<DataRow>());
+            Assert.Equal(new object[] { "A", 30 }, new[] { row["基準時間コード"], row["休憩時間"] });
+        }
+
+        [Fact]
+        public void AnotherShopsStaffAreSavedOnTheirOwnDaysOnce()
+        {
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            Utility.UpdateSQL(new StringBuilder($"INSERT INTO 従業者マスタ (従業者コード, 呼名, 入店日, 出力順) VALUES ('{C}', '高橋', '2020-04-01', 4);" +
+                $"INSERT INTO 勤怠テーブル_シフト (年月日, 基準時間コード, スタッフコード, TENCD) VALUES ('{first:yyyy/MM/dd}', '1', '{C}', '{Global.g_ShopCode}')"));
+            Open();
+            // This month has begun: its save is confirmed with the dialog for past days.
+            Answer(() => Get<Button>("btnPrevDate").PerformClick());
+            Answer(() => Get<Button>("btnF3").PerformClick(), DialogResult.Yes);
+
+            DataTable rows = Select($"SELECT * FROM 勤怠テーブル_シフト WHERE スタッフコード = '{C}' ORDER BY 年月日");
+            Assert.Equal(Enumerable.Range(0, DateTime.DaysInMonth(first.Year, first.Month)).Select(d => first.AddDays(d)), rows.Rows.Cast<DataRow>().Select(r => (DateTime)r["年月日"]));
+            Assert.Equal("1", rows.Rows[0]["基準時間コード"]);
         }
     }
 }

@@ -42,6 +42,8 @@ namespace GarvaRo.Tests
             string staff = $"スタッフコード IN ('{A}', '{B}', '{C}')";
             Utility.UpdateSQL(new StringBuilder($"DELETE FROM 従業者マスタ WHERE 従業者コード IN ('{A}', '{B}', '{C}'); DELETE FROM 勤怠基準時間マスタ; DELETE FROM 定休日登録テーブル;" +
                 $"DELETE FROM 勤怠テーブル_シフト WHERE {staff}; DELETE FROM 勤怠テーブル WHERE {staff}; DELETE FROM 勤怠テーブル_本社 WHERE {staff}; DELETE FROM 勤怠テーブル_シフト更新履歴テーブル WHERE {staff};"));
+            Utility.WritePrivateProfileString("INIT", "TreatKind", "", IniFile);
+            Global.GetHensuList();
             base.Dispose();
         }
 
@@ -199,6 +201,69 @@ namespace GarvaRo.Tests
             Get<Button>("btnPrevDate").PerformClick();
             Assert.False(Get<Button>("btnF3").Enabled);
             Assert.True(Grid.ReadOnly);
+        }
+
+        [Fact]
+        public void ALetterCodeIsReadBackAndSavedAgainUnchanged()
+        {
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 勤怠基準時間マスタ (基準時間コード, 略称, 基準時間_開始, 基準時間_終了, 休憩時間, 使用_flg, 公休日数, 有休日数) " +
+                "VALUES ('A', '中番', '1900-01-01 10:00', '1900-01-01 19:00', 45, 1, 0, 0)"));
+            Open();
+            Pattern(2);
+            ClickCell(A, Next.AddDays(3));
+            Answer(() => Get<Button>("btnF3").PerformClick(), DialogResult.Yes);
+
+            // Saved again as read back: the code stays 'A' and the first save's row goes to the history.
+            Open();
+            Assert.Equal("登録しました。", Answer(() => Get<Button>("btnF3").PerformClick(), DialogResult.Yes).Last());
+            Assert.Equal("A", Assert.Single(Shifts(A, Next, Next.AddMonths(1)).Rows.Cast<DataRow>())["基準時間コード"]);
+            Assert.Equal("A", Select($"SELECT 基準時間コード FROM 勤怠テーブル_シフト更新履歴テーブル WHERE スタッフコード = '{A}'").Rows[0][0]);
+            Open();
+            Assert.Equal($"中番{Environment.NewLine}10:00～19:00", Cell(A, Next.AddDays(3)));
+        }
+
+        [Fact]
+        public void AStaffHeaderClickWithCancelClearsTheColumn()
+        {
+            Open();
+            Pattern(0);
+            ClickStaff(A);
+            Assert.Equal($"早番{Environment.NewLine}09:00～18:00", Cell(A, Next.AddDays(3)));
+
+            Get<Button>("btnCancel").PerformClick();
+            ClickStaff(A);
+            Assert.All(Enumerable.Range(0, Grid.RowCount), r => Assert.Equal("", Grid[Col(A), r].Value));
+            Assert.Equal(0, Grid[1, 3].Value);
+        }
+
+        [Fact]
+        public void F1OpensAConfirmedMonthOnlyWithTheIdAndPassword()
+        {
+            Utility.WritePrivateProfileString("INIT", "TreatKind", "TIPTOP", IniFile);
+            Utility.WritePrivateProfileString("DB", "User", "sa", IniFile);
+            Utility.WritePrivateProfileString("DB", "Password", "garvaro", IniFile);
+            Global.GetHensuList();
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 勤怠テーブル_シフト (年月日, 基準時間コード, FLG, スタッフコード, TENCD) " +
+                $"VALUES ('{Next:yyyy/MM/dd}', '1', '1', '{A}', '{Global.g_ShopCode}')"));
+            Open();
+            Assert.Equal("F1 修正", Get<Button>("btnF1").Text);
+            List<string> messages = new List<string>();
+            Action<Form> login(string pass) => f =>
+            {
+                ((TextBox)f.Controls.Find("txtID", true).Single()).Text = "sa";
+                ((TextBox)f.Controls.Find("txtPSW", true).Single()).Text = pass;
+                messages.AddRange(ReservationTableKeysTests.Dialogs(() => ReservationTableKeysTests.Click(f, "btnOK")));
+                if (f.DialogResult == DialogResult.None) ReservationTableKeysTests.Click(f, "btnCancel");
+            };
+
+            ReservationTableKeysTests.Dialogs(() => Get<Button>("btnF1").PerformClick(), login("wrong"));
+            Assert.Equal(new[] { "IDまたはパスワードが違います。" }, messages);
+            Assert.False(Get<Button>("btnF3").Enabled);
+            Assert.True(Grid.ReadOnly);
+
+            ReservationTableKeysTests.Dialogs(() => Get<Button>("btnF1").PerformClick(), login("garvaro"));
+            Assert.True(Get<Button>("btnF3").Enabled && Get<Button>("btnF5").Enabled && Get<Panel>("pnlContent").Enabled && Get<Panel>("pnlSelected").Enabled);
+            Assert.False(Grid.ReadOnly);
         }
     }
 }

@@ -846,5 +846,137 @@ CREATE TABLE
                 }
             }
         }
+
+        /// <summary>
+        /// Same as the main dog pick, for sub slots 3 to 5 (label44, label25, label35; indexes 3
+        /// to 5).
+        /// </summary>
+        private void btnDogSub_Click(object sender, EventArgs e)
+        {
+            int i = Array.IndexOf(new[] { this.btnDogSub3, this.btnDogSub4, this.btnDogSub5 }, sender) + 3;
+            var lbl = new[] { this.label44, this.label25, this.label35 }[i - 3];
+
+            //顧客選択がされていなければメッセージBOX
+            if (this.txtCusName.Text == "")
+            {
+                System.Windows.Forms.MessageBox.Show("顧客名を先に入れてください", "予約登録",
+                MessageBoxButtons.OK, MessageBoxIcon.Information,
+                MessageBoxDefaultButton.Button1);
+                this.txtCusCode.Focus();
+                return;
+            }
+
+            //顧客の登録犬がいなければメッセージBOX
+            if (Classes.Global.SelectDogCount(this.txtCusCode.Text) == 0)
+            {
+                System.Windows.Forms.MessageBox.Show("家族情報に犬名と犬種が登録されていません。", "予約登録",
+                MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                MessageBoxDefaultButton.Button1);
+                this.txtCusCode.Focus();
+                return;
+            }
+
+            fm_マスタ選択 fm = new fm_マスタ選択(enumMasterSelect.犬名_犬種, this.txtCusCode.Text);
+            DialogResult res = fm.ShowDialog();
+            if (res == DialogResult.OK)
+            {
+                lbl.Text                        = fm.p_SelectedColumn2 + "/" + fm.p_SelectedColumn3;
+                this.p_StaffList[i].DogName     = fm.p_SelectedColumn2;
+                this.p_StaffList[i].DogBreed    = fm.p_SelectedColumn3;
+                this.p_StaffList[i].FamilyNo    = fm.p_SelectedColumn1;
+
+                // The same smaller font for long labels as the main dog pick.
+                lbl.Font = new System.Drawing.Font("Meiryo UI", p_RsvScreenSize ? (lbl.Text.Length < 25 ? 9.75F : 8.25F) : (lbl.Text.Length < 19 ? 9F : 8.25F), System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            }
+        }
+
+        /// <summary>
+        /// The menu buttons pick from the reservation menu master into the p_StaffList entry of
+        /// the same index: main is 0, Sub1 to Sub5 are 1 to 5.
+        /// </summary>
+        private void btnMenu_Click(object sender, EventArgs e)
+        {
+            int i = Array.IndexOf(new[] { this.btnMenuMain, this.btnMenuSub1, this.btnMenuSub2, this.btnMenuSub3, this.btnMenuSub4, this.btnMenuSub5 }, sender);
+            fm_マスタ選択 fm = new fm_マスタ選択(enumMasterSelect.予約技術商品, "");
+            DialogResult res = fm.ShowDialog();
+            if (res == DialogResult.OK)
+            {
+                this.p_StaffList[i].MenuCode = new List<string> { fm.p_SelectedColumn1 };
+                this.p_StaffList[i].MenuName = new List<string> { fm.p_SelectedColumn2 };
+                new[] { this.lblMenuMainName, this.lblMenuSub1Name, this.lblMenuSub2Name, this.lblMenuSub3Name, this.lblMenuSub4Name, this.lblMenuSub5Name }[i].Text = fm.p_SelectedColumn2;
+            }
+        }
+
+        /// <summary>
+        /// One handler serves every sub menu-cancel button and clears that slot's menu.
+        /// </summary>
+        private void btnMenuSubCancel_Click(object sender, EventArgs e)
+        {
+            int i = Array.IndexOf(new[] { this.btnMenuSub1Cancel, this.btnMenuSub2Cancel, this.btnMenuSub3Cancel, this.btnMenuSub4Cancel, this.btnMenuSub5Cancel }, sender);
+            this.p_StaffList[i + 1].MenuCode = new List<string>();
+            this.p_StaffList[i + 1].MenuName = new List<string>();
+            new[] { this.lblMenuSub1Name, this.lblMenuSub2Name, this.lblMenuSub3Name, this.lblMenuSub4Name, this.lblMenuSub5Name }[i].Text = "";
+        }
+
+        /// <summary>
+        /// Adds a treatment detail line picked from the product master, one piece at no price,
+        /// numbered after the lines already there, as saving and reopening read the lines.
+        /// </summary>
+        private void btnMenuDetail_Click(object sender, EventArgs e)
+        {
+            fm_マスタ選択 fm = new fm_マスタ選択(enumMasterSelect.技術商品, "");
+            DialogResult res = fm.ShowDialog();
+            if (res == DialogResult.OK)
+            {
+                this.p_MenuDetailCode.Add(fm.p_SelectedColumn1);
+                this.p_MenuDetailName.Add(fm.p_SelectedColumn2);
+                this.p_MenuDetailNum.Add(this.p_MenuDetailCode.Count.ToString());
+                this.p_MenuDetailCount.Add(1);
+                this.p_MenuDetailUnitPrice.Add(0);
+                this.p_MenuDetailSetCode.Add("");
+                this.p_MenuDetailSetNum.Add("");
+                this.p_MenuDetailPrice.Add(0);
+                this.lblMenuDetailName.Text = string.Join(",", this.p_MenuDetailName);
+            }
+        }
+
+        /// <summary>
+        /// お直し works as a toggle: red and bold marks the booking as a repair.
+        /// </summary>
+        private void btnRepair_Click(object sender, EventArgs e)
+        {
+            if (this.btnRepair.ForeColor != Color.Red)
+            {
+                this.btnRepair.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Bold);
+                this.btnRepair.ForeColor = Color.Red;
+            }
+            else
+            {
+                this.btnRepair.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular);
+                this.btnRepair.ForeColor = Color.Black;
+            }
+        }
+
+        /// <summary>
+        /// Shows the booking-date calendar just under the 日付 button.
+        /// </summary>
+        private void btnDate_Click(object sender, EventArgs e)
+        {
+            this.pnlDate.Location = this.PointToClient(this.btnDate.PointToScreen(new Point(this.btnDate.Width - this.pnlDate.Width, this.btnDate.Height)));
+            this.pnlDate.BringToFront();
+            this.pnlDate.Visible = true;
+        }
+
+        /// <summary>
+        /// The day clicked becomes the booking date, kept and shown as the constructor does, and
+        /// the calendar is hidden again.
+        /// </summary>
+        private void cldRsvDate_ClickDate(object sender, CyroTix.Win.Control.ClickDateEventArgs e)
+        {
+            this.p_RsvDate = e.Date.ToString("yyyy/MM/dd");
+            Global.g_RsvDate = this.p_RsvDate;
+            this.lblRsvDate.Text = e.Date.ToString("yyyy年MM月dd日(ddd)");
+            this.pnlDate.Visible = false;
+        }
     }
 }

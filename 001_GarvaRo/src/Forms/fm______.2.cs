@@ -122,6 +122,8 @@ namespace GarvaRo.Forms
                     break;
                 case enumMasterSelect.会員区分:
                 case enumMasterSelect.来店動機:
+                case enumMasterSelect.予約技術商品:
+                case enumMasterSelect.技術商品:
                     this.SetControl("コード", 42, enumAlign.中央, "名称", 170);
                     break;
                 case enumMasterSelect.担当者_出勤のみ:
@@ -880,6 +882,29 @@ namespace GarvaRo.Forms
                     sbSql.Append("    会員区分マスタ WITH(NOLOCK)\r\n");
                     sbSql.Append("ORDER BY\r\n");
                     sbSql.Append("    コード ASC\r\n");
+                    break;
+                case enumMasterSelect.予約技術商品:
+                    sbSql.Append("\r\n");
+                    sbSql.Append("SELECT\r\n");
+                    sbSql.Append("    技術商品コード AS コード,\r\n");
+                    sbSql.Append("    技術商品名 AS 名称\r\n");
+                    sbSql.Append("FROM\r\n");
+                    sbSql.Append("    予約技術商品マスタ WITH(NOLOCK)\r\n");
+                    sbSql.Append("WHERE\r\n");
+                    sbSql.Append("    表示FLG = '1'\r\n");
+                    sbSql.Append("ORDER BY\r\n");
+                    sbSql.Append("    表示順,\r\n");
+                    sbSql.Append("    技術商品コード\r\n");
+                    break;
+                case enumMasterSelect.技術商品:
+                    sbSql.Append("\r\n");
+                    sbSql.Append("SELECT\r\n");
+                    sbSql.Append("    技術商品コード AS コード,\r\n");
+                    sbSql.Append("    技術商品名 AS 名称\r\n");
+                    sbSql.Append("FROM\r\n");
+                    sbSql.Append("    技術商品マスタ WITH(NOLOCK)\r\n");
+                    sbSql.Append("ORDER BY\r\n");
+                    sbSql.Append("    技術商品コード\r\n");
                     break;
                 case enumMasterSelect.犬名_犬種:
                     sbSql.Append("\r\n");

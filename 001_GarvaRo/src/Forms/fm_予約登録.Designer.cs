@@ -93,9 +93,9 @@ namespace GarvaRo.Forms
             this.tmKupon = new Timer(this.components);
             this.YomiConv = new ImeComposition.YomiConv();
             this.SuspendLayout();
-            // 予約日カレンダー（画面外）
-            this.pnlDate = Add(this, new Panel()); this.pnlDate.Size = new Size(230, 170);
-            this.cldRsvDate = Add(this.pnlDate, new MonthCalendarM()); this.cldRsvDate.Dock = DockStyle.Fill;
+            // 予約日カレンダー（日付ボタンで表示）
+            this.pnlDate = Add(this, new Panel()); this.pnlDate.Size = new Size(230, 170); this.pnlDate.Visible = false;
+            this.cldRsvDate = Add(this.pnlDate, new MonthCalendarM { SameDateRaiseEvent = true }); this.cldRsvDate.Dock = DockStyle.Fill;
             // 顧客
             this.label58 = Cap(this, "顧客No"); this.label58.Location = new Point(10, 10);
             this.label50 = Box(this);
@@ -554,6 +554,14 @@ namespace GarvaRo.Forms
             this.btnChairSub4.Click += this.btnChairSub4_Click; this.btnChairSub5.Click += this.btnChairSub5_Click;
             this.btnNextSub1.Click += this.btnNextSub1_Click; this.btnNextSub2.Click += this.btnNextSub2_Click; this.btnNextSub3.Click += this.btnNextSub3_Click;
             this.btnNextSub4.Click += this.btnNextSub4_Click; this.btnNextSub5.Click += this.btnNextSub5_Click;
+            this.btnDate.Click += this.btnDate_Click;
+            this.cldRsvDate.ClickDate += this.cldRsvDate_ClickDate;
+            foreach (Button b in new[] { btnMenuMain, btnMenuSub1, btnMenuSub2, btnMenuSub3, btnMenuSub4, btnMenuSub5 }) b.Click += this.btnMenu_Click;
+            foreach (Button b in new[] { btnMenuSub1Cancel, btnMenuSub2Cancel, btnMenuSub3Cancel, btnMenuSub4Cancel, btnMenuSub5Cancel }) b.Click += this.btnMenuSubCancel_Click;
+            this.btnMenuDetail.Click += this.btnMenuDetail_Click;
+            this.btnRepair.Click += this.btnRepair_Click;
+            this.btnIntroducerSearch.Click += this.btnIntroducerSearch_Click;
+            foreach (Button b in new[] { btnDogSub3, btnDogSub4, btnDogSub5 }) b.Click += this.btnDogSub_Click;
             foreach (RadioButton r in new[] { rdoGenderAllMain, rdoGenderWomanMain, rdoGenderManMain, rdoGenderAllSub1, rdoGenderWomanSub1, rdoGenderManSub1,
                 rdoGenderAllSub2, rdoGenderWomanSub2, rdoGenderManSub2, rdoGenderAllSub3, rdoGenderWomanSub3, rdoGenderManSub3,
                 rdoGenderAllSub4, rdoGenderWomanSub4, rdoGenderManSub4, rdoGenderAllSub5, rdoGenderWomanSub5, rdoGenderManSub5 }) r.CheckedChanged += this.rdoGender_CheckedChanged;

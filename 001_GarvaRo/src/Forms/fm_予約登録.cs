@@ -113,6 +113,18 @@ namespace GarvaRo.Forms
         private void txtIntroducerCodeW_KeyUp(object sender, KeyEventArgs e) { IntroducerSet(txtIntroducerCodeW, txtIntroducerNameW, e); }
 
         /// <summary>
+        /// 紹介者の検索：読み検索で選んだお客様のコードを紹介者コードに入れ、コードを打った時と同じく紹介者名を出す
+        /// </summary>
+        private void btnIntroducerSearch_Click(object sender, EventArgs e)
+        {
+            fm_読み検索 frm = new fm_読み検索(false, "");
+            if (frm.ShowDialog() != DialogResult.OK || frm.p_CusCode == "") return;
+            TextBox code = p_RsvScreenSize ? txtIntroducerCodeW : txtIntroducerCode;
+            code.Text = frm.p_CusCode;
+            IntroducerSet(code, p_RsvScreenSize ? txtIntroducerNameW : txtIntroducerName, null);
+        }
+
+        /// <summary>
         /// 紹介者コード（Enter、またはコードから呼ばれた時）：顧客マスタの顧客名を紹介者にする。
         /// 見つからなければ知らせてコードを消す（呼び出し側は空のコードを不可とみなす）
         /// </summary>

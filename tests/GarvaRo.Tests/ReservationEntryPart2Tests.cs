@@ -55,6 +55,8 @@ namespace GarvaRo.Tests
                 $"DELETE FROM 従業者マスタ WHERE 従業者コード IN ('{Yamada}', '{Sato}'); UPDATE 管理テーブル SET 処理日 = NULL;"));
             Utility.UpdateSQL_WEB(new StringBuilder("DELETE FROM 予約テーブル; DELETE FROM 顧客マスタ; DELETE FROM 予約更新履歴テーブル"), null);
             foreach (string code in new[] { "90015", "90254", "61013" }) Global.SetHensuData(code, code == "61013" ? "" : "0");
+            Utility.WritePrivateProfileString("INIT", "TreatKind", "", IniFile);
+            Global.GetHensuList();
             Environment.SetEnvironmentVariable("GARVARO_DEVICE_LOG", null);
             Global.TableKind = Global.TableKindSwitch = Global.TableKindStaffCode = "";
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
@@ -321,6 +323,82 @@ namespace GarvaRo.Tests
                 Assert.True(shown);
             }
             finally { Directory.SetCurrentDirectory(cwd); }
+        }
+
+        [Fact]
+        public void ACopyGetsItsDayFromTheCalendarAndIsSavedOnThatDay()
+        {
+            // コピー on the table opens the entry without the booking's code and without a date.
+            form = new fm_予約登録("2025/06/10", "10:00", "", "00000101", Yamada, "01", "", "", true, "");
+            form.Show(board);
+            Application.DoEvents();
+            Assert.Equal("", Get<Label>("lblRsvDate").Text);
+            Get<Button>("btnDate").PerformClick();
+            var calendar = Get<CyroTix.Win.Control.MonthCalendarM>("cldRsvDate");
+            Assert.True(calendar.Visible);
+            // June 2025 starts on a Sunday: Thursday the 12th is the fifth cell of the second week.
+            calendar.SelectedDate = new DateTime(2025, 6, 1);
+            int top = calendar.TitleStyle.Height + calendar.WeekStyle.Font.Height + 4;
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(calendar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, calendar.Width * 9 / 14, top + (calendar.Height - top) * 3 / 12, 0) });
+            Assert.Equal("2025年06月12日(木)", Get<Label>("lblRsvDate").Text);
+            Assert.False(calendar.Visible);
+
+            Assert.Empty(Boxes(() => Get<Button>("btnRsvReg").PerformClick()));
+            DataRow dr = Select("SELECT * FROM 予約テーブル WHERE 予約コード NOT IN ('202506100001', '202506100003')").Rows.Cast<DataRow>().Single();
+            Assert.Equal(new DateTime(2025, 6, 12), Convert.ToDateTime(dr["予約日"]));
+            Assert.Equal(new[] { "00000101", Yamada }, new[] { dr["顧客コード"].ToString(), dr["技術者コード"].ToString() });
+        }
+
+        [Fact]
+        public void MenusPickedForTheMainAndASubStaffAreSavedInBothDatabases()
+        {
+            Global.SetHensuData("90015", "1");
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 予約技術商品マスタ (技術商品コード, 技術商品名, 分数, 表示FLG, 表示順) VALUES ('1002', 'カラー', 90, '1', 2), ('1003', 'シャンプー', 30, '1', 3)"));
+            Open("16:00", "", "00000101");
+            Answer<fm_マスタ選択>(() => Get<Button>("btnMenuMain").PerformClick(), f => Pick(f, "1002"));
+            Get<TabControl>("tcStaff").SelectedIndex = 1;
+            Answer<fm_マスタ選択>(() => Get<Button>("btnStaffSub1").PerformClick(), f => Pick(f, Sato));
+            Get<ComboBox>("cmbRsvHourSub1").Text = "17";
+            Get<ComboBox>("cmbRsvMinuteSub1").Text = "00";
+            Get<TextBox>("txtTimeSub1").Text = "30";
+            Answer<fm_マスタ選択>(() => Get<Button>("btnMenuSub1").PerformClick(), f => Pick(f, "1003"));
+            Assert.Equal(new[] { "カラー", "シャンプー" }, new[] { Get<Label>("lblMenuMainName").Text, Get<Label>("lblMenuSub1Name").Text });
+
+            Assert.Empty(Boxes(() => Get<Button>("btnRsvReg").PerformClick()));
+            foreach (bool web in new[] { false, true })
+            {
+                DataRow dr = Select("SELECT * FROM 予約テーブル WHERE 予約コード NOT IN ('202506100001', '202506100003')", web).Rows.Cast<DataRow>().Single();
+                Assert.Equal(new[] { "1002", "1002", Sato, "1003" }, new[] { "技術コード", "予約施術", "技術者コード_sub", "技術コード_sub" }.Select(c => dr[c].ToString().Trim()));
+            }
+        }
+
+        [Fact]
+        public void ADorririaBookingIsRefusedWithoutTreatmentDetailsAndSavedAndReopenedWithThem()
+        {
+            Utility.WritePrivateProfileString("INIT", "TreatKind", "DORRIRIA", IniFile);
+            Global.GetHensuList();
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 技術商品マスタ (技術商品コード, 技術商品名) VALUES ('2001', 'トリートメント'), ('2002', 'ヘッドスパ')"));
+            Open("16:00", "", "00000101");
+            Assert.Equal(new[] { "施術明細を選択してください。" }, Boxes(() => Get<Button>("btnRsvReg").PerformClick()));
+
+            foreach (string code in new[] { "2001", "2002" }) Answer<fm_マスタ選択>(() => Get<Button>("btnMenuDetail").PerformClick(), f => Pick(f, code));
+            Assert.Empty(Boxes(() => Get<Button>("btnRsvReg").PerformClick()));
+            string rsvCode = Select("SELECT 予約コード FROM 予約テーブル WHERE 予約コード NOT IN ('202506100001', '202506100003')").Rows.Cast<DataRow>().Single()[0].ToString();
+            Assert.Equal(new[] { "2001", "2002" }, Select($"SELECT 技術商品コード FROM 予約施術 WHERE 予約コード = '{rsvCode}' ORDER BY 行番号").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+
+            Open("16:00", rsvCode, "00000101");
+            Assert.Equal("トリートメント,ヘッドスパ", Get<Label>("lblMenuDetailName").Text);
+        }
+
+        /// <summary>Picks the picker's row whose first cell is first, and presses 決定.</summary>
+        private static void Pick(fm_マスタ選択 f, string first)
+        {
+            DataGridView dgv = f.Controls.Find("dgv", true).OfType<DataGridView>().Single();
+            DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].FormattedValue.ToString() == first);
+            dgv.CurrentCell = row.Cells[0];
+            row.Selected = true;
+            f.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
         }
 
         private static DataGridView Grid(Form f) => f.Controls.OfType<DataGridView>().Single();

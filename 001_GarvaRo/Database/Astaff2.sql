@@ -828,6 +828,7 @@ CREATE TABLE 管理テーブル (
     処理日 datetime,
     初来店日 datetime,
     勤怠締日 varchar(2),
+    売上締日 varchar(2),
     売上ABC分析_ランクA varchar(10),
     売上ABC分析_ランクB varchar(10),
     売上ABC分析_順位 varchar(10),

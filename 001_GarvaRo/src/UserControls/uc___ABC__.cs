@@ -383,12 +383,14 @@ namespace GarvaRo.UserControls
             }
 
 
-            // This ordering is the input CalculateRank expects, so it must match the measure used
-            // for ranking.
+            // This ordering is the input CalculateRank expects, so it matches the measure used for
+            // ranking: the quantity, or the amount with or without tax as SetData takes it.
             if (g_byQuantity)
                 orderQuery = @"ORDER BY 数量 DESC";
-            else
+            else if (g_TaxExclude)
                 orderQuery = @"ORDER BY 売上高 DESC";
+            else
+                orderQuery = @"ORDER BY 売上高税込 DESC";
             if (g_zeroExclude)
             {
                 // Both exclusions test each sales detail line before grouping, not the item
@@ -701,6 +703,7 @@ namespace GarvaRo.UserControls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && printForm != null && !printForm.IsDisposed) printForm.Close();
             if (disposing && components != null)
             {
                 components.Dispose();

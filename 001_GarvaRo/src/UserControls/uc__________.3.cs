@@ -226,15 +226,14 @@ namespace GarvaRo.UserControls
         }
         private void button2_Click(object sender, EventArgs e)
         {
-            // This check and Process.Start below name the same file with different separators.
-            // Both paths must change together.
-            if (!File.Exists(@"C:\front\astaff2\PDF\来店サイクルグラフ.pdf"))
+            // This check and Utility.ShellOpen below name the same file; both paths must change together.
+            if (!File.Exists(Utility.MapPath(@"C:\front\astaff2\PDF\来店サイクルグラフ.pdf")))
             {
                 MessageBox.Show("PDFがダウンロードされていません。\r\n「エグザンプル社サポート」までご連絡ください。",
                     "PDF", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
-                Process.Start("c:/front/astaff2/PDF/来店サイクルグラフ.pdf"); // PDFのフルパスを入力
+                Utility.ShellOpen(Utility.MapPath(@"C:\front\astaff2\PDF\来店サイクルグラフ.pdf")); // PDFのフルパスを入力
 
 
         }

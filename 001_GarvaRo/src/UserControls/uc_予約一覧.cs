@@ -280,7 +280,7 @@ namespace GarvaRo.UserControls
             };
             if (printForm != null && !printForm.IsDisposed) printForm.Close();
             printForm = new fm_印刷(DataTableForPrint, header);
-            printForm.Show(ParentForm);
+            printForm.Show();
         }
 
         /// <summary>

@@ -178,7 +178,7 @@ namespace GarvaRo.UserControls
             if (list == null) return;
             if (printForm != null && !printForm.IsDisposed) printForm.Close();
             printForm = new fm_印刷(list, Header(), g_byAllShop);
-            printForm.Show(ParentForm);
+            printForm.Show();
         }
         #endregion
 

@@ -324,6 +324,7 @@ namespace GarvaRo.UserControls
             this.lblStaffName.Name = "lblStaffName";
             this.lblStaffName.Size = new System.Drawing.Size(130, 22);
             this.lblStaffName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblStaffName.Click += new System.EventHandler(this.lblStaffName_Click);
             // 
             // pnlStaffKind
             // 

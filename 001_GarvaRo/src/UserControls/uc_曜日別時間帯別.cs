@@ -79,6 +79,19 @@ namespace GarvaRo.UserControls
         }
 
         /// <summary>
+        /// 集計する担当者を選ぶ
+        /// </summary>
+        private void lblStaffName_Click(object sender, EventArgs e)
+        {
+            using (fm_マスタ選択 fm = new fm_マスタ選択(enumMasterSelect.担当者_出勤なし, ""))
+            {
+                if (fm.ShowDialog() != DialogResult.OK) return;
+                p_StaffCode = fm.p_SelectedColumn1;
+                lblStaffName.Text = fm.p_SelectedColumn2;
+            }
+        }
+
+        /// <summary>
         /// F8 戻る
         /// </summary>
         private void buttonF8_Click(object sender, EventArgs e)

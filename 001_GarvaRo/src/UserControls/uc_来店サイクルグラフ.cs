@@ -15,7 +15,7 @@ namespace GarvaRo.UserControls
     public partial class uc_来店サイクルグラフ : uc_ベース用
     {
         #region 変数
-        /// <summary>売上の締日（99:月末締め）</summary>
+        /// <summary>売上の締日（管理テーブルの売上締日。空なら99:月末締め）</summary>
         private string uriage_Shime = "99";
         /// <summary>asmobiを使う（変数テーブル 90025 が "1"）</summary>
         private string asmobi_Hensu = "";
@@ -74,6 +74,8 @@ namespace GarvaRo.UserControls
         private void uc_来店サイクルグラフ_Load(object sender, EventArgs e)
         {
             asmobi_Hensu = Global.GetHensuData("90025");
+            string shime = Global.getdata_managementTable("売上締日");
+            if (shime != "") uriage_Shime = shime;
 
             // 選べるのは、12か月分の売上がそろう月から前月まで
             DateTime front = DateTime.Parse(Global.GetFrontDate());

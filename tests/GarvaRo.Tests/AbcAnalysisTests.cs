@@ -252,6 +252,42 @@ INSERT INTO 売上明細テーブル (伝票コード, 行No, 技術商品コー
             Assert.Equal("4\tC\t10001\tカット\t100\t12.0\t4\t6000\t0002\t佐藤\t", rows[9]);
         }
 
+        [Fact]
+        public void TaxIncludedRanksByTheTaxIncludedAmounts()
+        {
+            // 06/19: 2,800 + 280, 2,900 tax-free, 2,600 + 260, 2,500 + 250, 2,100 + 210. Without tax 2,900 leads (A, 22.5 % of
+            // 12,900); with tax 3,080 leads: of 13,900, 3,080 is A (22.2 %), 2,900 and 2,860 B (63.6 %), 2,750 and 2,310 C.
+            Utility.UpdateSQL(new StringBuilder(@"INSERT INTO 売上テーブル (伝票コード, 主担当者コード, 売上日) VALUES ('202506190001', '0001', '2025-06-19');
+INSERT INTO 売上明細テーブル (伝票コード, 行No, 技術商品コード, 明細担当者コード, 数量, 明細者分配額, 主技術者分配額, 消費税) VALUES
+ ('202506190001', 1, '10011', '0001', 1, 2800, 0, 280), ('202506190001', 2, '10012', '0001', 1, 2900, 0, 0), ('202506190001', 3, '10013', '0001', 1, 2600, 0, 260),
+ ('202506190001', 4, '10014', '0001', 1, 2500, 0, 250), ('202506190001', 5, '10015', '0001', 1, 2100, 0, 210);"));
+            Open();
+            Get<Label>("lblDateStart").Text = Get<Label>("lblDateEnd").Text = "2025年06月19日(木)";
+            Click("btnAnalyze");
+            Assert.Equal(new[] { "2,900円", "1件", "5,400円", "2件", "4,600円", "2件" }, Results());
+
+            Check("rdbtTaxInclude");
+            Click("btnAnalyze");
+            Assert.Equal(new[] { "3,080円", "1件", "5,760円", "2件", "5,060円", "2件" }, Results());
+        }
+
+        [Fact]
+        public void PrintWindowIsLeftForTheScreenAndClosedByTheNextPrintAndTheScreen()
+        {
+            Open();
+            Click("btnPrint");
+            fm_印刷 first = Application.OpenForms.OfType<fm_印刷>().Single();
+            // not owned by the screen's window, so the screen can be brought back over it
+            Assert.Null(first.Owner);
+            Assert.Empty(form.OwnedForms);
+
+            Click("btnPrint");
+            Assert.True(first.IsDisposed);
+            fm_印刷 second = Application.OpenForms.OfType<fm_印刷>().Single();
+            form.Close();
+            Assert.True(second.IsDisposed);
+        }
+
         private uc_売上ABC分析 Bare(int rankA, int rankB, bool byQuantity = false)
         {
             uc_売上ABC分析 bare = new uc_売上ABC分析();

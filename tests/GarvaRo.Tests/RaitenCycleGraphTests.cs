@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -50,7 +51,7 @@ namespace GarvaRo.Tests
         {
             if (form != null && !form.IsDisposed) form.Dispose();
             Utility.UpdateSQL(new StringBuilder($"DELETE FROM 売上明細テーブル WHERE {Rows}; DELETE FROM 売上テーブル WHERE {Rows};" +
-                "DELETE FROM 顧客マスタ WHERE 顧客コード LIKE '9000000_'; UPDATE 変数テーブル SET 変数 = '0' WHERE コード = '90025';"));
+                "DELETE FROM 顧客マスタ WHERE 顧客コード LIKE '9000000_'; UPDATE 変数テーブル SET 変数 = '0' WHERE コード = '90025'; UPDATE 管理テーブル SET 売上締日 = NULL;"));
             Global.GetHensuList();
             base.Dispose();
         }
@@ -93,6 +94,22 @@ namespace GarvaRo.Tests
             action();
             timer.Dispose();
             return caption;
+        }
+
+        /// <summary>Runs the action with an opener (xdg-open) first on PATH that records what it is handed; gives that.</summary>
+        private string Opened(Action action)
+        {
+            string opener = Path.Combine(Root, "xdg-open"), record = Path.Combine(Root, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" > '" + record + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", Root + ":" + path);
+            try
+            {
+                action();
+                for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            return File.ReadAllText(record).Trim();
         }
 
         private static string[] Days(params int[] days) => days.Select(d => d + "日").ToArray();
@@ -185,6 +202,17 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
+        public void ExplanationPdfIsHandedToTheOpenerFromTheMappedFolder()
+        {
+            string pdf = Utility.MapPath(@"C:\front\astaff2\PDF\来店サイクルグラフ.pdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(pdf));
+            File.WriteAllText(pdf, "%PDF-1.4");
+            Open();
+
+            Assert.Equal(pdf, Opened(() => Get<Button>("button2").PerformClick()));
+        }
+
+        [Fact]
         public void F5ClearsTheGraph()
         {
             Open();
@@ -216,12 +244,8 @@ namespace GarvaRo.Tests
         {
             Open();
 
-            Get<Button>("btnF9").PerformClick();
-
-            // This machine has no program that opens a web page or a local file: Global.OpenURL logs why.
+            Assert.Equal("https://www.vendor.example/support/A2help/raitencyclegraph.html", Opened(() => Get<Button>("btnF9").PerformClick()));
             Assert.False(form.IsDisposed);
-            string log = Utility.MapPath(Global.g_IniFilePath + "GarvaRo\\Log\\Error_" + DateTime.Today.ToString("yyyyMMdd") + ".log");
-            Assert.Contains("Exception", System.IO.File.ReadAllText(log));
         }
 
         [Fact]
@@ -233,6 +257,22 @@ namespace GarvaRo.Tests
             Assert.Equal("2001年01月", Get<Label>("lbl_来店期間開始").Text);
             Assert.Equal(new[] { "2001/01-", "2001/12" }, new[] { Get<Label>("lbl_全体_開始0").Text, Get<Label>("lbl_全体_終了0").Text });
             Assert.Equal(new[] { "2001/12-", "2002/11" }, new[] { Get<Label>("lbl_会員_開始11").Text, Get<Label>("lbl_非会員_終了11").Text });
+        }
+
+        [Fact]
+        public void SalesClosingDayOf20RunsTheWindowsFromThe21stToThe20th()
+        {
+            Utility.UpdateSQL(new StringBuilder("UPDATE 管理テーブル SET 売上締日 = '20'"));
+            Open();
+            Search(2002, 11);
+
+            // First window 2000/12/21-2001/12/20: 花子 339 days / 12 visits = 28. Last 2001/11/21-2002/11/20: 花子 340 / 12 = 28,
+            // 太郎 194 / 2 = 97, 次郎 (2002/11/30) after the end: (28 + 97) / 2 = 62.5, away from zero.
+            Assert.Equal(new[] { "2000/12-", "2001/12", "2001/11-", "2002/11" },
+                new[] { Get<Label>("lbl_全体_開始0").Text, Get<Label>("lbl_全体_終了0").Text, Get<Label>("lbl_全体_開始11").Text, Get<Label>("lbl_全体_終了11").Text });
+            Assert.Equal("28日", Get<Label>("lbl_全体_全体0").Text);
+            Assert.Equal("63日", Get<Label>("lbl_全体_全体11").Text);
+            Assert.Equal("97日", Get<Label>("lbl_全体_男性11").Text);
         }
 
         [Fact]

@@ -76,7 +76,7 @@ namespace GarvaRo.Tests
             const string slips = "伝票コード BETWEEN '202509300000' AND '202511019999'";
             Utility.UpdateSQL(new StringBuilder($"DELETE FROM 売上明細テーブル WHERE {slips}; DELETE FROM 売上テーブル WHERE {slips}; DELETE FROM 売上更新履歴テーブル WHERE {slips};" +
                 "DELETE FROM 日次集計テーブル WHERE 日付 BETWEEN '20250930' AND '20251101'; DELETE FROM 顧客マスタ WHERE 顧客コード IN ('W1', 'W2', 'W3');" +
-                "DELETE FROM 予約テーブル WHERE 予約コード = 'W00000000001'; UPDATE 管理テーブル SET 処理日 = NULL, 開店時間 = 9;"));
+                "DELETE FROM 予約テーブル WHERE 予約コード = 'W00000000001'; DELETE FROM 従業者マスタ WHERE 従業者コード IN ('S01', 'S02'); UPDATE 管理テーブル SET 処理日 = NULL, 開店時間 = 9;"));
             foreach (string key in ConfigKeys) Global.RewriteConfig(key, "");
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             base.Dispose();
@@ -351,6 +351,36 @@ namespace GarvaRo.Tests
             Click("btnSearch");
             Assert.Equal(new double[] { 0, 0, 1800, 0, 0, 750, 625 }, Y(1, 0));
             Assert.Equal(new[] { 0, 0, 0.6, 0, 0, 0.3, 0.3 }, Y(1, 1));
+        }
+
+        [Fact]
+        public void TheStaffBoxPicksTheMainStaff()
+        {
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 従業者マスタ (従業者コード, 呼名, 出力順) VALUES ('S01', '山田', 1), ('S02', '佐藤', 2);"));
+            Open();
+            Get<RadioButton>("rbtnParson").Checked = true;
+            // a click on the staff box opens the staff list, where 山田 is picked
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.OfType<fm_マスタ選択>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                DataGridView dgv = (DataGridView)dialog.Controls.Find("dgv", true)[0];
+                DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == "山田");
+                dgv.CurrentCell = row.Cells[0];
+                row.Selected = true;
+                ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+            };
+            timer.Start();
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Label>("lblStaffName"), new object[] { EventArgs.Empty });
+            timer.Dispose();
+            Assert.Equal("山田", Get<Label>("lblStaffName").Text);
+
+            // Main staff S01: the whole of slips 1, 3 (Wed), 4 and the redo (Sat).
+            Click("btnSearch");
+            Assert.Equal(new double[] { 0, 0, 2100, 0, 0, 2000, 0 }, Y(1, 0));
+            Assert.Equal(new[] { 0, 0, 0.4, 0, 0, 0.5, 0 }, Y(1, 1));
         }
 
         [Fact]

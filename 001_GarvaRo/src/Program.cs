@@ -75,7 +75,8 @@ namespace GarvaRo
             switch (kindnet)
             {
                 case "予約一覧":
-                    Application.Run(new fm_GarvaRo(Global.enumUc.Conchar));
+                    // 一覧は他のプログラムから戻るたびに新しいホストで開き直す：最後のホストが閉じるまで続ける
+                    fm_GarvaRo.Run(Global.enumUc.Conchar);
                     break;
                 case "来店サイクルグラフ":
                     Application.Run(new fm_GarvaRo(Global.enumUc.RaitenCycleGraph));

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using GarvaRo.Classes;
@@ -16,6 +17,9 @@ namespace GarvaRo.Forms
         /// <summary>画面を載せる入れ物（画面の Parent.Parent がこのフォーム）</summary>
         private readonly Panel pnlMain = new Panel();
 
+        /// <summary>Run で動かしているプログラム（そのホストが閉じても他のホストが開いていれば続く）</summary>
+        private static ApplicationContext program;
+
         #region コンストラクタ
         public fm_GarvaRo(Global.enumUc uc)
         {
@@ -32,6 +36,23 @@ namespace GarvaRo.Forms
             }
         }
         #endregion
+
+        /// <summary>
+        /// ホストを開いてプログラムを動かす。他のホストが開いている間は続き、最後のホストとともに終わる
+        /// </summary>
+        public static void Run(Global.enumUc uc)
+        {
+            program = new ApplicationContext(new fm_GarvaRo(uc));
+            Application.Run(program);
+        }
+
+        /// <summary>プログラムを動かしているホストが閉じたら、開いている他のホストに引き継ぐ</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            fm_GarvaRo next = Application.OpenForms.OfType<fm_GarvaRo>().FirstOrDefault(f => f != this);
+            if (program != null && program.MainForm == this && next != null) program.MainForm = next;
+        }
 
         /// <summary>
         /// 表示する画面を作る

@@ -157,14 +157,14 @@ namespace GarvaRo.UserControls
                 GarvaRo.Forms.fm_GarvaRo.pre_form.Hide();
                 var token = new CancellationTokenSource();
                 // The monitor blocks on a long-running worker thread. The continuation runs on the
-                // UI thread after the monitor returns, closes the hidden host and opens a new host
-                // on this list.
+                // UI thread after the monitor returns, opens a new host on this list and then
+                // closes the hidden host, so the new host carries the program on.
                 Task task = Task.Factory
                  .StartNew(() =>
                  {
                      Utility.Monitor_ReserveList(token);
                  }, token.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default)
-                .ContinueWith(pre => { Forms.fm_GarvaRo.pre_form = (Forms.fm_GarvaRo)this.Parent.Parent; Forms.fm_GarvaRo.pre_form.Close(); Forms.fm_GarvaRo pre_form = new Forms.fm_GarvaRo(Global.enumUc.予約一覧); pre_form.Show(); pre_form.TopMost = true; pre_form.BringToFront(); pre_form.TopMost = false; }, TaskScheduler.FromCurrentSynchronizationContext());
+                .ContinueWith(pre => { Forms.fm_GarvaRo pre_form = new Forms.fm_GarvaRo(Global.enumUc.予約一覧); pre_form.Show(); pre_form.TopMost = true; pre_form.BringToFront(); pre_form.TopMost = false; Forms.fm_GarvaRo.pre_form = (Forms.fm_GarvaRo)this.Parent.Parent; Forms.fm_GarvaRo.pre_form.Close(); }, TaskScheduler.FromCurrentSynchronizationContext());
             }
         }
         #endregion
@@ -368,14 +368,14 @@ SELECT
             Utility.WritePrivateProfileString("INIT", "NetScreen", "2", Global.g_IniFilePath + "Astaff2.ini");
             Utility.WritePrivateProfileString("INIT", "YoyakuListNetEnd", "1", Global.g_IniFilePath + "Astaff2.ini");
             Forms.fm_GarvaRo.pre_form = (Forms.fm_GarvaRo)this.Parent.Parent;
-            Forms.fm_GarvaRo.pre_form.Hide(); //起動時に起動したフォームは閉じずに、次に起動するフォームだけを出す
+            Forms.fm_GarvaRo.pre_form.Hide(); //戻ったら次のフォームを出してから、このフォームを閉じる
             var token = new CancellationTokenSource();
             Task task = Task.Factory
              .StartNew(() =>
              {
                  Utility.Monitor_ReserveList(token);
              }, token.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default)
-            .ContinueWith(pre => { Forms.fm_GarvaRo.pre_form = new Forms.fm_GarvaRo(Global.enumUc.予約一覧); Forms.fm_GarvaRo.pre_form.Show(); Forms.fm_GarvaRo.pre_form.TopMost = true; Forms.fm_GarvaRo.pre_form.BringToFront(); Forms.fm_GarvaRo.pre_form.TopMost = false; }, TaskScheduler.FromCurrentSynchronizationContext());
+            .ContinueWith(pre => { Forms.fm_GarvaRo.pre_form = new Forms.fm_GarvaRo(Global.enumUc.予約一覧); Forms.fm_GarvaRo.pre_form.Show(); Forms.fm_GarvaRo.pre_form.TopMost = true; Forms.fm_GarvaRo.pre_form.BringToFront(); Forms.fm_GarvaRo.pre_form.TopMost = false; ((Forms.fm_GarvaRo)this.Parent.Parent).Close(); }, TaskScheduler.FromCurrentSynchronizationContext());
             try
             {
                 // Closing the process window started at launch is best effort, and any failure is

@@ -524,11 +524,10 @@ SELECT
 
             }
             // When the all-reservations radio has to be switched on, its handler re-enables the
-            // filters and this method returns without reloading here.
+            // filters; the list is then reloaded below as for any reset.
             if (!(this.rbtnAllReservation.Checked) && (!(this.rbtnCancel.Checked) || !(this.rbtnUnreadWEB.Checked)))
             {
                 this.rbtnAllReservation.Checked = true;
-                return;
             }
             // With this setting on, the member number is cleared, "not completed" becomes the
             // default status instead of "all", and the member number box takes focus after the

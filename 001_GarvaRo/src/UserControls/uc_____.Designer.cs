@@ -675,6 +675,7 @@ namespace GarvaRo.UserControls {
             this.lblReservationEnd.Size = new System.Drawing.Size(101, 24);
             this.lblReservationEnd.TabIndex = 222;
             this.lblReservationEnd.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblReservationEnd.Click += new System.EventHandler(this.lblReservationTime_Click);
             // 
             // btnTimeClear
             // 
@@ -698,6 +699,7 @@ namespace GarvaRo.UserControls {
             this.lblReservationStart.Size = new System.Drawing.Size(101, 24);
             this.lblReservationStart.TabIndex = 221;
             this.lblReservationStart.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblReservationStart.Click += new System.EventHandler(this.lblReservationTime_Click);
             // 
             // lblFrom
             // 
@@ -957,6 +959,7 @@ namespace GarvaRo.UserControls {
             this.電話番号.HeaderText = "部屋番号";
             this.電話番号.Name = "電話番号";
             this.電話番号.ReadOnly = true;
+            this.電話番号.Visible = false;
             this.電話番号.Width = 72;
             // 
             // 顧客コード

@@ -189,6 +189,17 @@ namespace GarvaRo.UserControls
             lblStaffName.Text = "";
         }
 
+        /// <summary>開始・終了の時間を数値入力で入れる（1000 で 10:00）</summary>
+        private void lblReservationTime_Click(object sender, EventArgs e)
+        {
+            Label target = (Label)sender;
+            DateTime time;
+            using (fm_数値入力 fm = new fm_数値入力(DateTime.TryParse(target.Text, out time) ? time.Hour * 100 + time.Minute : 0, 0, 2359))
+            {
+                if (fm.ShowDialog() == DialogResult.OK) target.Text = new TimeSpan((int)fm.p_Value / 100, (int)fm.p_Value % 100, 0).ToString(@"hh\:mm");
+            }
+        }
+
         /// <summary>時間の絞り込みをやめる</summary>
         private void btnTimeClear_Click(object sender, EventArgs e)
         {

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using GarvaRo.Classes;
 using GarvaRo.Forms;
+using System.Windows.Forms;
 using Xunit;
 
 namespace GarvaRo.Tests
@@ -21,6 +23,59 @@ namespace GarvaRo.Tests
             RunProgram();
 
             Assert.Equal("", Global.ReadConfig("Return", "x"));
+        }
+
+        [Fact]
+        public void AHandOffFromTheListStartComesBackToTheListAndTheProgramRunsUntilF8()
+        {
+            using (SqlServerFixture db = new SqlServerFixture())
+            {
+                db.Connect();
+                Utility.UpdateSQL(new StringBuilder(@"UPDATE 管理テーブル SET 処理日 = '2025-06-20';
+INSERT INTO 従業者マスタ (従業者コード, 呼名, 出力順) VALUES ('L01', '山田', 1);
+INSERT INTO 顧客マスタ (顧客コード, 顧客名) VALUES ('00000101', '田中 一郎');
+INSERT INTO 予約テーブル (予約コード, 予約日, 予約時間, 受付日, 顧客コード, 顧客名, 技術者コード, 予約分数) VALUES ('202506200001', '2025-06-20', '2025-06-20 10:00', '2025-06-10', '00000101', '田中 一郎', 'L01', 60);"));
+                // started as the list, which opens the booking being edited again
+                Utility.WritePrivateProfileString("INIT", "KindNet", "予約一覧", IniFile);
+                Global.RewriteConfig("Registration", "1");
+                Global.RewriteConfig("ReservationCode", "202506200001");
+                fm_GarvaRo first = null;
+                bool back = false;
+                DateTime end = DateTime.Now.AddSeconds(60);
+                using (CloseMessageBoxes())
+                using (new System.Threading.Timer(_ =>
+                {
+                    if (DateTime.Now > end) Application.OpenForms.OfType<fm_GarvaRo>().FirstOrDefault()?.BeginInvoke(new Action(Application.ExitThread));
+                    // the other program ends
+                    StringBuilder waiting = new StringBuilder(8);
+                    Utility.GetPrivateProfileString("INIT", "YoyakuListNetEnd", "", waiting, waiting.Capacity, IniFile);
+                    if (waiting.ToString() == "1") Utility.WritePrivateProfileString("INIT", "YoyakuListNetEnd", "", IniFile);
+                    fm_GarvaRo list = Application.OpenForms.OfType<fm_GarvaRo>().FirstOrDefault(f => f.Visible);
+                    Form entry = Application.OpenForms.OfType<fm_予約登録>().FirstOrDefault(f => f.Visible);
+                    if (list == null || entry == null || back) return;
+                    if (first == null)
+                    {
+                        // F7 visit history on the booking
+                        first = list;
+                        entry.BeginInvoke(new Action(() => ((Button)entry.Controls.Find("btnComingHistory", true).Single()).PerformClick()));
+                    }
+                    else if (first.IsDisposed)
+                    {
+                        // back in a new list with the booking: the program runs until the list's F8
+                        back = true;
+                        list.BeginInvoke(new Action(() => ((Button)list.Controls.Find("btnF8", true).Single()).PerformClick()));
+                    }
+                }, null, 500, 500))
+                {
+                    // on this thread, to which the list's hand-off comes back (see TestEnvironment); quits left for it
+                    // (by an earlier test's Application.Exit, or by the end of the loop) are let go
+                    Application.DoEvents();
+                    typeof(Global).Assembly.EntryPoint.Invoke(null, null);
+                    Application.DoEvents();
+                }
+                Assert.True(back);
+                Assert.Equal("", Global.ReadConfig("Return", "x"));
+            }
         }
 
         [Fact]

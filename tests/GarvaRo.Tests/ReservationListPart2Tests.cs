@@ -261,6 +261,18 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
         }
 
         [Fact]
+        public void ClearFromTheUnreadWebBookingsListsTheFrontDateAgain()
+        {
+            Open();
+            Get<RadioButton>("rbtnUnreadWEB").Checked = true;
+            Get<Button>("btnSearch").PerformClick();
+            Assert.Equal(new[] { "2025/06/20 11:30 鈴木 次郎 様", "2025/06/23 17:00 山本 五郎 様" }, Rows(form));
+            Get<Button>("btnClear").PerformClick();
+            Assert.True(Get<RadioButton>("rbtnAllReservation").Checked);
+            Assert.Equal(new[] { "2025/06/20 10:00 田中 一郎 様", "2025/06/20 11:30 鈴木 次郎 様", "2025/06/20 13:00 高橋 三郎 様", "2025/06/20 15:00 高橋 三郎 様" }, Rows(form));
+        }
+
+        [Fact]
         public void RefreshBringsInANewWebBooking()
         {
             Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 予約日, 予約時間, 受付日, 顧客コード, 顧客名, 技術者コード, WEB予約区分, 予約分数) VALUES " +

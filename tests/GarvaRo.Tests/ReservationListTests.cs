@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -144,6 +145,45 @@ INSERT INTO 予約テーブル (予約コード, 予約日, 予約時間, 受付
             Assert.Equal(new[] { "2025/06/21 10:00 伊藤 四郎 様 未来店" }, Rows());
             Click("btnClear");
             Assert.Equal(3, Rows().Length);
+        }
+
+        [Fact]
+        public void EveryColumnSitsUnderItsLabelAndTheRowButtonsAreInsideTheGrid()
+        {
+            Open();
+            DataGridView dgv = Get<DataGridView>("dgv_ReservationList");
+            foreach (string[] pair in new[] { new[] { "顧客コード", "lblCusCode" }, new[] { "顧客名", "lblCusName" }, new[] { "登録", "lblRegistration" }, new[] { "顧客", "lblCustomer" } })
+            {
+                DataGridViewColumn column = dgv.Columns[pair[0]];
+                Rectangle cell = dgv.GetColumnDisplayRectangle(column.Index, false);
+                Assert.Equal(column.Width, cell.Width);
+                Assert.InRange(dgv.PointToScreen(cell.Location).X - Get<Label>(pair[1]).PointToScreen(Point.Empty).X, -2, 2);
+            }
+        }
+
+        [Fact]
+        public void TheStartAndEndTimesAreTakenWithTheKeypadAndLimitTheList()
+        {
+            Open();
+            foreach (string[] entry in new[] { new[] { "lblReservationStart", "1030" }, new[] { "lblReservationEnd", "1230" } })
+            {
+                using (new System.Threading.Timer(_ =>
+                {
+                    fm_数値入力 keypad = Application.OpenForms.OfType<fm_数値入力>().FirstOrDefault();
+                    keypad?.BeginInvoke(new Action(() =>
+                    {
+                        keypad.Controls.OfType<NumericUpDown>().Single().Value = decimal.Parse(entry[1]);
+                        keypad.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    }));
+                }, null, 300, 300))
+                {
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Label>(entry[0]), new object[] { EventArgs.Empty });
+                }
+            }
+            Assert.Equal("10:30", Get<Label>("lblReservationStart").Text);
+            Assert.Equal("12:30", Get<Label>("lblReservationEnd").Text);
+            Click("btnSearch");
+            Assert.Equal(new[] { "2025/06/20 11:30 鈴木 次郎 様 来店中" }, Rows());
         }
 
         [Fact]

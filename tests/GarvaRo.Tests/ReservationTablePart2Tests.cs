@@ -229,6 +229,26 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
+        public void AClickAfterARefusedOpenOpensTheOtherBookingAndOffersNoMove()
+        {
+            Hensu("90015", "1");
+            Open();
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 排他テーブル (区分, コード, コンピュータ名, 状態) VALUES ('2', '202506100001', 'FRONT-2', '1')"));
+            Assert.Single(Click("2025061000010"));
+
+            // The next click: its start point is recorded as the drag passes over the booking (lblRsv_DragOver), then dropped there.
+            Label lbl = Booking("2025061090060");
+            Cursor.Position = lbl.PointToScreen(new Point(5, 5));
+            DragEventArgs drag = new DragEventArgs(new DataObject(DataFormats.Text, "2025061090060"), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+            Call("lblRsv_DragOver", lbl, drag);
+            List<string> shown = Run(() => Call("lblRsv_DragDrop", lbl, drag), DialogResult.Yes);
+
+            Assert.Equal(new[] { "未読の携帯またはパソコンから取られた予約です。予約登録画面を開きますか？\r\n（開くと既読になります）", "fm_予約登録" }, shown);
+            Assert.Equal("202506109006", Entry.p_RsvCode);
+            Entry.Dispose();
+        }
+
+        [Fact]
         public void AnArrivedBookingGoesToCheckout()
         {
             Open();

@@ -686,9 +686,6 @@ namespace GarvaRo.UserControls
                 strMovedStaffShiftS = "";
                 strMovedStaffShiftE = "";
                 strMovedDate = "";
-                iMouseDownX = -1;
-                iMouseDownY = -1;
-                strMouseDownRsvCode = "";
 
                 // The board is rebuilt, and the list tab (index 2) refreshed, only when the move
                 // went ahead.
@@ -720,6 +717,11 @@ namespace GarvaRo.UserControls
             finally
 
             {
+                // A drop ends the drag whatever came of it (a refused open included), so the next
+                // mouse-down records its own start point.
+                iMouseDownX = -1;
+                iMouseDownY = -1;
+                strMouseDownRsvCode = "";
                 bRefreshFlg = true;
                 tmRefresh.Start();
             }

@@ -62,6 +62,78 @@ namespace GarvaRo.Tests
             return dt;
         }
 
+        /// <summary>Picks the sticky note's colour in its dialog (fm_付箋紙) and presses OK.</summary>
+        private void Note(string colour) => ReservationEntryTests.Answer<fm_付箋紙>(
+            () => typeof(fm_予約登録).GetMethod("picPostit_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty }),
+            f => { f.Controls.OfType<ComboBox>().Single().SelectedItem = colour; f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(); });
+
+        /// <summary>Opens the booking again: the colour its note reopens with.</summary>
+        private object Reopen(string rsvCode, string cusCode = "00000101")
+        {
+            Open("10:00", rsvCode, cusCode);
+            return typeof(fm_予約登録).GetField("FusenColor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>Saves with F3, then opens the booking again.</summary>
+        private object SaveAndReopen(string rsvCode)
+        {
+            using (CloseMessageBoxes()) Get<Button>("btnRsvReg").PerformClick();
+            Assert.Empty(MessageBoxes);
+            return Reopen(rsvCode);
+        }
+
+        private static string Flag(string rsvCode, bool web)
+        {
+            DataTable dt = new DataTable();
+            StringBuilder sql = new StringBuilder("SELECT 付箋FLG FROM 予約テーブル WHERE 予約コード = '" + rsvCode + "'");
+            if (web) Utility.SelectSQL_WEB(sql, dt); else Utility.SelectSQL(sql, dt);
+            return dt.Rows[0][0].ToString();
+        }
+
+        [Fact]
+        public void ANewBookingsNoteReopensInItsColour()
+        {
+            Global.SetHensuData("90015", "1");
+            Open("11:30", "", "");
+            Get<Button>("btnNew").PerformClick();
+            Get<TextBox>("txtCusName").Text = "佐藤 一郎";
+            Get<TextBox>("txtKana").Text = "サトウ イチロウ";
+            Get<TextBox>("txtTel").Text = "0322220002";
+            Note("青");
+            using (CloseMessageBoxes()) Get<Button>("btnRsvReg").PerformClick();
+
+            string code = Select("SELECT 予約コード FROM 予約テーブル WHERE 予約コード <> '202506100001'").Rows[0][0].ToString();
+            Assert.Equal(new[] { "4", "4" }, new[] { Flag(code, false), Flag(code, true) });
+            Assert.Equal(Global.enumFusenColor.Blue, Reopen(code, "新規"));
+        }
+
+        [Fact]
+        public void AChangedNoteReopensInItsNewColourInTheShopAndOnTheWeb()
+        {
+            Global.SetHensuData("90015", "1");
+            Open("10:00", "202506100001", "00000101");
+            Note("赤");
+            Assert.Equal(Global.enumFusenColor.Red, SaveAndReopen("202506100001"));
+            Note("青");
+            Assert.Equal(Global.enumFusenColor.Blue, SaveAndReopen("202506100001"));
+            Assert.Equal(new[] { "4", "4" }, new[] { Flag("202506100001", false), Flag("202506100001", true) });
+        }
+
+        [Fact]
+        public void ABookingSavedWithoutANoteReopensWithout()
+        {
+            Open("11:30", "", "");
+            Get<Button>("btnNew").PerformClick();
+            Get<TextBox>("txtCusName").Text = "佐藤 一郎";
+            Get<TextBox>("txtKana").Text = "サトウ イチロウ";
+            Get<TextBox>("txtTel").Text = "0322220002";
+            using (CloseMessageBoxes()) Get<Button>("btnRsvReg").PerformClick();
+
+            string code = Select("SELECT 予約コード FROM 予約テーブル WHERE 予約コード <> '202506100001'").Rows[0][0].ToString();
+            Assert.Equal("", Flag(code, false));
+            Assert.Equal(Global.enumFusenColor.White, Reopen(code, "新規"));
+        }
+
         [Fact]
         public void F3SavesANewBookingForTheSlot()
         {

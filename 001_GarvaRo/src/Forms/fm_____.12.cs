@@ -500,26 +500,25 @@ VALUES
 
                 #region 付箋カラー
 
-                // Colour is stored as a code: 未選択 "0", 赤 "1", 桃 "2", 橙 "3", 緑 "4", 青 "5". Any
-                // other enum value passes "" through DbNullChk. Renumbering these changes the
-                // meaning of rows that are already saved.
+                // Colour is stored as the code the booking's read shows: 赤 "0", 橙 "1", 黄 "2", 緑 "3",
+                // 青 "4", 紫 "5". No note (未選択) passes "" through DbNullChk.
                 switch (this.FusenColor) {
-                    case (Global.enumFusenColor.未選択):
+                    case (Global.enumFusenColor.赤):
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_SQL_付箋FLG", SqlDbType.Char), "0"));
                         break;
-                    case (Global.enumFusenColor.赤):
+                    case (Global.enumFusenColor.橙):
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_SQL_付箋FLG", SqlDbType.Char), "1"));
                         break;
-                    case (Global.enumFusenColor.桃):
+                    case (Global.enumFusenColor.黄色):
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_SQL_付箋FLG", SqlDbType.Char), "2"));
                         break;
-                    case (Global.enumFusenColor.橙):
+                    case (Global.enumFusenColor.緑):
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_SQL_付箋FLG", SqlDbType.Char), "3"));
                         break;
-                    case (Global.enumFusenColor.緑):
+                    case (Global.enumFusenColor.青):
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_SQL_付箋FLG", SqlDbType.Char), "4"));
                         break;
-                    case (Global.enumFusenColor.青):
+                    case (Global.enumFusenColor.紫色):
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_SQL_付箋FLG", SqlDbType.Char), "5"));
                         break;
                     default:

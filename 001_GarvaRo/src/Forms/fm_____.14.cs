@@ -432,25 +432,23 @@ WHERE
 					}
 				}
 
-				// Maps the note colour to a stored digit: yellow 0, red 1, blue 2, green 3, sky
-				// blue 4 and purple 5. Any other value is stored as NULL. Reordering these cases
-				// does not change the mapping, but renumbering it changes what already-saved rows
-				// mean.
+				// Maps the note colour to the digit the booking's read shows: red 0, orange 1,
+				// yellow 2, green 3, blue 4 and purple 5. No note (white) is stored as NULL.
 				switch (FusenColor)
 				{
-					case Classes.Global.enumFusenColor.yellow:
+					case Classes.Global.enumFusenColor.red:
 						spc.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("Update予約テーブル_SQL_付箋FLG", System.Data.SqlDbType.Char), "0", 0, 0));
 						break;
-					case Classes.Global.enumFusenColor.red:
+					case Classes.Global.enumFusenColor.Orange:
 						spc.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("Update予約テーブル_SQL_付箋FLG", System.Data.SqlDbType.Char), "1", 0, 0));
 						break;
-					case Classes.Global.enumFusenColor.blue:
+					case Classes.Global.enumFusenColor.yellow:
 						spc.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("Update予約テーブル_SQL_付箋FLG", System.Data.SqlDbType.Char), "2", 0, 0));
 						break;
 					case Classes.Global.enumFusenColor.green:
 						spc.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("Update予約テーブル_SQL_付箋FLG", System.Data.SqlDbType.Char), "3", 0, 0));
 						break;
-					case Classes.Global.enumFusenColor.skyBlue:
+					case Classes.Global.enumFusenColor.blue:
 						spc.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("Update予約テーブル_SQL_付箋FLG", System.Data.SqlDbType.Char), "4", 0, 0));
 						break;
 					case Classes.Global.enumFusenColor.purple:

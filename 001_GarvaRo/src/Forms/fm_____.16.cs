@@ -314,26 +314,26 @@ WHERE
                 }
                 spc.Add(Utility.SqlParameterCreate(new SqlParameter("Update予約テーブル_Web_SQL_紹介者", SqlDbType.VarChar), Utility.DbNullChk(p_IntroducerName), 0, 0));
 
-                // Sticky note colours map to the codes 0 to 5, running yellow, red, green, pink,
-                // blue and orange. Any other value stores the DbNullChk("") result.
+                // Sticky note colours map to the codes the booking's read shows, 0 to 5: red,
+                // orange, yellow, green, blue and purple. No note stores the DbNullChk("") result.
                 switch (FusenColor)
                 {
-                    case Global.enumFusenColor.Yellow: //黄
+                    case Global.enumFusenColor.Red: //赤
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Update予約テーブル_Web_SQL_付箋FLG", SqlDbType.Char), "0", 0, 0));
                         break;
-                    case Global.enumFusenColor.Red: //赤
+                    case Global.enumFusenColor.Orange: //オレンジ
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Update予約テーブル_Web_SQL_付箋FLG", SqlDbType.Char), "1", 0, 0));
                         break;
-                    case Global.enumFusenColor.Green: //緑
+                    case Global.enumFusenColor.Yellow: //黄
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Update予約テーブル_Web_SQL_付箋FLG", SqlDbType.Char), "2", 0, 0));
                         break;
-                    case Global.enumFusenColor.Pink: //ピンク
+                    case Global.enumFusenColor.Green: //緑
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Update予約テーブル_Web_SQL_付箋FLG", SqlDbType.Char), "3", 0, 0));
                         break;
                     case Global.enumFusenColor.Blue: //青
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Update予約テーブル_Web_SQL_付箋FLG", SqlDbType.Char), "4", 0, 0));
                         break;
-                    case Global.enumFusenColor.Orange: //オレンジ
+                    case Global.enumFusenColor.Purple: //紫
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Update予約テーブル_Web_SQL_付箋FLG", SqlDbType.Char), "5", 0, 0));
                         break;
                     default:

@@ -404,26 +404,26 @@ namespace GarvaRo.Forms
                 else
                     spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_Web_SQL_紹介者", SqlDbType.VarChar), Utility.DbNullChk(txtIntroducerNameW.Text)));
 
-                // Colour to flag number: NON is 0, RED 1, ORANGE 2, YELLOW 3, GREEN 4, BLUE 5. Any
-                // other enum value goes through DbNullChk("").
+                // Colour to the flag number the booking's read shows: RED 0, ORANGE 1, YELLOW 2,
+                // GREEN 3, BLUE 4, purple 5. No note (NON) goes through DbNullChk("").
                 switch (FusenColor)
                 {
-                    case Global.enumFusenColor.NON:
+                    case Global.enumFusenColor.RED:
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_Web_SQL_付箋FLG", SqlDbType.VarChar), "0"));
                         break;
-                    case Global.enumFusenColor.RED:
+                    case Global.enumFusenColor.ORANGE:
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_Web_SQL_付箋FLG", SqlDbType.VarChar), "1"));
                         break;
-                    case Global.enumFusenColor.ORANGE:
+                    case Global.enumFusenColor.YELLOW:
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_Web_SQL_付箋FLG", SqlDbType.VarChar), "2"));
                         break;
-                    case Global.enumFusenColor.YELLOW:
+                    case Global.enumFusenColor.GREEN:
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_Web_SQL_付箋FLG", SqlDbType.VarChar), "3"));
                         break;
-                    case Global.enumFusenColor.GREEN:
+                    case Global.enumFusenColor.BLUE:
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_Web_SQL_付箋FLG", SqlDbType.VarChar), "4"));
                         break;
-                    case Global.enumFusenColor.BLUE:
+                    case Global.enumFusenColor.purple:
                         spc.Add(Utility.SqlParameterCreate(new SqlParameter("Insert予約テーブル_Web_SQL_付箋FLG", SqlDbType.VarChar), "5"));
                         break;
                     default:

@@ -90,7 +90,7 @@ namespace GarvaRo.Forms
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.tmKupon = new Timer(this.components);
+            this.tmKupon = new Timer(this.components) { Interval = 5000 };   // 開いたときのクーポン表示を読める間（5秒）残す
             this.YomiConv = new ImeComposition.YomiConv();
             this.SuspendLayout();
             // 予約日カレンダー（画面外）

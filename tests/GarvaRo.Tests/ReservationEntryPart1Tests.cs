@@ -349,6 +349,9 @@ namespace GarvaRo.Tests
         {
             OpenBooking();
             Panel popup = Get<Panel>("pnlKupon");
+            // Opened, the coupon stays up long enough to be read before the timer hides it.
+            for (DateTime until = DateTime.Now.AddSeconds(1); DateTime.Now < until; ) Application.DoEvents();
+            Assert.True(popup.Visible);
             Assert.True(Get<PictureBox>("picKupon").Visible);
             Assert.Equal("初回限定\r\n平日のみ", Get<TextBox>("txtKupon").Text);
 

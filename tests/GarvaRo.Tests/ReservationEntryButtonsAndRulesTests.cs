@@ -20,7 +20,7 @@ namespace GarvaRo.Tests
     /// 202506100003 at 14:00: 山田 on chair 01 with 佐藤 on chair 02 from 15:00 as sub staff (both cut).
     /// </summary>
     [Collection("Database")]
-    public class ReservationEntryPart2Tests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
+    public class ReservationEntryButtonsAndRulesTests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
     {
         private const string Yamada = "0000001001002", Sato = "0000001001003";
         private readonly CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
@@ -28,7 +28,7 @@ namespace GarvaRo.Tests
         private fm_予約登録 form;
         private fm_GarvaRo table;
 
-        public ReservationEntryPart2Tests(SqlServerFixture db)
+        public ReservationEntryButtonsAndRulesTests(SqlServerFixture db)
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
             db.Connect();

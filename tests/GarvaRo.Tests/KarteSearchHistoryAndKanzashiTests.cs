@@ -20,12 +20,12 @@ namespace GarvaRo.Tests
     /// Customer 91000009 has a contract, a sale and a memo that must never show with 91000001.
     /// </summary>
     [Collection("Database")]
-    public class Issue10Tests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
+    public class KarteSearchHistoryAndKanzashiTests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
     {
         private const string Shops = "店舗コード IN ('0000001001', '0000001002')";
         private fm_GarvaRo form;
 
-        public Issue10Tests(SqlServerFixture db)
+        public KarteSearchHistoryAndKanzashiTests(SqlServerFixture db)
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
             db.Connect();

@@ -21,13 +21,13 @@ namespace GarvaRo.Tests
     /// (arrived), 0005 15:00 30 min 山田 (checked out, slip 202506100005), 9006 16:00 60 min 山田 (unread web booking of a new guest).
     /// </summary>
     [Collection("Database")]
-    public class ReservationTablePart2Tests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
+    public class ReservationTableSyncAndBookingTests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
     {
         private readonly CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
         private fm_GarvaRo form;
         private UserControl uc;
 
-        public ReservationTablePart2Tests(SqlServerFixture db)
+        public ReservationTableSyncAndBookingTests(SqlServerFixture db)
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
             db.Connect();

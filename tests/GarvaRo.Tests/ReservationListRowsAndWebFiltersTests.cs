@@ -12,19 +12,19 @@ using Xunit;
 namespace GarvaRo.Tests
 {
     /// <summary>
-    /// 予約一覧, second part: the table's unread counters, acting on a row, reopening the entry form after a return,
+    /// 予約一覧: the table's unread counters, acting on a row, reopening the entry form after a return,
     /// check-in by number, refresh, help and the web filters. Front date 2025/06/20, web link on (90015). Bookings:
     /// 06/20 10:00 田中 (山田, not arrived), 06/20 11:30 鈴木 (佐藤, web, unread, in the shop since 11:25),
     /// 06/20 13:00 高橋 (山田, not arrived, twice today for 00000103), 06/20 15:00 高橋 again,
     /// 06/23 17:00 山本 (山田, web, unread), 06/24 17:00 木村 (山田, web, read); cancelled 06/20 16:00 web booking of 中村 (unread).
     /// </summary>
     [Collection("Database")]
-    public class ReservationListPart2Tests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
+    public class ReservationListRowsAndWebFiltersTests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
     {
         private readonly CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
         private fm_GarvaRo form;
 
-        public ReservationListPart2Tests(SqlServerFixture db)
+        public ReservationListRowsAndWebFiltersTests(SqlServerFixture db)
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
             db.Connect();

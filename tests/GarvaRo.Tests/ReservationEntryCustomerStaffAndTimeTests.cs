@@ -17,13 +17,13 @@ namespace GarvaRo.Tests
     /// Staff 山田 (woman) and 佐藤 (man, on duty), chairs 01 and 02, motives 01 and 02. Front date 2025/06/10.
     /// </summary>
     [Collection("Database")]
-    public class ReservationEntryPart1Tests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
+    public class ReservationEntryCustomerStaffAndTimeTests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
     {
         private readonly CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
         private readonly Form board = new Form();
         private fm_予約登録 form;
 
-        public ReservationEntryPart1Tests(SqlServerFixture db)
+        public ReservationEntryCustomerStaffAndTimeTests(SqlServerFixture db)
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
             db.Connect();

@@ -19,12 +19,12 @@ namespace GarvaRo.Tests
     /// preview, as fm_GarvaRo hosts the table, on today's bookings of 山田 (K02) and 佐藤 (K03) on chair 01 with chairs in use.
     /// </summary>
     [Collection("Database")]
-    public class ReservationTablePart3Tests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
+    public class ReservationTableColoursPrintAndSettingsTests : TestEnvironment, IDisposable, IClassFixture<SqlServerFixture>
     {
         private readonly string today = DateTime.Today.ToString("yyyy/MM/dd"), slip = DateTime.Today.ToString("yyyyMMdd");
         private fm_GarvaRo form;
 
-        public ReservationTablePart3Tests(SqlServerFixture db)
+        public ReservationTableColoursPrintAndSettingsTests(SqlServerFixture db)
         {
             db.Connect();
             Global.TableKind = Global.TableKindSwitch = Global.TableKindStaffCode = "";

@@ -249,6 +249,26 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
+        public void AnEmptySlotOfTheOneStaffViewOpensTheEntryForThatDayTimeAndStaff()
+        {
+            Utility.WritePrivateProfileString("INIT", "YoyakuDisp", Global.RSV_TABLE_KIND_担当者個人, IniFile);
+            Utility.WritePrivateProfileString("INIT", "YoyakuDispStaffCode", "R02", IniFile);
+            Open();
+
+            // 山田's second day (6/11, no shift there: the table asks first), 4:15.
+            DataGridView grid = Get<DataGridView>("dgv");
+            grid.CurrentCell = grid[1, 1];
+            Cursor.Position = grid.PointToScreen(new Point(150, 45));
+            List<string> shown = Run(() => Call("dgv_MouseClick", grid, new MouseEventArgs(MouseButtons.Left, 1, 150, 45, 0)), DialogResult.Yes);
+
+            Assert.Equal("fm_予約登録", shown.Last());
+            Control Find(string name) => Entry.Controls.Find(name, true).Single();
+            Assert.Equal(new[] { "2025年06月11日(水)", "4", "15", "山田" },
+                new[] { Find("lblRsvDate").Text, Find("cmbRsvHourMain").Text, Find("cmbRsvMinuteMain").Text, Find("lblStaffMainNameR").Text });
+            Entry.Dispose();
+        }
+
+        [Fact]
         public void AnArrivedBookingGoesToCheckout()
         {
             Open();

@@ -226,14 +226,14 @@ namespace GarvaRo.UserControls
         }
         private void button2_Click(object sender, EventArgs e)
         {
-            // This check and Utility.ShellOpen below name the same file; both paths must change together.
-            if (!File.Exists(Utility.MapPath(@"C:\front\astaff2\PDF\来店サイクルグラフ.pdf")))
+            string pdf = Utility.MapPath(@"C:\front\astaff2\PDF\来店サイクルグラフ.pdf"); // PDFのフルパス
+            if (!File.Exists(pdf))
             {
                 MessageBox.Show("PDFがダウンロードされていません。\r\n「エグザンプル社サポート」までご連絡ください。",
                     "PDF", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
-                Utility.ShellOpen(Utility.MapPath(@"C:\front\astaff2\PDF\来店サイクルグラフ.pdf")); // PDFのフルパスを入力
+                Utility.ShellOpen(pdf);
 
 
         }

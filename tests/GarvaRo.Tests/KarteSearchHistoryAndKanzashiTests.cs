@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -246,44 +245,23 @@ namespace GarvaRo.Tests
             Assert.Equal(new[] { "月|2024/06/03 10:00:00|アプローチ検索", "土|2024/06/01 10:00:00|顧客基本検索", "日|2024/06/02 10:00:00|来店予測検索" }, HistoryRows(form));
         }
 
-        /// <summary>Puts an opener (xdg-open) that records the address it is given first on PATH, or takes PATH away; gives the record file.</summary>
-        private string Opener(bool present)
-        {
-            string bin = Path.Combine(Root, "bin"), record = Path.Combine(Root, "opened.txt");
-            Directory.CreateDirectory(bin);
-            if (present)
-            {
-                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + record + "'\n");
-                Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
-            }
-            Environment.SetEnvironmentVariable("PATH", bin + (present ? ":" + path : ""));
-            return record;
-        }
-
-        private readonly string path = Environment.GetEnvironmentVariable("PATH");
-
         [Fact]
         public void KanzashiOpensTheAdminPageOfTheSettingAndEnds()
         {
-            string record = Opener(true);
             Utility.WritePrivateProfileString("INIT", "KindNet", "かんざし管理画面呼び出し", IniFile);
             Utility.WritePrivateProfileString("INIT", "KanzashiURL", "http://127.0.0.1:18080/kanzashi/admin?shop=0000001001", IniFile);
-            try
-            {
-                RunProgram();
-                for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
-            }
-            finally { Environment.SetEnvironmentVariable("PATH", path); }
 
-            Assert.Equal("http://127.0.0.1:18080/kanzashi/admin?shop=0000001001", File.ReadAllText(record).Trim());
+            Assert.Equal("http://127.0.0.1:18080/kanzashi/admin?shop=0000001001", Opened(RunProgram));
         }
 
         [Fact]
         public void KanzashiTellsWhenThePageCannotBeOpened()
         {
-            Opener(false);
             Utility.WritePrivateProfileString("INIT", "KindNet", "かんざし管理画面呼び出し", IniFile);
             Utility.WritePrivateProfileString("INIT", "KanzashiURL", "http://127.0.0.1:18080/kanzashi/admin", IniFile);
+            // No opener on PATH.
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Root);
             try
             {
                 using (CloseMessageBoxes()) RunProgram();

@@ -96,22 +96,6 @@ namespace GarvaRo.Tests
             return caption;
         }
 
-        /// <summary>Runs the action with an opener (xdg-open) first on PATH that records what it is handed; gives that.</summary>
-        private string Opened(Action action)
-        {
-            string opener = Path.Combine(Root, "xdg-open"), record = Path.Combine(Root, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
-            File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" > '" + record + "'\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", Root + ":" + path);
-            try
-            {
-                action();
-                for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
-            }
-            finally { Environment.SetEnvironmentVariable("PATH", path); }
-            return File.ReadAllText(record).Trim();
-        }
-
         private static string[] Days(params int[] days) => days.Select(d => d + "日").ToArray();
 
         [Fact]

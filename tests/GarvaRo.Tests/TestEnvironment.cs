@@ -66,6 +66,22 @@ namespace GarvaRo.Tests
             if (error != null) throw error;
         }
 
+        /// <summary>Runs the action with an opener (xdg-open) first on PATH that records what it is handed; gives that (Utility.ShellOpen).</summary>
+        protected string Opened(Action action)
+        {
+            string opener = Path.Combine(Root, "xdg-open"), record = Path.Combine(Root, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" > '" + record + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", Root + ":" + path);
+            try
+            {
+                action();
+                for (int i = 0; i < 50 && !File.Exists(record); i++) System.Threading.Thread.Sleep(100);
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            return File.ReadAllText(record).Trim();
+        }
+
         /// <summary>Captions of the message boxes that CloseMessageBoxes closed.</summary>
         protected readonly List<string> MessageBoxes = new List<string>();
 

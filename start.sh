@@ -22,8 +22,8 @@ export GARVARO_DRIVE_C="${GARVARO_DRIVE_C:-$PWD/run/C}"
 python3 - "$GARVARO_DRIVE_C/front/astaff2/Astaff2.ini" "${1-}" <<'PY'
 import re, sys
 path, kind = sys.argv[1], sys.argv[2]
-text = open(path, encoding='cp932').read()
-open(path, 'w', encoding='cp932', newline='').write(re.sub(r'(?m)^KindNet=.*$', lambda m: 'KindNet=' + kind, text))
+text = open(path, encoding='cp932', newline='').read()
+open(path, 'w', encoding='cp932', newline='').write(re.sub(r'(?m)^KindNet=[^\r\n]*', lambda m: 'KindNet=' + kind, text))
 PY
 # The SQL Server stand-in on the port of [DB] Server (both databases), unless one is listening there.
 port=$(grep -a '^Server=' "$GARVARO_DRIVE_C/front/astaff2/Astaff2.ini" | sed 's/.*,//; s/\r//')

@@ -113,9 +113,9 @@ INSERT INTO 予約テーブル (予約コード, 予約日, 予約時間, 受付
             Assert.Equal(2, Utility.GetPrivateProfileString("INIT", "KindNet", "", value, 3, IniFile));
             Assert.Equal("予約", value.ToString());
 
-            // The file is in the Windows code page, as the suite's other programs read it.
+            // The file is in the Windows code page with CRLF line ends, as the suite's other programs read it.
             string text = File.ReadAllText(Utility.MapPath(IniFile), Encoding.GetEncoding(932));
-            Assert.Contains("YoyakuNet=顧客管理", text);
+            Assert.Contains("YoyakuNet=顧客管理\r\n", text);
 
             // A null value deletes the key.
             Utility.WritePrivateProfileString("INIT", "KindNet", null, IniFile);

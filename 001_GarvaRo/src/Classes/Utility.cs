@@ -109,7 +109,7 @@ namespace GarvaRo.Classes
             }
             string folder = Path.GetDirectoryName(file);
             if (folder != "") Directory.CreateDirectory(folder);
-            File.WriteAllLines(file, lines.ToArray(), IniEncoding);
+            File.WriteAllText(file, string.Concat(lines.ConvertAll(line => line + "\r\n").ToArray()), IniEncoding);   // 行末はWindowsのiniと同じCRLF
             return true;
         }
 

@@ -269,6 +269,38 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
+        public void AClickOrADropOnTheGridsRightEdgeCountsAsItsLastColumn()
+        {
+            Open();
+            DataGridView grid = Get<DataGridView>("dgv");
+
+            // The grid is 3 pixels wider than its columns: a click there (selecting no cell) is 山田's (the last column) at 4:15.
+            grid.CurrentCell = grid[0, 0];
+            Cursor.Position = grid.PointToScreen(new Point(grid.Width - 2, 45));
+            List<string> shown = Run(() => Call("dgv_MouseClick", grid, new MouseEventArgs(MouseButtons.Left, 1, grid.Width - 2, 45, 0)), DialogResult.Yes);
+            Assert.Equal("fm_予約登録", shown.Last());
+            Control Find(string name) => Entry.Controls.Find(name, true).Single();
+            Assert.Equal(new[] { "4", "15", "山田" }, new[] { Find("cmbRsvHourMain").Text, Find("cmbRsvMinuteMain").Text, Find("lblStaffMainNameR").Text });
+            Entry.Dispose();
+
+            // After a click on スタッフ1's column, 9006 dropped at 16:30 on that edge (over itself) moves within 山田's column.
+            grid.CurrentCell = grid[0, 1];
+            Cursor.Position = grid.PointToScreen(new Point(50, 45));
+            Run(() => Call("dgv_MouseClick", grid, new MouseEventArgs(MouseButtons.Left, 1, 50, 45, 0)));
+            Entry.Dispose();
+            int y = (int)(TimeSpan.Parse("16:30") - TimeSpan.FromHours(4)).TotalMinutes / 15 * 40 + 5;
+            VScrollBar bar = Get<VScrollBar>("vScrollBar");
+            for (int v = bar.Minimum; v <= bar.Maximum && grid.PointToScreen(new Point(0, y)).Y > 200; v++) bar.Value = v;
+            Application.DoEvents();
+            Set("strMoveRsvCode", "2025061090060");
+            Set("iMouseDownX", -100);
+            Set("iMouseDownY", -100);
+            Cursor.Position = grid.PointToScreen(new Point(grid.Width - 2, y));
+            Run(() => Call("lblRsv_DragDrop", Booking("2025061090060"), new DragEventArgs(null, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move)), DialogResult.Yes);
+            Assert.Equal("R02 16:30", Value(false, "SELECT 技術者コード, 予約時間 FROM 予約テーブル WHERE 予約コード = '202506109006'"));
+        }
+
+        [Fact]
         public void AnArrivedBookingGoesToCheckout()
         {
             Open();

@@ -446,7 +446,7 @@ namespace GarvaRo.UserControls
                 Point ps2 = Cursor.Position;
                 Point ps3 = this.PointToClient(ps2);
 
-                sMoveLeft = dgv.PointToClient(Cursor.Position).X;
+                sMoveLeft = Math.Min(dgv.PointToClient(Cursor.Position).X, dgv.Columns.Count * iRsvWidth - 1);	// 右端の余白は最終列
                 // Time slot index: in the chair-horizontal layout time runs along X, in the other
                 // layouts along Y. Example: iRsvWidth 40 and X 130 give slot 3, and the left edge
                 // snaps to 120.
@@ -509,9 +509,8 @@ namespace GarvaRo.UserControls
                             }
                         }
 
-                        // Finds the list entry for the target staff and date again. If the drop
-                        // landed outside every column or row, the strMoved values stay empty,
-                        // nothing matches, and no move happens.
+                        // Finds the list entry for the target staff and date again (a drop on the
+                        // grid's right edge counts as its last column, above).
                         for (int i = 0; i < StaffInfoList.Count; i++)
                         {
                             if ((StaffInfoList[i].StaffCode == strMovedStaffCode) && (StaffInfoList[i].RsvDate == strMovedDate))

@@ -766,7 +766,7 @@ WHERE
             iMovedTop = iTop1;
             iMovedTop = iMovedTop + sc4Panel2.DisplayRectangle.Y;
 
-            iLeft1 = control.PointToClient(Cursor.Position).X;
+            iLeft1 = Math.Min(control.PointToClient(Cursor.Position).X, dgv.Columns.Count * iRsvWidth - 1);	// 右端の余白は最終列
             if (Classes.Global.TableKindSwitch == Classes.Global.RSV_TABLE_KIND_椅子横) iTimeCount = iLeft1 / iRsvWidth;	//時刻取得用
             // ヨコ位置計算
             iLeft1 = iLeft1 - (iLeft1 % iRsvWidth) + 1;
@@ -852,9 +852,10 @@ WHERE
 
             // フォーカスを当てられるよう変更
             SetRsvRegPoint(false);
-            int iLeft = dgv.PointToClient(Cursor.Position).X;
+            int iLeft = Math.Min(dgv.PointToClient(Cursor.Position).X, dgv.Columns.Count * iRsvWidth - 1);	// 右端の余白は最終列
             iLeft = iLeft - (iLeft % iRsvWidth);	// ヨコ位置計算
-            int iRowIndex = dgv1.CurrentCell.RowIndex;
+            int iRowIndex = dgv1.HitTest(iLeft + 1, e.Y).RowIndex;	// 右端の余白はセルを選ばないので、クリックした行を見る
+            if (iRowIndex < 0) iRowIndex = dgv1.CurrentCell.RowIndex;
             int aidx = 0;
             int bidx = 0;
 

@@ -138,6 +138,22 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
+        public void WithFramesAnOverlappingBookingIsDrawnInTheStaffsSecondColumn()
+        {
+            // 山田 has two frames, both shown from the start (StaffFrame 3); 0005 at 12:00 overlaps 0002 (11:30-13:00).
+            Utility.WritePrivateProfileString("INIT", "StaffFrame", "3", IniFile);
+            StringBuilder sql = new StringBuilder("UPDATE 従業者マスタ SET 枠数 = 2 WHERE 従業者コード = 'R02';");
+            Booking(sql, "202506100005", "2025-06-10 12:00", 30, "R02", "NULL", "90000001", "NULL", "NULL");
+            Utility.UpdateSQL(sql);
+            Open();
+
+            Dictionary<string, Rectangle> bookings = Bookings();
+            Assert.Equal(new Rectangle(201, 1201, 101, 240), bookings["2025061000020"]);
+            Assert.Equal(new Rectangle(301, 1281, 101, 80), bookings["2025061000050"]);
+            Assert.Equal(5, Get<DataGridView>("dgv").ColumnCount);
+        }
+
+        [Fact]
         public void ShiftsAndHolidaysColourTheColumns()
         {
             Open();

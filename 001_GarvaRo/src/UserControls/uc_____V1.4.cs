@@ -391,13 +391,14 @@ namespace GarvaRo.UserControls
                                         wkRsvInfo.Panel.Invalidate();
                                         wkRsvInfo.Panel.Update();
                                         wkRsvInfoList.Add(wkRsvInfo);
+                                        break;
                                     }
-                                    break;
+                                    // Not the group's last column: the loop goes on to the group's next column.
                                 }
                             }
 
-                            // This test is dead for now. It needs bStaffFlg, but every path that
-                            // sets bStaffFlg breaks out of the loop first.
+                            // This test is dead for now. The only path that goes on with bStaffFlg set
+                            // moves to a column of the same staff and date, where it does not hold.
                             if (bStaffFlg && RsvInfoList[RsvInfoLoop].StaffCode != StaffInfoList[StaffLoop].StaffCode && RsvInfoList[RsvInfoLoop].RsvDate != StaffInfoList[StaffLoop].RsvDate)
                             {
                                 RsvInfoList[RsvInfoLoop].Panel.Visible = false;

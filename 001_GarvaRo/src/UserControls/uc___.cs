@@ -446,7 +446,7 @@ namespace GarvaRo.UserControls
                 Point ps2 = Cursor.Position;
                 Point ps3 = this.PointToClient(ps2);
 
-                sMoveLeft = Math.Min(dgv.PointToClient(Cursor.Position).X, dgv.Columns.Count * iRsvWidth - 1);	// 右端の余白は最終列
+                sMoveLeft = RsvGridX(dgv);
                 // Time slot index: in the chair-horizontal layout time runs along X, in the other
                 // layouts along Y. Example: iRsvWidth 40 and X 130 give slot 3, and the left edge
                 // snaps to 120.

@@ -737,6 +737,14 @@ WHERE
         }
 
         /// <summary>
+        /// カーソルの予約枠上のX座標。枠は列の合計より広く、その右端の余白は最終列に数える
+        /// </summary>
+        private int RsvGridX(Control grid)
+        {
+            return Math.Min(grid.PointToClient(Cursor.Position).X, dgv.Columns.Count * iRsvWidth - 1);
+        }
+
+        /// <summary>
         /// ドロップ
         /// </summary>
         /// <param name="sender"></param>
@@ -766,7 +774,7 @@ WHERE
             iMovedTop = iTop1;
             iMovedTop = iMovedTop + sc4Panel2.DisplayRectangle.Y;
 
-            iLeft1 = Math.Min(control.PointToClient(Cursor.Position).X, dgv.Columns.Count * iRsvWidth - 1);	// 右端の余白は最終列
+            iLeft1 = RsvGridX(control);
             if (Classes.Global.TableKindSwitch == Classes.Global.RSV_TABLE_KIND_椅子横) iTimeCount = iLeft1 / iRsvWidth;	//時刻取得用
             // ヨコ位置計算
             iLeft1 = iLeft1 - (iLeft1 % iRsvWidth) + 1;
@@ -852,7 +860,7 @@ WHERE
 
             // フォーカスを当てられるよう変更
             SetRsvRegPoint(false);
-            int iLeft = Math.Min(dgv.PointToClient(Cursor.Position).X, dgv.Columns.Count * iRsvWidth - 1);	// 右端の余白は最終列
+            int iLeft = RsvGridX(dgv);
             iLeft = iLeft - (iLeft % iRsvWidth);	// ヨコ位置計算
             int iRowIndex = dgv1.HitTest(iLeft + 1, e.Y).RowIndex;	// 右端の余白はセルを選ばないので、クリックした行を見る
             if (iRowIndex < 0) iRowIndex = dgv1.CurrentCell.RowIndex;

@@ -10,7 +10,7 @@ namespace Microsoft.PointOfService
     public enum DeviceCompatibilities { OposAndCompatibilityLevel1 }
     public enum DisplayTextMode { Normal }
     public enum PrinterStation { Receipt }
-    public enum PrinterTransactionControl { Transaction }
+    public enum PrinterTransactionControl { Transaction, Normal }
 
     public static class DeviceType
     {
@@ -91,9 +91,24 @@ namespace Microsoft.PointOfService
     {
         public bool RecLetterQuality { get; set; }
         public bool AsyncMode { get; set; }
-        public void TransactionPrint(PrinterStation station, PrinterTransactionControl control) { Send("TransactionPrint " + station + " " + control); }
-        public void ClearOutput() { Send("ClearOutput"); }
-        public void PrintNormal(PrinterStation station, string data) { Send("PrintNormal " + station + Environment.NewLine + data); }
+        private List<string> transaction;
+
+        /// <summary>Transaction holds the prints that follow; Normal prints what is held.</summary>
+        public void TransactionPrint(PrinterStation station, PrinterTransactionControl control)
+        {
+            Send("TransactionPrint " + station + " " + control);
+            List<string> held = transaction;
+            transaction = control == PrinterTransactionControl.Transaction ? new List<string>() : null;
+            if (held != null && transaction == null) held.ForEach(Send);
+        }
+
+        public void ClearOutput() { Send("ClearOutput"); if (transaction != null) transaction.Clear(); }
+
+        public void PrintNormal(PrinterStation station, string data)
+        {
+            string text = "PrintNormal " + station + Environment.NewLine + data;
+            if (transaction != null) transaction.Add(text); else Send(text);
+        }
     }
 
     public class CashDrawer : PosDevice

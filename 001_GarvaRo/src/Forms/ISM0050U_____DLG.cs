@@ -385,11 +385,11 @@ select
                         for (int zan = 0; zan < dt_zan.Rows.Count; zan++)
                         {
                             // A one-digit balance gets an extra space so one- and two-digit counts
-                            // line up; no newline is added between entries.
+                            // line up; each entry is printed on its own line after the ticket name.
                             if (dt_zan.Rows[zan]["残"].ToString().Length == 1)
-                                WriteString.Append("残  " + dt_zan.Rows[zan]["残"].ToString() + "回");
+                                WriteString.Append(PaddingRight(dt_zan.Rows[zan]["チケット名"].ToString(), "残  " + dt_zan.Rows[zan]["残"].ToString() + "回\n"));
                             else
-                                WriteString.Append("残 " + dt_zan.Rows[zan]["残"].ToString() + "回");
+                                WriteString.Append(PaddingRight(dt_zan.Rows[zan]["チケット名"].ToString(), "残 " + dt_zan.Rows[zan]["残"].ToString() + "回\n"));
                         }
                     }
                 }
@@ -694,6 +694,14 @@ select
                 //コントロールを有効化
                 btnComingHistoryPrint.Enabled = true;
             }
+            finally
+            {
+                //マウスカーソル通常に戻す
+                this.Cursor = Cursors.Default;
+
+                //コントロールを有効化
+                btnComingHistoryPrint.Enabled = true;
+            }
         }
 
         /// <summary>
@@ -825,8 +833,8 @@ select
                     posPrinter.PrintNormal(PrinterStation.Receipt, WriteString.ToString());
                     //レシートへの印刷データ送信(最後に追加)
                     posPrinter.PrintNormal(PrinterStation.Receipt, "\x1b|fP");
-                    //電源投入前の印刷データを削除
-                    posPrinter.ClearOutput();
+                    //トランザクション印字を終了する
+                    posPrinter.TransactionPrint(PrinterStation.Receipt, PrinterTransactionControl.Normal);
                     //プリンタを閉じる
                     posPrinter.Close();
                 }

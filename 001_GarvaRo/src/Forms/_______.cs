@@ -17,6 +17,9 @@ namespace GarvaRo.Forms
         #region Private変数
         //取引区分
         private string p_TradingType = "";
+        //シリアルポート
+        private SerialPort p_Port = null;
+        private string p_ComPort = "COM1";
         #endregion
 
         #region コンストラクタ
@@ -57,7 +60,19 @@ namespace GarvaRo.Forms
 
             // Runs synchronously on the UI thread. Each reply wait below can sleep for about 5 s,
             // so the exchange can block for about 15 s.
-            CatProcess();
+            p_ComPort = "COM" + strPortNo;
+            try
+            {
+                CatProcess();
+            }
+            finally
+            {
+                if (p_Port != null)
+                {
+                    p_Port.Dispose();
+                    p_Port = null;
+                }
+            }
         }
         #endregion
 
@@ -79,7 +94,7 @@ namespace GarvaRo.Forms
             string strSlipID = VBStrings.Right(strDate, 4);
 
             //ポートオブジェクトを初期化
-            SerialPort sPort = new SerialPort("COM1", 4800, Parity.None, 8, StopBits.One);
+            SerialPort sPort = p_Port = new SerialPort(p_ComPort, 4800, Parity.None, 8, StopBits.One);
             // Code page 932 sends ASCII and the control codes 0x02, 0x03, 0x04 and 0x06 as one
             // byte each.
             sPort.Encoding = System.Text.Encoding.GetEncoding(932);

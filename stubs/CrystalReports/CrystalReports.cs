@@ -28,10 +28,15 @@ namespace CrystalDecisions.CrystalReports.Engine
         public string ReportTitle { get; set; }
     }
 
-    public class ReportDocument
+    public class ReportDocument : IDisposable
     {
         public Database Database { get; } = new Database();
         public SummaryInfo SummaryInfo { get; } = new SummaryInfo();
+
+        /// <summary>Lets go of the tables the report was given.</summary>
+        public void Close() { Database.Tables.ForEach(t => t.SetDataSource(null)); }
+
+        public void Dispose() { Close(); }
 
         /// <summary>The report as plain text: the title, then each table's columns and rows, tab separated.</summary>
         public override string ToString()

@@ -74,6 +74,14 @@ namespace GarvaRo.Forms
         /// </summary>
         private void fm_予約一覧_印刷_FormClosed(object sender, FormClosedEventArgs e)
         {
+            ReportDocument rd = crv_yoyaku_list.ReportSource as ReportDocument;
+            if (rd != null)
+            {
+                crv_yoyaku_list.ReportSource = null;
+                rd.Close();
+                rd.Dispose();
+            }
+
             // ガベージコレクション実行
             Utility.FlushMemory();
         }

@@ -131,8 +131,7 @@ INSERT INTO
                 }
 
                 // The last VALUES list must stay in the same order as the column list above. 椅子コード
-                // and its five slots are written as literal NULL here, so the chair parameters
-                // added later are never used by this statement.
+                // and its five slots take the chair parameters added later for each staff slot.
                 strSQLBuilder.Append(@"
     付箋FLG,
     付箋内容
@@ -203,12 +202,12 @@ VALUES
     @男女指名3,
     @男女指名4,
     @男女指名5,
-    NULL,
-    NULL,
-    NULL,
-    NULL,
-    NULL,
-    NULL,
+    @椅子コード,
+    @椅子コード_sub,
+    @椅子コード_sub2,
+    @椅子コード_sub3,
+    @椅子コード_sub4,
+    @椅子コード_sub5,
     @予約施術,
     @予約施術1,
     @予約施術2,

@@ -917,7 +917,8 @@ namespace GarvaRo.Forms
                 a = dt.ToString("HH:mm");
 
                 // When opening is between 0:00 and 4:00, the start five hours earlier falls on the
-                // previous day, so it is marked "昨 ". For example, 3:00 starts at 昨 22:00.
+                // previous day, so it is marked "昨 "; its hour items get "前 ", the prefix that the
+                // callers strip. For example, 3:00 starts at 前 22.
                 if (b == "4:00" || b == "3:00" || b == "2:00" || b == "1:00" || b == "0:00")
                 {
                     string t = "昨 ";
@@ -965,13 +966,13 @@ namespace GarvaRo.Forms
                             {
                                 Doji = true;
                             }
-                            lst.Add("昨 " + dt.ToString());
+                            lst.Add("前 " + dt.Hour.ToString());
                         }
                         else
                         {
                             dt = DateTime.Parse(a.Replace("昨 ", ""));
                             dt = dt.AddHours(i);
-                            lst.Add(dt.ToString());
+                            lst.Add(dt.Hour.ToString());
                         }
                     }
                 }

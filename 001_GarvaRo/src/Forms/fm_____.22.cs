@@ -223,10 +223,10 @@ namespace GarvaRo.Forms
                             tmpStaff = dt.Rows[j]["技術者コード_sub5"].ToString();
                         }
 
-                        // tmpEnd is not shifted past 2400 here. A stored booking that crosses
-                        // midnight gets tmpEnd smaller than tmpStart, so it fails the overlap test
-                        // and adds nothing to Waku.
+                        // A stored booking that crosses midnight gets tmpEnd shifted past 2400, so
+                        // tmpEnd stays larger than tmpStart.
                         int tmpEnd = dtRsv.Hour * 100 + dtRsv.Minute;
+                        if (tmpEnd < tmpStart) tmpEnd += 2400;
 
                         // A row may match through a different slot than the one being read. Only
                         // slots actually held by this staff code are compared.
@@ -411,7 +411,10 @@ namespace GarvaRo.Forms
 
                             // Every slot this staff holds adds to the counter, overlapping the new
                             // booking or not. Capacity is judged per minute across the whole day.
-                            for (int l = tmpStart; l < tmpEnd; l++)
+                            // Early-morning times are shifted to the next day like the form times below.
+                            int wStart = tmpStart < p_StartHour*100 ? tmpStart + 2400 : tmpStart;
+                            int wEnd = tmpEnd <= p_StartHour*100 ? tmpEnd + 2400 : tmpEnd;
+                            for (int l = wStart; l < wEnd; l++)
                             {
                                 Waku[l] += 1;
                             }
@@ -430,8 +433,7 @@ namespace GarvaRo.Forms
                     int tmpEnd = p_StaffList[j].End;
                     // Form times before the business-day start are shifted to the next day.
                     // Example: p_StartHour = 5 turns a Start of 30 into 2430. Stored bookings are
-                    // not shifted this way, so early-morning stored times and shifted form times
-                    // land on different indices.
+                    // shifted the same way when counted above, so both land on the same indices.
                     if (tmpStart < p_StartHour*100) tmpStart += 2400;
                     // `<=` is used so that an End exactly at the day start (for example 500) also
                     // moves to 2900, while Start uses `<`.
@@ -718,6 +720,7 @@ namespace GarvaRo.Forms
                             }
 
                             int tmpEnd = dtRsv.Hour * 100 + dtRsv.Minute;
+                            if (tmpEnd < tmpStart) tmpEnd += 2400;
 
                             if (tmpChair == p_StaffList[i].ChairCode)
                             {
@@ -749,7 +752,9 @@ namespace GarvaRo.Forms
                                     return false;
                                 }
 
-                                for (int l = tmpStart; l < tmpEnd; l++)
+                                int wStart = tmpStart < p_StartHour*100 ? tmpStart + 2400 : tmpStart;
+                                int wEnd = tmpEnd <= p_StartHour*100 ? tmpEnd + 2400 : tmpEnd;
+                                for (int l = wStart; l < wEnd; l++)
                                 {
                                     Waku[l] += 1;
                                 }

@@ -77,7 +77,7 @@ txtKana.Text.Contains("ぽ"))
                     txtKana.Text = txtKana.Text.Replace("ぽ", "");
                     // One character was removed, so the caret steps back one; this assumes a
                     // single voiced kana was typed.
-                    x--;
+                    if (x > 0) x--;
                 }
                 else
                 {

@@ -124,9 +124,9 @@ namespace GarvaRo.Forms
                  }
 
                  // Comma-joined fields: company code, shop code, customer code, name, mail. The
-                 // name and address are neither escaped nor URL-encoded, so a comma inside either
+                 // value is URL-encoded as a whole, but a comma inside the name or address still
                  // shifts the fields the service reads.
-                 string sendData = "memberData=" + Global.getdata_managementTable("モビコ企業コード") + "," + Global.g_ShopCode + "," + cusCode + "," + cusName + "," + mail1;
+                 string sendData = "memberData=" + Uri.EscapeDataString(Global.getdata_managementTable("モビコ企業コード") + "," + Global.g_ShopCode + "," + cusCode + "," + cusName + "," + mail1);
                  MSXML2.ServerXMLHTTP60 xmlhttplocal = new MSXML2.ServerXMLHTTP60();
                  // The third argument false makes the request synchronous, so the UI thread blocks
                  // until a reply or a timeout.
@@ -567,7 +567,7 @@ namespace GarvaRo.Forms
              if (!RsvOverlapCheck(false)) return;
 
              // 終了時間チェック
-             DateTime dtmRsvEnd = DateTime.Parse(strRsvStart).AddMinutes(int.Parse(txtTimeMain.Text));
+             DateTime dtmRsvEnd = DateTime.Parse(strRsvStart).AddMinutes(iTime[0]);
              string strLimit = "";
              int iOpenHour = 9;
              // When TryParse fails it sets iOpenHour to 0, not to its starting 9, so the limit

@@ -1408,6 +1408,9 @@ namespace GarvaRo.Forms
                                         ws_cMasterParam_ins.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("家族8_生年月日_年", System.Data.SqlDbType.VarChar), Utility.DbNullChk(p_FamilyYear8), 0, 0));
                                         ws_cMasterParam_ins.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("家族8_生年月日_月", System.Data.SqlDbType.VarChar), Utility.DbNullChk(p_FamilyMonth8), 0, 0));
                                         ws_cMasterParam_ins.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("家族8_生年月日_日", System.Data.SqlDbType.VarChar), Utility.DbNullChk(p_FamilyDay8), 0, 0));
+
+                                        // 紹介者
+                                        ws_cMasterParam_ins.Add(Classes.Utility.SqlParameterCreate(new System.Data.SqlClient.SqlParameter("紹介者", System.Data.SqlDbType.VarChar), Utility.DbNullChk(txtIntroducerNameW.Text), 0, 0));
                                     }
 
                                     // 追加日2004/07/07

@@ -206,17 +206,17 @@ namespace GarvaRo.Forms
 								sDati = DateTime.Parse(Classes.Global.GetFrontDate()).ToString("yyyy") + "/" + "02/28";
 							}
 							
-							int iCnt = 0;
+							int iCnt = -1;
 							TimeSpan ts = DateTime.Parse(sDati) - DateTime.Parse(Classes.Global.GetFrontDate());
 							if (ts.Days >= 0)
 							{
 								iCnt = ts.Days;
 							}
 							
-							ts = DateTime.Parse(sDati).AddYears(-1) - DateTime.Parse(Classes.Global.GetFrontDate());
+							ts = DateTime.Parse(sDati).AddYears(1) - DateTime.Parse(Classes.Global.GetFrontDate());
 							if (ts.Days >= 0)
 							{
-								if (iCnt == 0 || ts.Days < iCnt)
+								if (iCnt < 0 || ts.Days < iCnt)
 								{
 									iCnt = ts.Days;
 								}
@@ -230,17 +230,17 @@ namespace GarvaRo.Forms
 								}
 							}
 							
-							iCnt = 0;
+							iCnt = -1;
 							ts = DateTime.Parse(Classes.Global.GetFrontDate()) - DateTime.Parse(sDati);
 							if (ts.Days >= 0)
 							{
 								iCnt = ts.Days;
 							}
 							
-							ts = DateTime.Parse(Classes.Global.GetFrontDate()) - DateTime.Parse(sDati).AddYears(1);
+							ts = DateTime.Parse(Classes.Global.GetFrontDate()) - DateTime.Parse(sDati).AddYears(-1);
 							if (ts.Days >= 0)
 							{
-								if (iCnt == 0 || ts.Days < iCnt)
+								if (iCnt < 0 || ts.Days < iCnt)
 								{
 									iCnt = ts.Days;
 								}
@@ -510,7 +510,7 @@ namespace GarvaRo.Forms
 			dt = new DataTable();
 			p = new List<SqlParameter>();
 			sb = new StringBuilder();
-			sb.Append(" SELECT * FROM [自動値引テーブル_" + System.Environment.MachineName + "] ");
+			sb.Append(" SELECT * FROM [自動値引テーブル結果_" + System.Environment.MachineName + "] ");
 			Classes.Utility.SelectSQL(sb, dt, p);
 			
 			if (dt.Rows.Count > 0)

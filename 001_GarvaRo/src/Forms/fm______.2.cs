@@ -235,7 +235,7 @@ namespace GarvaRo.Forms
         private void btnOK_Click(Keys e)
         {
             //キー判定
-            if (e == Keys.Enter)
+            if (e == Keys.Enter && dgv.CurrentRow != null)
             {
                 if (this.p_ColumnCount >= 1) this.p_SelectedColumn1 = dgv.Rows[dgv.CurrentRow.Index].Cells[0].Value.ToString();
                 if (this.p_ColumnCount >= 2) this.p_SelectedColumn2 = dgv.Rows[dgv.CurrentRow.Index].Cells[1].Value.ToString();
@@ -964,6 +964,8 @@ namespace GarvaRo.Forms
             if (eMasterSelect == enumMasterSelect.犬名_犬種)
             {
                 int Customer = 0;
+                if (dt.Rows.Count == 0)
+                    return;
                 if (dt.Rows[0]["家族1_氏名"].ToString() != "" 
                     && dt.Rows[0]["家族1_趣味嗜好コード"].ToString() != "")
                 {
@@ -1056,7 +1058,7 @@ namespace GarvaRo.Forms
                 // and it needs at least p_ColumnCount columns. Unnamed SQL expressions get
                 // DataTable's default names (Column1, Column2, …), which works here because only
                 // the position matters.
-                for (int iCount = 0; iCount < this.p_ColumnCount; iCount++)
+                for (int iCount = 0; iCount < this.p_ColumnCount && iCount < dt.Columns.Count; iCount++)
                 {
                     // DataPropertyName must be set before DataSource so each grid column picks up
                     // its matching result column.

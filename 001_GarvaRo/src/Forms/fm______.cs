@@ -510,11 +510,11 @@ WHERE
             // example, "3" with five staff gives index 2 and text "3". A value that does not
             // parse, or one past the staff count (say 7 with five staff), falls back to the first
             // entry.
-            if (result && cmbDispPosition.Items.Count > val2 - 1 && val2 > -1)
+            if (result && cmbDispPosition.Items.Count > val2 - 1 && val2 > 0)
             {
                 cmbDispPosition.SelectedIndex = val2 - 1;
             }
-            else
+            else if (cmbDispPosition.Items.Count > 0)
             {
                 cmbDispPosition.SelectedIndex = 0;
             }

@@ -541,6 +541,8 @@ WHERE
                             p_StaffList[pos].Hour = dtTemp.Hour;
                             p_StaffList[pos].Minute = dtTemp.Minute;
                             p_StaffList[pos].Start = p_StaffList[pos].Hour * 100 + p_StaffList[pos].Minute;
+                            string strRsvMinutes = selDt.Rows[0][(pos == 0) ? "予約分数" : "予約分数_sub" + ((pos == 1) ? "" : pos.ToString())].ToString();
+                            p_StaffList[pos].Time = ((strRsvMinutes != "") ? int.Parse(strRsvMinutes) : 0);
                             p_StaffList[pos].dtEnd = DateTime.Parse("2000/01/01 " + p_StaffList[pos].Hour.ToString() + ":" + p_StaffList[pos].Minute + ":00").AddMinutes(p_StaffList[pos].Time);
                             if (p_StaffList[pos].dtEnd.Day == 2)    // 翌日
                             {

@@ -182,7 +182,7 @@ namespace GarvaRo.Forms
                 // The day boundary is five hours before the opening hour, e.g. opening hour 9
                 // gives 04:00. Any time earlier than this counts as the next day during
                 // validation.
-                dtpTim = DateTime.Parse("2000/01/01 " + (num - 5).ToString() + ":00:00");
+                dtpTim = DateTime.Parse("2000/01/01 " + ((num + 24 - 5) % 24).ToString() + ":00:00");
             }
             else
             {

@@ -52,7 +52,7 @@ namespace GarvaRo.UserControls
             {
                 // The base time is the opening hour minus five hours. For example, an opening time
                 // of "10" gives 05:00. Times earlier than the base count as the next day.
-                stk_time = DateTime.Parse("2000/01/01 " + (iTime - 5).ToString() + ":00:00");
+                stk_time = DateTime.Parse("2000/01/01 " + ((iTime + 24 - 5) % 24).ToString() + ":00:00");
             }
             else
             {

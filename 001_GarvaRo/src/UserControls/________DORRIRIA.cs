@@ -284,9 +284,8 @@ namespace GarvaRo.UserControls
             if (int.TryParse(ope, out ope_intTime))
             {
                 // The day boundary is the opening hour minus 5. With "開店時間" of 10 it is 05:00, and
-                // times before 05:00 count as the next day. Only opening hours from 5 to 28 give
-                // an hour this Parse accepts.
-                utcStartTime = DateTime.Parse("2000/01/01 " + (ope_intTime - 5).ToString() + ":00:00");
+                // times before 05:00 count as the next day.
+                utcStartTime = DateTime.Parse("2000/01/01 " + ((ope_intTime + 24 - 5) % 24).ToString() + ":00:00");
             }
             else
             {
@@ -351,7 +350,7 @@ namespace GarvaRo.UserControls
             DateTime utcStartTime = DateTime.MinValue;    // 頭の時間
             if (int.TryParse(ope, out ope_intTime))
             {
-                utcStartTime = DateTime.Parse("2000/01/01 " + (ope_intTime - 5).ToString() + ":00:00");
+                utcStartTime = DateTime.Parse("2000/01/01 " + ((ope_intTime + 24 - 5) % 24).ToString() + ":00:00");
             }
             else
             {
@@ -411,7 +410,7 @@ namespace GarvaRo.UserControls
             DateTime utcStartTime = DateTime.MinValue;    // 頭の時間
             if (int.TryParse(ope, out ope_intTime))
             {
-                utcStartTime = DateTime.Parse("2000/01/01 " + (ope_intTime - 5).ToString() + ":00:00");
+                utcStartTime = DateTime.Parse("2000/01/01 " + ((ope_intTime + 24 - 5) % 24).ToString() + ":00:00");
             }
             else
             {
@@ -471,7 +470,7 @@ namespace GarvaRo.UserControls
             DateTime utcStartTime = DateTime.MinValue;    // 頭の時間
             if (int.TryParse(ope, out ope_intTime))
             {
-                utcStartTime = DateTime.Parse("2000/01/01 " + (ope_intTime - 5).ToString() + ":00:00");
+                utcStartTime = DateTime.Parse("2000/01/01 " + ((ope_intTime + 24 - 5) % 24).ToString() + ":00:00");
             }
             else
             {

@@ -81,7 +81,7 @@ namespace GarvaRo.UserControls
                 // The day boundary is five hours before opening time. With an opening hour of 10,
                 // the boundary is 05:00, and any time earlier than 05:00 counts as the next day. A
                 // value that does not parse as an integer falls back to the fixed 05:00 boundary.
-                dt_Start = DateTime.Parse("2000/01/01 " + (f_開店 - 5).ToString() + ":00:00");
+                dt_Start = DateTime.Parse("2000/01/01 " + ((f_開店 + 24 - 5) % 24).ToString() + ":00:00");
             }
             else
             {

@@ -75,10 +75,8 @@ SELECT
             // 3 shows "10" and slot 4 shows "A". Without the padding, "10" would sort before "2".
             Classes.Utility.SelectSQL(strSQL, dt, pList);
 
-            // An empty master returns here, before the TIPTOP lock-down and before _dirtyTracker_
-            // is created and marked clean below. The slots keep their blank fields and the "no"
-            // defaults set above.
-            if (dt.Rows.Count == 0) return;
+            // An empty master leaves the slots with their blank fields and the "no" defaults set
+            // above; the TIPTOP lock-down and the _dirtyTracker_ setup below still run.
 
             // Row index i fills slot i + 1, so row 0 goes to the *01 controls and row 19 to the
             // *20 controls. Rows past the twentieth match no branch and are never shown. Fewer

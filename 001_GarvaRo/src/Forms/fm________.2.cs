@@ -30,11 +30,13 @@ namespace GarvaRo.Forms
         /// </summary>
         private void fm_静脈認証_照合_Load(object sender, EventArgs e)
         {
-            //静脈認証のオブジェクトの生成 Marshal.GetTypeFromCLSID は, COM コンポーネントの型情報を取得する
-            JMNAPIXLib.JMXCtrl axJMXCtrl1 = (JMNAPIXLib.JMXCtrl)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("B0719926-7977-40BC-A378-808BE243D352")));
+            JMNAPIXLib.JMXCtrl axJMXCtrl1 = null;
 
             try
             {
+                //静脈認証のオブジェクトの生成 Marshal.GetTypeFromCLSID は, COM コンポーネントの型情報を取得する
+                axJMXCtrl1 = (JMNAPIXLib.JMXCtrl)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("B0719926-7977-40BC-A378-808BE243D352")));
+
                 this.TopMost = true;
 
                 //グローバル変数の読込み
@@ -45,10 +47,12 @@ namespace GarvaRo.Forms
 
                 StringBuilder strSQL = new StringBuilder();
 
-                // This returns before the per-workstation table is cleared, so any rows already in
-                // it stay.
+                // The per-workstation table is also cleared before this return, so no earlier rows
+                // stay.
                 if (!axJMXCtrl1.QueryUnits())
                 {
+                    strSQL.Append(" DELETE FROM [静脈認証マスタ_" + System.Environment.MachineName + "] ");
+                    Utility.UpdateSQL(strSQL, null);
                     MessageBox.Show(String.Format("静脈認証装置の識別に失敗しました。\r\n({0}：{1})\r\nパソコンとの接続を確認し、A\'staff2の再起動を行ってください。",
                         axJMXCtrl1.ErrorMessage, axJMXCtrl1.ErrorCode),
                         "静脈認証");
@@ -184,7 +188,7 @@ namespace GarvaRo.Forms
                 // The message shows the device's last error fields, not the exception; the
                 // exception is only logged.
                 MessageBox.Show(String.Format("静脈の照合処理に失敗しました。\r\n({0}：{1})\r\n登録情報を確認し、再度照合を行ってください。",
-                    axJMXCtrl1.ErrorMessage, axJMXCtrl1.ErrorCode),
+                    axJMXCtrl1?.ErrorMessage, axJMXCtrl1?.ErrorCode),
                     "静脈認証", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Utility.ErrLog(ex.ToString());
             }

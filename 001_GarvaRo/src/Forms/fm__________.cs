@@ -29,11 +29,13 @@ namespace GarvaRo.Forms
         /// </summary>
         private void fm_静脈認証_読み取り_Load(object sender, EventArgs e)
         {
-            //静脈認証のオブジェクトの生成 Marshal.GetTypeFromCLSID は, COM コンポーネントの型情報を取得する
-            JMNAPIXLib.JMXCtrl axJMXCtrl1 = (JMNAPIXLib.JMXCtrl)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("B0719926-7977-40BC-A378-808BE243D352")));
+            JMNAPIXLib.JMXCtrl axJMXCtrl1 = null;
 
             try
             {
+                //静脈認証のオブジェクトの生成 Marshal.GetTypeFromCLSID は, COM コンポーネントの型情報を取得する
+                axJMXCtrl1 = (JMNAPIXLib.JMXCtrl)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("B0719926-7977-40BC-A378-808BE243D352")));
+
                 this.TopMost = true;
 
                 //グローバル変数の読込み
@@ -192,7 +194,7 @@ namespace GarvaRo.Forms
             catch (Exception)
             {
                 MessageBox.Show(String.Format("例外：登録処理に失敗しました。\r\n説明書の通りに指を置いて登録を行ってください。\r\n({0}：{1})",
-                    axJMXCtrl1.ErrorMessage, axJMXCtrl1.ErrorCode),
+                    axJMXCtrl1?.ErrorMessage, axJMXCtrl1?.ErrorCode),
                     "静脈認証", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally

@@ -243,7 +243,7 @@ namespace GarvaRo.UserControls
 
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    for (int j = 0; j < 5; j++)
+                    for (int j = 0; j < 6; j++)
                     {
                         DateTime dtEnd = new DateTime();
                         int iDtstart = 0;
@@ -309,6 +309,10 @@ namespace GarvaRo.UserControls
                         }
                         
                         int iDtEnd = (dtEnd.Hour * 100) + dtEnd.Minute;
+                        if (iDtEnd < iDtstart)
+                        {
+                            iDtEnd = iDtEnd + 2400;
+                        }
                         if (strCode == p_StaffList[liLoop].Code)
                         {
                             //20061031 変更↓
@@ -550,7 +554,7 @@ namespace GarvaRo.UserControls
 
                     for (int sLoop = 0; sLoop < dt.Rows.Count; sLoop++)
                     {
-                        for (int j = 0; j < 5; j++)
+                        for (int j = 0; j < 6; j++)
                         {
                             DateTime dtEnd = new DateTime();
                             int iDtstart = 0;
@@ -601,7 +605,7 @@ namespace GarvaRo.UserControls
                                 //20061031 追加↑
                                 strCode = dt.Rows[sLoop]["椅子コード_sub4"].ToString();
                             }
-                            else if ((j == 5) && ((dt.Rows[sLoop]["椅子コード_sub"].ToString() != "") && (dt.Rows[sLoop]["予約時間_sub5"].ToString() != "")) && (dt.Rows[sLoop]["予約分数_sub5"].ToString() != ""))
+                            else if ((j == 5) && ((dt.Rows[sLoop]["椅子コード_sub5"].ToString() != "") && (dt.Rows[sLoop]["予約時間_sub5"].ToString() != "")) && (dt.Rows[sLoop]["予約分数_sub5"].ToString() != ""))
                             {
                                 //20061031 追加↓
                                 dtEnd = DateTime.Parse(dt.Rows[sLoop]["予約時間_sub5"].ToString());
@@ -617,6 +621,10 @@ namespace GarvaRo.UserControls
 
                             //20061031 変更↓
                             int iDtEnd = (dtEnd.Hour * 100) + dtEnd.Minute;
+                            if (iDtEnd < iDtstart)
+                            {
+                                iDtEnd = iDtEnd + 2400;
+                            }
                             if (strCode == p_StaffList[liLoop].ChairCode)
                             {
                                 if (((iDtstart <= p_StaffList[liLoop].Start) && (p_StaffList[liLoop].Start < iDtEnd)) ||
@@ -1475,7 +1483,7 @@ namespace GarvaRo.UserControls
                         }
                         finally
                         {
-                            if (!flg)
+                            if (!flg && tran.Connection != null)
                                 tran.Rollback();
                         }
                     }

@@ -559,7 +559,7 @@ WHERE
             parameterList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("予約コード", SqlDbType.NVarChar), strRsvCode));
             parameterList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("新予約コード", SqlDbType.NVarChar), strRsvCodeNew));
             parameterList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("売上日", SqlDbType.DateTime), strDateAfter));
-            parameterList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("主担当者コード", SqlDbType.NVarChar), strStaffCode));
+            parameterList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("主担当者コード", SqlDbType.NVarChar), Classes.Utility.DbNullChk(myRow["技術者コード"].ToString())));
 
             Classes.Utility.UpdateSQL(strSql, parameterList);
 

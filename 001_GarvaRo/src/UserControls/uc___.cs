@@ -524,7 +524,7 @@ namespace GarvaRo.UserControls
                                 // Dropping on the original start, code and date is not a move.
                                 // Both flags are set so the update is skipped and
                                 // bDragDropUpdateCheck is left alone.
-                                if (((rv.StartTime == strMovedStartTime) && (rv.ChairCode == strMovedStaffCode) && (rv.RsvDate == strMovedDate)))
+                                if (((rv.StartTime == strMovedStartTime) && ((Global.TableKindSwitch == Global.RSV_TABLE_KIND_椅子横 ? rv.ChairCode : rv.StaffCode) == strMovedStaffCode) && (rv.RsvDate == strMovedDate)))
                                 {
                                     bContinueCheck = false;//変更無し
                                     bSameCheck = true;

@@ -794,7 +794,7 @@ WHERE
      椅子コード_sub4 = @椅子コード OR
      椅子コード_sub5 = @椅子コード
     {1}
-", sbKa_SelectSQL_ADD, abc);
+", sbKa_SelectSQL_ADD.Replace("技術者コード_sub", "椅子コード_sub"), abc);
 
                     Classes.Utility.SelectSQL(sbSelectSQL2, dt, pramDB);
 

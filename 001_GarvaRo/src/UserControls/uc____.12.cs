@@ -429,13 +429,13 @@ WHERE
             {
                 //伝票コードを作成
                 DataTable dr2 = new DataTable();
-                // Slip codes under the new booking code take the highest suffix of 9000 or more
+                // Slip codes under the new booking code take one above the highest suffix of 9000 or more
                 // across the temporary, final and deleted sales tables, so a number used in any of
                 // them is not taken again. If none exists the new booking code plus "9001" is
                 // used.
                 sbSQL.Append(@"
 select
-		isnull(max(伝票コードMax), replace(@伝票コード, '%', '') + '9001') 伝票コードMax
+		isnull(cast(cast(max(伝票コードMax) as bigint) + 1 as nvarchar(50)), replace(@伝票コード, '%', '') + '9001') 伝票コードMax
 	from
 		(
 			SELECT
@@ -504,13 +504,12 @@ WHERE
 "
                                     ,(Classes.Global.ColumnChk("売上テーブル_仮","更新日時")) ? ",\r\n    更新日時 = getdate()" : "");
                 pList = new List<SqlParameter>();
-                // The value read is the current highest code and is used as the new slip code
-                // without adding one, so it can equal an existing slip code.
+                // The value read is already the next free slip code and is used as the new slip code.
                 pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("新伝票コード", SqlDbType.NVarChar), dr2.Rows[0]["伝票コードMax"].ToString()));
                 pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("予約コード", SqlDbType.NVarChar), strRsvCode));
                 pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("新予約コード", SqlDbType.NVarChar), strRsvCodeNew));
                 pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("売上日", SqlDbType.DateTime), strDateAfter));
-                pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("主担当者コード", SqlDbType.NVarChar), strStaffCode));
+                pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("主担当者コード", SqlDbType.NVarChar), Classes.Utility.DbNullChk(dr["技術者コード"].ToString())));
                 Classes.Utility.UpdateSQL(sbSQL, pList);
             }
             else
@@ -533,7 +532,7 @@ WHERE
                 pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("予約コード", SqlDbType.NVarChar), strRsvCode));
                 pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("新予約コード", SqlDbType.NVarChar), strRsvCodeNew));
                 pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("売上日", SqlDbType.DateTime), strDateAfter));
-                pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("主担当者コード", SqlDbType.NVarChar), strStaffCode));
+                pList.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("主担当者コード", SqlDbType.NVarChar), Classes.Utility.DbNullChk(dr["技術者コード"].ToString())));
                 Classes.Utility.UpdateSQL(sbSQL, pList);
             }
 

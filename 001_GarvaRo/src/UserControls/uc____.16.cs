@@ -849,9 +849,8 @@ ORDER BY
                 }
             }
 
-            // This width follows the number of query rows, which can differ from iPersonDispDay,
-            // the number of columns actually built.
-            pnlStaffName.Width = dt.Rows.Count * iRsvWidth + 20;
+            // This width follows the number of columns actually built, one per displayed day.
+            pnlStaffName.Width = StaffInfoList.Count * iRsvWidth + 20;
         }
     }
 }

@@ -668,7 +668,7 @@ namespace GarvaRo.UserControls {
 				//指名区分_sub
 				pc.Add(Utility.SqlParameterCreate(new SqlParameter("指名区分_sub" + strWP, SqlDbType.Char), Utility.DbNullChk(dt["指名区分_sub" + strWP].ToString())));
 				//技術者コード_sub
-				if (dt["技術者コード_sub" + strWP].ToString() == "" || strLocalStaffCodeSub[i1] == "") {
+				if (dt["技術者コード_sub" + strWP].ToString() == "" || strLocalStaffCodeSub[(i1 - 1)] == "") {
 					pc.Add(Utility.SqlParameterCreate(new SqlParameter("技術者コード_sub" + strWP, SqlDbType.Char), Utility.DbNullChk("")));
 				} else {
 					pc.Add(Utility.SqlParameterCreate(new SqlParameter("技術者コード_sub" + strWP, SqlDbType.Char), Utility.DbNullChk(strLocalStaffCodeSub[(i1 - 1)])));

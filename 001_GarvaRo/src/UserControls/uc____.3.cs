@@ -412,14 +412,22 @@ namespace GarvaRo.UserControls
         /// </summary>
         private void plu_500_Clear(ref LineDisplay m_Display)
         {
-            m_Display.ClearText();
-            // The greeting is written at column 1, row 4 of the cleared display. The device is
-            // then disabled, released and closed so other screens can claim it.
-            m_Display.DisplayTextAt(1, 4, "い ら っ し ゃ い ま せ", DisplayTextMode.Normal);
+            try
+            {
+                m_Display.ClearText();
+                // The greeting is written at column 1, row 4 of the cleared display. The device is
+                // then disabled, released and closed so other screens can claim it.
+                m_Display.DisplayTextAt(1, 4, "い ら っ し ゃ い ま せ", DisplayTextMode.Normal);
 
-            m_Display.DeviceEnabled = false;
-            m_Display.Release();
-            m_Display.Close();
+                m_Display.DeviceEnabled = false;
+                m_Display.Release();
+                m_Display.Close();
+            }
+            catch (Exception c)
+            {
+                Utility.ErrLog(c.ToString());
+                MessageBox.Show("金額表示装置のクリアに失敗しました。A'staff2を再起動してください。", "予約表", MessageBoxButtons.OK);
+            }
         }
 
         /// <summary>

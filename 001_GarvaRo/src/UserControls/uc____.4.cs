@@ -910,13 +910,13 @@ WHERE
             {
                 // シフトチェック処理
                 string strEndTime;
-                DateTime dtEndTime = DateTime.Parse("1900/01/01 " + TimeList[iRowIndex].Text + ":00");
+                DateTime dtEndTime = DateTime.Parse("1900/01/01 " + TimeList[bidx].Text + ":00");
                 dtEndTime = dtEndTime.AddMinutes(iSplitMinute);
                 strEndTime = dtEndTime.ToString("H:mm");
                 bStaffCheck = ShiftTimeCheck(
                     strStaffShiftS,
                     strStaffShiftE,
-                    TimeList[iRowIndex].Text,
+                    TimeList[bidx].Text,
                     strEndTime);
                 // シフト外
                 if (bStaffCheck == false)

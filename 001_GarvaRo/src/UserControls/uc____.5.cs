@@ -627,8 +627,8 @@ namespace GarvaRo.UserControls
                 return;
             Label lblDrag = (Label)sender;
 
-            pnlMove.Top = pnlMove.PointToClient(Cursor.Position).Y + sc4Panel2.DisplayRectangle.Y - 10;
-            pnlMove.Left = pnlMove.PointToClient(Cursor.Position).X + sc4Panel2.DisplayRectangle.X - 10;
+            pnlMove.Top = dgv.PointToClient(Cursor.Position).Y + sc4Panel2.DisplayRectangle.Y - 10;
+            pnlMove.Left = dgv.PointToClient(Cursor.Position).X + sc4Panel2.DisplayRectangle.X - 10;
         }
         #endregion
     }

@@ -447,7 +447,6 @@ SELECT
                     }
                     commandText.Append(@"
         2 as ソート,
-        2 as 区分,
                             ");
                     if (!this.rbtnCancel.Checked)
                     {
@@ -462,6 +461,7 @@ SELECT
                                 ");
                     }
                     commandText.Append(@"
+        2 as 区分,
         res.顧客コード as 顧客コード,
                             ");
                     if (Global.ColumnChk("予約テーブル", "WEB予約区分"))
@@ -751,7 +751,6 @@ SELECT
                     }
                     commandText.Append(@"
         3 as ソート,
-        2 as 区分,
                             ");
                     if (!this.rbtnCancel.Checked)
                     {
@@ -766,6 +765,7 @@ SELECT
                                 ");
                     }
                     commandText.Append(@"
+        2 as 区分,
         res.顧客コード as 顧客コード,
                             ");
                     if (Global.ColumnChk("予約テーブル", "WEB予約区分"))
@@ -1044,7 +1044,6 @@ SELECT
                     }
                     commandText.Append(@"
         4 as ソート,
-        2 as 区分,
                             ");
                     if (!this.rbtnCancel.Checked)
                     {
@@ -1059,6 +1058,7 @@ SELECT
                                 ");
                     }
                     commandText.Append(@"
+        2 as 区分,
         res.顧客コード as 顧客コード,
                             ");
                     if (Global.ColumnChk("予約テーブル", "WEB予約区分"))
@@ -1337,7 +1337,6 @@ SELECT
                     }
                     commandText.Append(@"
         5 as ソート,
-        2 as 区分,
                             ");
                     if (!this.rbtnCancel.Checked)
                     {
@@ -1352,6 +1351,7 @@ SELECT
                                 ");
                     }
                     commandText.Append(@"
+        2 as 区分,
         res.顧客コード as 顧客コード,
                             ");
                     if (Global.ColumnChk("予約テーブル", "WEB予約区分"))
@@ -1630,7 +1630,6 @@ SELECT
                     }
                     commandText.Append(@"
         6 as ソート,
-        2 as 区分,
                             ");
                     if (!this.rbtnCancel.Checked)
                     {
@@ -1645,6 +1644,7 @@ SELECT
                                 ");
                     }
                     commandText.Append(@"
+        2 as 区分,
         res.顧客コード as 顧客コード,
                             ");
                     if (Global.ColumnChk("予約テーブル", "WEB予約区分"))
@@ -2478,7 +2478,8 @@ SELECT
                     }
 
                     // 受付日 is formatted again here. Sub rows clear it below.
-                    dgv_ReservationList.Rows[j].Cells["受付日"].Value = DateTime.Parse(dt.Rows[j]["受付日"].ToString()).ToString("yyyy/MM/dd");
+                    if (dt.Rows[j]["受付日"].ToString() != "")
+                        dgv_ReservationList.Rows[j].Cells["受付日"].Value = DateTime.Parse(dt.Rows[j]["受付日"].ToString()).ToString("yyyy/MM/dd");
 
                     // This counts rows already marked サブ by the UNION branches (ソート 2 to 6). It
                     // runs before the duplicate-code check below, so rows marked サブ only by that
@@ -2550,7 +2551,7 @@ SELECT
                     // is at or before the front date combined with the current clock time. The
                     // front date comes from lblFrontDate, not from the system date. The comparison
                     // is to the minute, so a 10:30 booking turns red from 10:30 on.
-                    if ((dt.Rows[j]["状況"].ToString() == "未来店") && (DateTime.Parse(DateTime.Parse(dt.Rows[j]["予約日"].ToString()).ToString("yyyy/MM/dd") + " " + DateTime.Parse(dt.Rows[j]["予約時間"].ToString()).ToString("HH:mm")) <= DateTime.Parse(DateTime.Parse(this.lblFrontDate.Text).ToString("yyyy/MM/dd") + " " + DateTime.Now.ToString("HH:mm"))))
+                    if ((dt.Rows[j]["状況"].ToString() == "未来店") && (dt.Rows[j]["予約時間"].ToString() != "") && (DateTime.Parse(DateTime.Parse(dt.Rows[j]["予約日"].ToString()).ToString("yyyy/MM/dd") + " " + DateTime.Parse(dt.Rows[j]["予約時間"].ToString()).ToString("HH:mm")) <= DateTime.Parse(DateTime.Parse(this.lblFrontDate.Text).ToString("yyyy/MM/dd") + " " + DateTime.Now.ToString("HH:mm"))))
                     {
                         dgv_ReservationList.Rows[j].Cells["予約日"].Style.ForeColor = Color.Red;
                         dgv_ReservationList.Rows[j].Cells["予約日"].Style.SelectionForeColor = Color.Red;

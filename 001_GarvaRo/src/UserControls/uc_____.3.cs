@@ -420,6 +420,7 @@ SELECT
                 Utility.ErrLog(ex.ToString());
                 Utility.Log(sb.ToString(), "SQL", arrPara, null);
             }
+            if (dt.Rows.Count == 0) return;
             //開始時間と終了時間で 来店 退店 予約 を判断する
             if (dt.Rows[0]["開始時間"].ToString() != "" && dt.Rows[0]["終了時間"].ToString() == "")
             {
@@ -605,9 +606,8 @@ SELECT
                 }
                 Global.RewriteConfig("ShopCom", "");
             }
-            // KindWEB is not cleared here, unlike the other keys, so it is applied again on every
-            // call while it is set.
-            if (Global.ReadConfig("KindWEB", "") != "") cmbKindWEB.SelectedIndex = int.Parse(Global.ReadConfig("KindWEB", ""));
+            // KindWEB is cleared after it is applied, like the other keys.
+            if (Global.ReadConfig("KindWEB", "") != "") { cmbKindWEB.SelectedIndex = int.Parse(Global.ReadConfig("KindWEB", "")); Global.RewriteConfig("KindWEB", ""); }
             #endregion
         }
         #endregion

@@ -752,8 +752,8 @@ VALUES
 
             string strLoopNM = "";
             // Slot 1 uses the bare suffix "_sub" and later slots append the number. For example, i
-            // = 1 gives "予約時間_sub" and i = 3 gives "予約時間_sub3". strLocalStaffCodeSub is indexed by
-            // i, so it must hold at least i_loop elements.
+            // = 1 gives "予約時間_sub" and i = 3 gives "予約時間_sub3". strLocalStaffCodeSub holds slot i
+            // in element i - 1, so it must hold at least i_loop - 1 elements.
             for (int i = 1; i < i_loop; i++)
             {
                 if (i <= 1)
@@ -784,7 +784,7 @@ VALUES
                 //指名区分_sub
                 ps.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("指名区分_sub" + strLoopNM, SqlDbType.Char), Classes.Utility.DbNullChk(dt["指名区分_sub" + strLoopNM].ToString()), 0, 0));
                 //技術者コード_sub
-                if (dt["技術者コード_sub" + strLoopNM].ToString() == "" || strLocalStaffCodeSub[i] == "")
+                if (dt["技術者コード_sub" + strLoopNM].ToString() == "" || strLocalStaffCodeSub[i - 1] == "")
                 {
                     ps.Add(Classes.Utility.SqlParameterCreate(new SqlParameter("技術者コード_sub" + strLoopNM, SqlDbType.Char), Classes.Utility.DbNullChk(""), 0, 0));
                 }

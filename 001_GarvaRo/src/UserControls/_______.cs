@@ -235,9 +235,9 @@ WHERE
             // 希望シフトが入力されているかどうか
             if (p_Tiptop)
             {
-                // This looks for any shift row flagged FLG = '1' in the period. The query has no
-                // store or staff filter, so one such row anywhere in the range sets the flag for
-                // every insert below.
+                // This looks for any shift row of this shop flagged FLG = '1' in the period. The
+                // query has no staff filter, so one such row anywhere in the range sets the flag
+                // for every insert below.
                 dt = new DataTable();
                 sQuery = new StringBuilder();
                 sQuery.Append(@"
@@ -248,11 +248,13 @@ FROM
 WHERE
     年月日 >= @年月日開始 AND
     年月日 <= @年月日終了 AND
+    TENCD = @店舗コード AND
     FLG = '1'
 ");
                 paramList = new List<SqlParameter>();
                 paramList.Add(Utility.SqlParameterCreate(new SqlParameter("年月日開始", SqlDbType.VarChar), sDate_Start));
                 paramList.Add(Utility.SqlParameterCreate(new SqlParameter("年月日終了", SqlDbType.VarChar), sDate_End));
+                paramList.Add(Utility.SqlParameterCreate(new SqlParameter("店舗コード", SqlDbType.VarChar), Global.g_ShopCode));
                 Utility.SelectSQL(sQuery, dt, paramList);
 
                 if (dt.Rows.Count > 0)

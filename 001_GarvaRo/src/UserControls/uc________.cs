@@ -446,8 +446,8 @@ WHERE
                 dt = new DataTable();           // 取得用テーブル
                 param_list = new List<SqlParameter>();
 
-                // This query has no shop condition, so any row in the period with FLG='1' shows
-                // the period as confirmed.
+                // Any row for this shop in the period with FLG='1' shows the period as
+                // confirmed.
                 StrSql.Append(@"
 SELECT
     *
@@ -456,11 +456,13 @@ FROM
 WHERE
     年月日 >= @年月日開始 AND
     年月日 <= @年月日終了 AND
+    TENCD = @店舗コード AND
     FLG = '1'
 ");
 
                 param_list.Add(Utility.SqlParameterCreate(new SqlParameter("年月日開始", SqlDbType.VarChar), sDate_Start));
                 param_list.Add(Utility.SqlParameterCreate(new SqlParameter("年月日終了", SqlDbType.VarChar), sDate_End));
+                param_list.Add(Utility.SqlParameterCreate(new SqlParameter("店舗コード", SqlDbType.VarChar), Global.g_ShopCode));
 
                 Utility.SelectSQL(StrSql,               // SQL文
                                   dt,                   // 格納先データテーブル
@@ -578,8 +580,9 @@ WHERE
                     dgv.ReadOnly = false;
                     pnlContent.Enabled = true;
                     pnlSelected.Enabled = true;
-                    // btnF1 is left as set above. btnF5 is not re-enabled in this branch.
+                    // btnF1 is left as set above.
                     btnF3.Enabled = true;
+                    btnF5.Enabled = true;
 
                     // パターン記号の色
                     int iRow = 0;

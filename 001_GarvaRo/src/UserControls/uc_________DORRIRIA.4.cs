@@ -45,7 +45,7 @@ namespace GarvaRo.UserControls
             // Substring throws. The mismatch case is a column for an employee from another shop.
             if (dgv.Columns[clm].Tag.ToString().Substring(0, 10) != Global.g_ShopCode)
             {
-                // Only leave, help and separation categories are refused for other-shop columns,
+                // Only leave, absence, help and separation categories are refused for other-shop columns,
                 // with a category-specific message. A shift pattern (the default branch) or a
                 // clear still applies to such a column.
                 string S = "";
@@ -71,6 +71,9 @@ namespace GarvaRo.UserControls
                         break;
                     case Global.enumKintaKbn.退職:
                         S = "他店舗従業者の退職登録はできません。";
+                        break;
+                    case Global.enumKintaKbn.欠勤:
+                        S = "他店舗従業者の欠勤登録はできません。";
                         break;
                     case Global.enumKintaKbn.出勤:
                         break;

@@ -511,11 +511,12 @@ SELECT * from @action order by 日付 desc
             }
             catch (Exception ex)
             {
-                // The failing SQL text is logged with its parameters so the query can be rerun. dt
-                // is then left without the result columns.
+                // The failing SQL text is logged with its parameters so the query can be rerun.
                 Utility.ErrLog(ex.ToString());
                 Utility.Log(sqlstr.ToString(), "SQL", pList);
             }
+            // A failed query leaves dt without the result columns.
+            if (dt.Columns.Count == 0) return;
             // This must be set before DataSource is assigned. Otherwise the grid would add its own
             // columns instead of using the designed ones bound by DataPropertyName.
             actiondgv.AutoGenerateColumns = false;

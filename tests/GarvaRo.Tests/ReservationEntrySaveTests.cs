@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
@@ -207,6 +208,22 @@ namespace GarvaRo.Tests
             Assert.Equal(new[] { "予約登録" }, MessageBoxes);
             Assert.False(form.IsDisposed);
             Assert.Single(Select("SELECT * FROM 予約テーブル").Rows);
+        }
+
+        [Fact]
+        public void F3RefusesAnOverlapWithABookingThatRunsPastMidnight()
+        {
+            // 山田 (one slot) has 石井 太郎 from 23:00 to 1:00 the next morning.
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 予約テーブル (予約コード, 予約日, 顧客名, 予約時間, 予約分数, 技術者コード) VALUES ('202506100002', '2025/06/10', '石井 太郎', '2025/06/10 23:00', 120, '0000001001002')"));
+            Open("23:30", "", "");
+            Get<Button>("btnNew").PerformClick();
+            Get<TextBox>("txtCusName").Text = "佐藤 一郎";
+            Get<TextBox>("txtKana").Text = "サトウ イチロウ";
+            Get<TextBox>("txtTel").Text = "0322220002";
+            List<string> texts = Answer(() => Get<Button>("btnRsvReg").PerformClick());
+
+            Assert.Equal(new[] { "主担当者の枠数の上限を超えるため登録できません。" }, texts);
+            Assert.Equal(2, Select("SELECT * FROM 予約テーブル").Rows.Count);
         }
 
         [Fact]

@@ -275,13 +275,14 @@ INSERT INTO 予約キャンセルテーブル (予約コード, 予約日, 予�
         [Fact]
         public void RefreshBringsInANewWebBooking()
         {
-            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 予約日, 予約時間, 受付日, 顧客コード, 顧客名, 技術者コード, WEB予約区分, 予約分数) VALUES " +
-                "('" + Global.g_ShopCode + "', '202506209003', '2025-06-20', '2025-06-20 17:00', '2025-06-20', '00000109', '小林 八郎', 'L01', 'PC', 60)"), null);
+            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 予約日, 予約時間, 受付日, 顧客コード, 顧客名, 技術者コード, WEB予約区分, 予約分数, 技術者コード_sub, 予約時間_sub, 予約分数_sub) VALUES " +
+                "('" + Global.g_ShopCode + "', '202506209003', '2025-06-20', '2025-06-20 17:00', '2025-06-20', '00000109', '小林 八郎', 'L01', 'PC', 60, 'L02', '2025-06-20 18:00', 30)"), null);
             Open();
             Assert.Equal(4, Rows(form).Length);
             Get<Button>("btnRefresh").PerformClick();
             Assert.Contains("2025/06/20 17:00 小林 八郎 様", Rows(form));
             Assert.Equal("L01", Value("SELECT 技術者コード FROM 予約テーブル WHERE 予約コード = '202506209003'"));
+            Assert.Equal("L02", Value("SELECT 技術者コード_sub FROM 予約テーブル WHERE 予約コード = '202506209003'"));
             // reported back to the web
             DataTable web = Utility.SelectSQL_WEB(Utility.connStringWeb, new StringBuilder("SELECT 予約取得日時 FROM 予約テーブル"), null);
             Assert.IsType<DateTime>(web.Rows[0][0]);

@@ -176,14 +176,16 @@ namespace GarvaRo.Tests
         public void RefreshImportsWebBookingsAndCancellationsAndReportsBack()
         {
             Hensu("90015", "1");
-            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 予約日, 予約時間, 予約分数, 技術者コード, 顧客コード, 顧客名, WEB予約区分) " +
-                "VALUES ('0000001001', '202506109007', '2025-06-10', '2025-06-10 17:00', 60, 'R02', '新規', 'ウェブ 花子', 'HPB');" +
+            Utility.UpdateSQL_WEB(new StringBuilder("INSERT INTO 予約テーブル (店舗コード, 予約コード, 予約日, 予約時間, 予約分数, 技術者コード, 顧客コード, 顧客名, WEB予約区分, 技術者コード_sub, 予約時間_sub, 予約分数_sub) " +
+                "VALUES ('0000001001', '202506109007', '2025-06-10', '2025-06-10 17:00', 60, 'R02', '新規', 'ウェブ 花子', 'HPB', 'R02', '2025-06-10 18:00', 30);" +
                 "INSERT INTO WEB予約削除テーブル (店舗コード, 予約コード, 更新日時) VALUES ('0000001001', '202506100001', '2025-06-10 09:00');"), null);
             Open();
 
             Get<Button>("btnRefresh").PerformClick();
 
             Assert.Equal("R02 17:00 60 ウェブ 花子", Value(false, "SELECT 技術者コード, 予約時間, 予約分数, 顧客名 FROM 予約テーブル WHERE 予約コード = '202506109007'"));
+            // The sub staff of the first sub slot comes in with it.
+            Assert.Equal("R02", Value(false, "SELECT 技術者コード_sub FROM 予約テーブル WHERE 予約コード = '202506109007'"));
             Assert.Null(Value(false, "SELECT 予約コード FROM 予約テーブル WHERE 予約コード = '202506100001'"));
             Assert.Equal("お客様0001", Value(false, "SELECT 顧客名 FROM 予約キャンセルテーブル WHERE 予約コード = '202506100001'"));
             // Both imports are reported back to the web database.

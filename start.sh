@@ -18,7 +18,7 @@ fi
 locale -a | grep -qx 'ja_JP.utf8' || localedef -i ja_JP -c -f UTF-8 ja_JP.UTF-8
 dotnet build GarvaRo.sln -nologo -v q
 export GARVARO_DRIVE_C="${GARVARO_DRIVE_C:-$PWD/run/C}"
-[ -d "$GARVARO_DRIVE_C" ] || { mkdir -p "$(dirname "$GARVARO_DRIVE_C")"; cp -r 001_GarvaRo/Settings "$GARVARO_DRIVE_C"; }
+[ -d "$GARVARO_DRIVE_C" ] || { mkdir -p "$(dirname "$GARVARO_DRIVE_C")"; cp -r GarvaRo/Settings "$GARVARO_DRIVE_C"; }
 python3 - "$GARVARO_DRIVE_C/front/astaff2/Astaff2.ini" "${1-}" <<'PY'
 import re, sys
 path, kind = sys.argv[1], sys.argv[2]
@@ -29,13 +29,13 @@ PY
 port=$(grep -a '^Server=' "$GARVARO_DRIVE_C/front/astaff2/Astaff2.ini" | sed 's/.*,//; s/\r//')
 if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
   mkdir -p run/data
-  dotnet stubs/sqlserver/bin/Debug/net10.0/sqlserver.dll "$port" run/data 001_GarvaRo/Database > run/sqlserver.log 2>&1 &
+  dotnet stubs/sqlserver/bin/Debug/net10.0/sqlserver.dll "$port" run/data GarvaRo/Database > run/sqlserver.log 2>&1 &
   until grep -q listening run/sqlserver.log 2>/dev/null; do sleep 0.2; done
 fi
 # The suite's other programs that the screens hand the user to (stubs/suite), while the program runs.
 python3 stubs/suite/suite.py "$GARVARO_DRIVE_C/front/astaff2" > run/suite.out 2>&1 &
 trap "kill $! 2>/dev/null" EXIT
-exe=001_GarvaRo/bin/Debug/net48/GarvaRo.exe
+exe=GarvaRo/bin/Debug/net48/GarvaRo.exe
 # The screens are laid out for Meiryo UI and MS UI Gothic: a compact Japanese font stands in (fonts-droid-fallback),
 # drawn a little smaller so that captions fit their buttons.
 cat > run/fonts.conf <<'XML'

@@ -28,7 +28,7 @@ namespace GarvaRo.Tests
             probe.Stop();
 
             string dll = Path.Combine(repo, "stubs", "sqlserver", "bin", "Debug", "net10.0", "sqlserver.dll");
-            server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {Port} \"{dataDir}\" \"{Path.Combine(repo, "001_GarvaRo", "Database")}\"")
+            server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {Port} \"{dataDir}\" \"{Path.Combine(repo, "GarvaRo", "Database")}\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,

@@ -119,7 +119,7 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
-        public void K1_ShowsTheHandedOverCustomersMergedHistoryAndTheShop()
+        public void ShowsTheHandedOverCustomersMergedHistoryAndTheShop()
         {
             // The calling program hands the customer over as for カルテ登録.
             HandOver("91000001");

@@ -95,7 +95,7 @@ namespace GarvaRo.Tests
             return dgv.Rows.Cast<DataGridViewRow>().Select(r => string.Join("/", r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.FormattedValue))).ToArray();
         }
 
-        /// <summary>Picks the picker's row whose first cell is first, and presses 決定 (M2).</summary>
+        /// <summary>Picks the picker's row whose first cell is first, and presses 決定.</summary>
         private static void Pick(fm_マスタ選択 f, string first)
         {
             DataGridView dgv = f.Controls.Find("dgv", true).OfType<DataGridView>().Single();

@@ -676,23 +676,11 @@ select
                 DeviceOpen(Global.GetHensuData("70004"), WriteString);
 
                 #endregion
-
-                //マウスカーソル通常に戻す
-                this.Cursor = Cursors.Default;
-
-                //コントロールを有効化
-                btnComingHistoryPrint.Enabled = true;
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show("レシートが使用できません。\r\nA'staff2を再起動してください。", "予約登録", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Utility.ErrLog(ex.ToString());
-
-                //マウスカーソル通常に戻す
-                this.Cursor = Cursors.Default;
-
-                //コントロールを有効化
-                btnComingHistoryPrint.Enabled = true;
             }
             finally
             {

@@ -194,6 +194,20 @@ namespace GarvaRo.Tests
         }
 
         [Fact]
+        public void ANameWhoseCustomersAreAllHiddenIsRefusedWithTheHiddenMessage()
+        {
+            Utility.UpdateSQL(new StringBuilder("INSERT INTO 顧客マスタ (顧客コード, 顧客名, カナ名, 未使用_FLG) VALUES ('00000103', '緑川 一', 'ミドリカワ ハジメ', '1'), ('00000104', '緑川 二', 'ミドリカワ ツギ', '1')"));
+            Open("2025/06/10", "11:30", "", "", "0000001001002", "");
+            TextBox code = Get<TextBox>("txtCusCode");
+            code.Text = "緑川";
+            var texts = Answer(() => typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(code, new object[] { new KeyPressEventArgs('\r') }));
+
+            Assert.Equal(new[] { "顧客表示が[非表示]に設定されています。\r\n顧客表示を変更する際は、顧客管理画面にて設定変更してください。" }, texts);
+            Assert.Equal("", code.Text);
+        }
+
+        [Fact]
         public void AnUnknownCustomerCodeIsRefused()
         {
             Open("2025/06/10", "11:30", "", "", "0000001001002", "");
@@ -225,6 +239,16 @@ namespace GarvaRo.Tests
             Assert.Equal("青山 優", Get<TextBox>("txtCusName").Text);
             Assert.Equal("0455550002", Get<TextBox>("txtTel").Text);
             Assert.Equal("青山 優", Global.Select顧客マスタ("00000502")["顧客名"].ToString());
+
+            // Picked again after the other shop changed the name: the entry shows the web record's name.
+            Assert.True(Utility.UpdateSQL_WEB(new StringBuilder("UPDATE 顧客マスタ SET 顧客名 = '青山 優子' WHERE 顧客コード = '00000502'"), null));
+            Answer<fm_読み検索>(() => Get<Button>("btnSearch").PerformClick(), f =>
+            {
+                f.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<TextBox>()).Single().Text = "アオヤマ";
+                f.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "検索").PerformClick();
+                PickRow(f, "店舗コード", "0000001002");
+            });
+            Assert.Equal("青山 優子", Get<TextBox>("txtCusName").Text);
         }
 
         [Fact]

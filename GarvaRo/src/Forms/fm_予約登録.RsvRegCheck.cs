@@ -314,12 +314,9 @@ namespace GarvaRo.Forms
                 if (Global.HankyoCustomerCode == "")
                 {
                     txtCusCode.Text = frm.p_CusCode;
-                    // Runs the customer-code key handler directly, so the form loads the customer
-                    // the same way it would if the code were typed.
-                    txtCusCode_KeyUp(null, null);
 
                     // The web lookup and local sync happen only when the dialog returned a shop
-                    // code.
+                    // code, before the customer is loaded.
                     if (frm.p_ShopCode != "")
                     {
                         #region （反響）予約:顧客情報参照SQL
@@ -362,6 +359,9 @@ namespace GarvaRo.Forms
 
 
                     }
+                    // Runs the customer-code key handler directly, so the form loads the customer
+                    // the same way it would if the code were typed.
+                    txtCusCode_KeyUp(null, null);
 
                     if (Global.GetHensuData("90274") == "1")
                     {

@@ -173,7 +173,11 @@ namespace GarvaRo.Tests
         [Fact]
         public void EachViewKindShowsTheBookings()
         {
-            // Chairs in rows, time across: row n starts at n * 39; 10:00 is 24 slots of 100 pixels.
+            // Chairs in rows, time across: row n starts at n * 39; 10:00 is 24 slots of 100 pixels. 佐藤's booking at 10:30 on
+            // chair 01 overlaps 0001 there and is not drawn.
+            StringBuilder sql = new StringBuilder();
+            Booking(sql, "202506100005", "2025-06-10 10:30", 30, "R03", "'01'", "90000002", "NULL", "NULL");
+            Utility.UpdateSQL(sql);
             Utility.WritePrivateProfileString("INIT", "YoyakuDisp", "椅子横", IniFile);
             Open();
             Assert.Equal(Global.RSV_TABLE_KIND_椅子横, Global.TableKindSwitch);

@@ -482,10 +482,9 @@ namespace GarvaRo.UserControls
                                 //描画済みのオブジェクトがあるか(時間位置被り検索)
                                 for (int RsvInfoObjLoop = 0; RsvInfoObjLoop < wkRsvInfoList.Count; RsvInfoObjLoop++)
                                 {
-                                    // The chair layout matches rows by exact Top, but placed
-                                    // panels use iRsvHeight * StaffLoop - StaffLoop, so the two
-                                    // only agree on some rows.
-                                    if (wkRsvInfoList[RsvInfoObjLoop].Panel.Top == iRsvHeight * StaffLoop - 1 && wkRsvInfoList[RsvInfoObjLoop].StaffCode == RsvInfoList[RsvInfoLoop].StaffCode && wkRsvInfoList[RsvInfoObjLoop].RsvDate == RsvInfoList[RsvInfoLoop].RsvDate)
+                                    // The chair layout matches rows by the Top that placed
+                                    // panels get (iRsvHeight * StaffLoop - StaffLoop) and by chair.
+                                    if (wkRsvInfoList[RsvInfoObjLoop].Panel.Top == iRsvHeight * StaffLoop - StaffLoop && wkRsvInfoList[RsvInfoObjLoop].ChairCode == RsvInfoList[RsvInfoLoop].ChairCode && wkRsvInfoList[RsvInfoObjLoop].RsvDate == RsvInfoList[RsvInfoLoop].RsvDate)
                                     {
                                         // This is the same half-open overlap test as the staff
                                         // layout, applied horizontally to the time axis.

@@ -150,6 +150,19 @@ namespace GarvaRo.Tests
 
             Utility.UpdateSQL(new StringBuilder($"DELETE FROM 勤怠テーブル_シフト WHERE スタッフコード = '{A}' AND 年月日 = '{Next.AddDays(8):yyyy/MM/dd}'"));
             Assert.False((bool)Call("ContinuousWorkCheck"));
+
+            // A's six days before the period end on its first day (a day off), then A works 7 days; B, with no days before
+            // the period, works its first 7 days.
+            sql = new StringBuilder($"DELETE FROM 勤怠テーブル_シフト WHERE スタッフコード IN ('{A}', '{B}');" +
+                $"INSERT INTO 勤怠テーブル_シフト (年月日, 公休, スタッフコード, TENCD) VALUES ('{Next:yyyy/MM/dd}', 1, '{A}', '{Global.g_ShopCode}');");
+            for (int d = -6; d <= -1; d++)
+                sql.Append($"INSERT INTO 勤怠テーブル_シフト (年月日, 基準時間コード, スタッフコード, TENCD) VALUES ('{Next.AddDays(d):yyyy/MM/dd}', '1', '{A}', '{Global.g_ShopCode}');");
+            for (int d = 0; d <= 6; d++)
+                sql.Append($"INSERT INTO 勤怠テーブル_シフト (年月日, 基準時間コード, スタッフコード, TENCD) VALUES ('{Next.AddDays(d + 1):yyyy/MM/dd}', '1', '{A}', '{Global.g_ShopCode}')," +
+                    $"('{Next.AddDays(d):yyyy/MM/dd}', '1', '{B}', '{Global.g_ShopCode}');");
+            Utility.UpdateSQL(sql);
+            Assert.True((bool)Call("ContinuousWorkCheck"));
+            Assert.Equal($"\r\n『田中』さん：{Next.AddDays(1):yyyy/MM/dd}から7日間\r\n『鈴木』さん：{Next:yyyy/MM/dd}から7日間", uc.GetType().GetField("strMessage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(uc));
         }
 
         [Fact]

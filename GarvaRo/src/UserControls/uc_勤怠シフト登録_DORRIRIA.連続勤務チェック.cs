@@ -206,8 +206,10 @@ namespace GarvaRo.UserControls
                 staff_cd = dt_staff.Rows[cnt]["従業者コード"].ToString();
                 staff_nm = dt_staff.Rows[cnt]["呼名"].ToString();
                 // The counter is a field that is shared across staff. It must be cleared for each
-                // person, or one person's run would carry over to the next.
+                // person, or one person's run would carry over to the next; so must the flag of a
+                // run from the previous month.
                 p_ContinuousWork = 0;
+                strKaigyo = "";
 
                 // 勤怠情報取得
                 strSQL_kintai = new StringBuilder();
@@ -236,6 +238,9 @@ namespace GarvaRo.UserControls
                 int i = -1;
                 dateS = DateTime.Parse(sDate_Start);
                 dateE = DateTime.Parse(sDate_End);
+                // dateZ is the day before the run that reaches the period start: the day before
+                // the start when there are no rows, else moved back with each worked row.
+                dateZ = dateS.AddDays(-1);
                 for (int cnt2 = 0; cnt2 < dt_kintai.Rows.Count; cnt2++)
                 {
                     dateS = dateS.AddDays(i);   // 取得した勤怠情報を遡りながら確認していくので、現状日付を -1
@@ -250,6 +255,7 @@ namespace GarvaRo.UserControls
                     if (dt_kintai.Rows[cnt2]["基準時間コード"].ToString() != "")
                     {
                         p_ContinuousWork += 1;
+                        dateZ = dateS.AddDays(-1);
                         // Reaching row index 5 means all six rows from the TOP 6 query were
                         // consecutive worked days. The run may go back further than this, so the
                         // flag makes the report say "以上" (at least) instead of an exact count.
@@ -327,6 +333,7 @@ namespace GarvaRo.UserControls
                             // "from the 10th".
                             dateZ = dateK.AddDays(-1);
                             p_ContinuousWork = 0;
+                            strKaigyo = "";
                             dateS = dateK;
                         }
 
@@ -511,6 +518,7 @@ namespace GarvaRo.UserControls
                             }
                             dateZ = dateK;
                             p_ContinuousWork = 0;
+                            strKaigyo = "";
                         }
                         // dateS moves forward one day for each row read, so it always holds the
                         // date the next row should have if there are no gaps.

@@ -6,7 +6,7 @@ so this also writes DIR/mono.config (the system's Mono config with that call mad
 program with MONO_CONFIG=DIR/mono.config.
 
 The terminal answers each STX..ETX BCC frame with ACK (NAK when the BCC is wrong) and the EOT that
-ends a sale with a result frame: STX, port (2), status (2: "00" done, "40" error), trade code (2),
+ends a sale with a result frame: STX, port (2), process kind "1", status (2: "00" done, "40" error), trade code (2),
 slip ID (4), "000000", error code (4), ETX, BCC. GARVARO_CAT_ERROR=<code> (e.g. 1020, busy) makes it
 answer with that error. Every frame both ways, and every line the drawer gets, is appended to the
 device log (GARVARO_DEVICE_LOG, else devices.log in the current folder).
@@ -63,7 +63,7 @@ class Cat:
                 log(self.kind, self.port, 'received ' + show(buf[:1]))
                 error = os.environ.get('GARVARO_CAT_ERROR', '').encode()
                 s = self.sale
-                return framed(s[0:2] + (b'40' if error else b'00') + s[3:5] + s[7:11] + b'000000' + (error or b'0000')[:4].rjust(4, b'0')), buf[1:]
+                return framed(s[0:3] + (b'40' if error else b'00') + s[3:5] + s[7:11] + b'000000' + (error or b'0000')[:4].rjust(4, b'0')), buf[1:]
             buf = buf[1:]  # the line end after a frame, or a stray byte
         return None, buf
 

@@ -335,16 +335,16 @@ namespace GarvaRo.Forms
                         //受信した文字列にSTX,ETXが含まれているか
                         if (str.Contains(((char)0x02).ToString()))
                         {
-                            str.Replace(((char)0x02).ToString(), "");
+                            str = str.Replace(((char)0x02).ToString(), "");
                         }
                         if (str.Contains(((char)0x03).ToString()))
                         {
-                            str.Replace(((char)0x03).ToString(), "");
+                            str = str.Replace(((char)0x03).ToString(), "");
                         }
 
                         // Index 3–4 equal to "40" marks an error reply, whose code is at index
-                        // 17–20. Both offsets are counted on str as read. A reply too short for
-                        // these offsets makes Substring throw.
+                        // 17–20. Both offsets are counted on the reply without STX and ETX. A reply
+                        // too short for these offsets makes Substring throw.
                         if (str.Substring(3, 2) == "40")
                         {
                             //エラー処理

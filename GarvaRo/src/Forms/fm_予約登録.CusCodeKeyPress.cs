@@ -117,18 +117,12 @@ namespace GarvaRo.Forms
                                     dt = Global.Select顧客マスタ_Name(sName);
                                     if (dt != null && dt.Rows.Count > 0)
                                     {
-                                        if (dt.Rows.Count > 1)
+                                        // When every match is hidden, the first one goes to the hidden-customer message below.
+                                        if (dt.Rows.Count > 1 && dt.AsEnumerable().Any(myRow => myRow.Field<string>("未使用_FLG") != "1"))
                                         {
-                                            var rows = dt.AsEnumerable()
-                                                .Where(myRow => myRow.Field<string>("未使用_FLG") != "1");   // 未使用のデータを除外
-                                            if (!rows.Any())
-                                            {
-                                                MessageBox.Show("顧客表示が[非表示]に設定されています。\r\n顧客表示を変更する際は、顧客管理画面にて設定変更してください。", "予約登録", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                                txtCusCode.Text = "";
-                                                p_CusCodeKeyUpControl = true;
-                                                return;
-                                            }
-                                            dt = rows.CopyToDataTable();
+                                            dt = dt.AsEnumerable()
+                                                .Where(myRow => myRow.Field<string>("未使用_FLG") != "1")
+                                                .CopyToDataTable();         // 未使用のデータを除外
 
                                             if (dt.Rows.Count == 1)
                                             {

@@ -424,14 +424,15 @@ namespace GarvaRo.Tests
             return texts;
         }
 
-        /// <summary>Answers the first visible dialog of type T with answer, while action runs.</summary>
+        /// <summary>Answers the first visible dialog of type T with answer, while action runs, once no message box is open
+        /// (one that the dialog's Load shows is answered first: a dialog closed during its Load stays open).</summary>
         private static void Answer<T>(Action action, Action<T> answer) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
+                if (dialog == null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")) return;
                 timer.Stop();
                 answer(dialog);
             };

@@ -317,10 +317,17 @@ namespace GarvaRo.Tests
             try
             {
                 Open("10:00", "202506100001", "00000101");
-                bool shown = false;
-                List<string> texts = Boxes(() => Answer<fm_CAT処理>(() => Get<Button>("button4").PerformClick(), f => { shown = true; f.Close(); }));
+                bool shown = false, cancel = false;
+                List<string> texts = Boxes(() => Answer<fm_CAT処理>(() => Get<Button>("button4").PerformClick(), f =>
+                {
+                    shown = true;
+                    cancel = f.Controls.Find("btnCancel", true).Single().Enabled;
+                    f.Close();
+                }));
                 Assert.Equal(new[] { "クレジット端末へ接続ができませんでした。\r\nケーブルを確認し、抜き差しを行って再度お試しください。" }, texts);
                 Assert.True(shown);
+                // The dialog can be closed with キャンセル, to try again.
+                Assert.True(cancel);
             }
             finally { Directory.SetCurrentDirectory(cwd); }
         }
@@ -424,15 +431,18 @@ namespace GarvaRo.Tests
             return texts;
         }
 
-        /// <summary>Answers the first visible dialog of type T with answer, while action runs, once no message box is open
-        /// (one that the dialog's Load shows is answered first: a dialog closed during its Load stays open).</summary>
+        /// <summary>Answers the first visible dialog of type T with answer, while action runs, on the second tick in a row
+        /// that finds it with no message box open: one that the dialog's Load shows is answered first, and its Load has
+        /// ended (a dialog closed during its Load may stay open).</summary>
         private static void Answer<T>(Action action, Action<T> answer) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
+            int quiet = 0;
             timer.Tick += (s, e) =>
             {
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")) return;
+                quiet = dialog == null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm") ? 0 : quiet + 1;
+                if (quiet < 2) return;
                 timer.Stop();
                 answer(dialog);
             };

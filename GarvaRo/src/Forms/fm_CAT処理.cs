@@ -59,7 +59,8 @@ namespace GarvaRo.Forms
             }
 
             // Runs synchronously on the UI thread. Each reply wait below can sleep for about 5 s,
-            // so the exchange can block for about 15 s.
+            // so the exchange can block for about 15 s. When it ends, the cancel button closes the
+            // dialog, also after a failed connection.
             p_ComPort = "COM" + strPortNo;
             try
             {
@@ -72,6 +73,7 @@ namespace GarvaRo.Forms
                     p_Port.Dispose();
                     p_Port = null;
                 }
+                btnCancel.Enabled = true;
             }
         }
         #endregion
@@ -207,8 +209,8 @@ namespace GarvaRo.Forms
             }
             else
             {
-                // The cancel button is enabled only after the terminal has answered ACK to the
-                // connection check.
+                // The cancel button is enabled here once the terminal has answered ACK to the
+                // connection check, and by Load when the exchange ends without one.
                 btnCancel.Enabled = true;
                 System.Text.StringBuilder sendData = new System.Text.StringBuilder();
 
